@@ -1,0 +1,91 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+using com.think.context.log;
+using com.think.manager.chat;
+using com.think.manager.resource;
+using com.think.data.cache.player;
+using com.think.data.cache.item;
+using com.think.messages;
+using com.think.unit.tools;
+
+public class ExitView3 : SceneViewer
+{
+	public UITexture textureAdviser;
+	public UILabel labelAdviserName;
+	public UILabel labelDesc;
+	
+	protected override void _OnStart()
+	{
+		base._OnStart();
+		this.SceneManager.IsExitDialog = true;
+	}
+	
+	public void setExitConfig(ExitAdviserTipConfig exitConfig, int qianDaoCount)
+	{
+		if( textureAdviser != null )
+		{
+			try
+			{
+				if( exitConfig != null )
+				{
+					List<ExitAdviserTipConfigItem> list = exitConfig.adviserTipConfigs;
+					ExitAdviserTipConfigItem item = list[0];
+					for( int i=0, len=list.Count; i<len; i++ )
+					{
+						if( qianDaoCount < list[i].adviserQianDaoCount )
+						{
+							item = list[i];
+							break;
+						}
+					}
+					int num = item.adviserQianDaoCount - qianDaoCount;
+					List<ExitAdviserTipTextConfigItem> list2 = exitConfig.adviserTipTextConfigs;
+					string templete = null;
+					for( int i=0, len=list2.Count; i<len; i++ )
+					{
+						if( list2[i].days == num )
+						{
+							templete = list2[i].templete;
+							break;
+						}
+					}
+					if( templete == null )
+					{
+						templete = list2[list2.Count - 1].templete;
+					}
+					templete = templete.Replace("&", item.adviserName);
+					if( templete.IndexOf('%') != -1 )
+					{
+						templete = templete.Replace("%", Convert.ToString(num));
+					}
+					labelDesc.text = templete;
+					labelAdviserName.text = item.adviserName;
+					
+					Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
+					Texture2D tt=Utils.LoadTextureAsResource("guide/" + item.adviserImage) as Texture2D;
+					mat.mainTexture=tt;
+					textureAdviser.material = mat;
+				}
+			}
+			catch( Exception )
+			{
+			}
+		}
+	}
+	
+	public override void OnBack()
+	{
+		base.OnBack();
+		this.SceneManager.IsExitDialog = false;
+	}
+	
+	private void OnExit()
+	{
+		RequestFactory.sendExitGameRequest(null);
+        AndroidGameSdk.exitSdk();
+		ChatManager.instance.AllFriendChatLogSave();
+		Application.Quit();
+	}
+}

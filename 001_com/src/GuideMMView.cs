@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GuideMMView : MonoBehaviour {
+    public UILabel labelMMName;
+    public UILabel labelMMTalk;
+    public UISprite textureMM;
+}

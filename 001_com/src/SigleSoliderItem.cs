@@ -1,0 +1,99 @@
+using System;
+using UnityEngine;
+using com.think;
+using com.think.manager.solider;
+
+public class SigleSoliderItem : MonoBehaviour {
+ 
+    public const string STATE_INFO_WAIT = "Wait";
+
+    public const string STATE_INFO_RUN = "Run";
+
+    public const string STATE_INFO_ATTACK = "Attack";
+
+    public const string STATE_INFO_ATTACKED = "Attacked";
+
+    public Animator animator;
+
+    public SkinnedMeshRenderer[] renders;
+    public int[] materialsIndexes;
+    public SoliderMaterialType[] materialsType;
+
+    public MeshRenderer soliderSupplement;
+
+    public bool IsGeneral {
+        get;
+        set;
+    }
+
+    public string ImageName {
+        get;
+        set;
+    }
+
+    private bool mIsEnemy;
+
+    private void Awake() {
+        
+        if (animator == null) {
+            animator = GetComponent<Animator>();
+        }
+    }
+
+    public bool IsEnemy {
+        set {
+            mIsEnemy = value;
+            animator.transform.localEulerAngles = new Vector3(0.0f, mIsEnemy? 270 : 90, 0.0f);
+        }
+    }
+
+    public void setState(string stateInfo,bool value) {
+
+        animator.SetBool(stateInfo, value);
+    }
+
+    public void changeImage() {
+        int op = 0;
+        char[] array = ImageName.ToCharArray();
+        int first = Convert.ToInt32(string.Empty + array[0]);
+        op+=first*10000;
+        int second = Convert.ToInt32(string.Empty+array[4]);
+        op+=second;
+        int third = Convert.ToInt32(string.Empty+array[2]);
+
+        int len = renders.Length;
+
+        String path = "Prefabs/component/fight/Fbx/";
+        String textureName = op+"_BODY";
+        if (third > 0) textureName = textureName + "_0" + (third + 1);
+        path += textureName;
+        Texture texture = SoliderManager.instance.loadSoliderTexture(path);
+        for(int i =0;i<len;i++)
+        {
+            SkinnedMeshRenderer render = renders[i];
+            if (render.materials.Length > 0)
+            {
+                Material oldMat = render.materials[0];
+                if(oldMat.mainTexture == null)
+                {
+                    render.materials[materialsIndexes[i]] = new Material(oldMat);
+                    render.materials[materialsIndexes[i]].mainTexture = texture;
+                }
+            }
+        }
+        
+        if (soliderSupplement != null)
+        {
+           len = soliderSupplement.materials.Length;
+            for (int i = 0; i < len; i++)
+            {
+                Material oldMat = soliderSupplement.materials[i];
+                if (oldMat.mainTexture == null)
+                {
+                    soliderSupplement.materials[i] = new Material(oldMat);
+                    soliderSupplement.materials[i].mainTexture = texture;
+                }
+            }
+        }
+    }
+}
