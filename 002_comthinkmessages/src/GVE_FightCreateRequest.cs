@@ -1,0 +1,234 @@
+namespace com.think.messages {
+
+  [System.Serializable]
+  public class GVE_FightCreateRequest : Thrift.Protocol.TBase {
+    private byte _type;
+    private int _dungeonId;
+    private int _dungeonMapID;
+    private int _general_id;
+    private int _award_id;
+    private bool _ischecked;
+    private bool _isAuto;
+
+    [System.Serializable]
+    public struct Isset {
+      public bool type;
+      public bool dungeonId;
+      public bool dungeonMapID;
+      public bool general_id;
+      public bool award_id;
+      public bool ischecked;
+      public bool isAuto;
+    }
+
+    public GVE_FightCreateRequest() {
+    }
+
+    public byte Type {
+      get {
+        return _type;
+      }
+      set {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int DungeonId {
+      get {
+        return _dungeonId;
+      }
+      set {
+        __isset.dungeonId = true;
+        this._dungeonId = value;
+      }
+    }
+
+    public int DungeonMapID {
+      get {
+        return _dungeonMapID;
+      }
+      set {
+        __isset.dungeonMapID = true;
+        this._dungeonMapID = value;
+      }
+    }
+
+    public int General_id {
+      get {
+        return _general_id;
+      }
+      set {
+        __isset.general_id = true;
+        this._general_id = value;
+      }
+    }
+
+    public int Award_id {
+      get {
+        return _award_id;
+      }
+      set {
+        __isset.award_id = true;
+        this._award_id = value;
+      }
+    }
+
+    public bool Ischecked {
+      get {
+        return _ischecked;
+      }
+      set {
+        __isset.ischecked = true;
+        this._ischecked = value;
+      }
+    }
+
+    public bool IsAuto {
+      get {
+        return _isAuto;
+      }
+      set {
+        __isset.isAuto = true;
+        this._isAuto = value;
+      }
+    }
+
+
+    public Isset __isset;
+
+    public void Read(Thrift.Protocol.TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              DungeonId = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              DungeonMapID = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              General_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Award_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 6:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              Ischecked = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 7:
+            if (field.Type == Thrift.Protocol.TType.Bool) {
+              IsAuto = iprot.ReadBool();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("GVE_FightCreateRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.dungeonId) {
+        field.Name = "dungeonId";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DungeonId);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.dungeonMapID) {
+        field.Name = "dungeonMapID";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(DungeonMapID);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.general_id) {
+        field.Name = "general_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(General_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.award_id) {
+        field.Name = "award_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Award_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.ischecked) {
+        field.Name = "ischecked";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(Ischecked);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.isAuto) {
+        field.Name = "isAuto";
+        field.Type = Thrift.Protocol.TType.Bool;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteBool(IsAuto);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+  }
+
+}

@@ -1,0 +1,180 @@
+namespace com.think.messages {
+
+  [System.Serializable]
+  public class PackageOperationRequest : Thrift.Protocol.TBase {
+    private byte _type;
+    private int _general_id;
+    private int _instanceID;
+    private int _index;
+    private int _num;
+
+    [System.Serializable]
+    public struct Isset {
+      public bool type;
+      public bool general_id;
+      public bool instanceID;
+      public bool index;
+      public bool num;
+    }
+
+    public PackageOperationRequest() {
+    }
+
+    public byte Type {
+      get {
+        return _type;
+      }
+      set {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int General_id {
+      get {
+        return _general_id;
+      }
+      set {
+        __isset.general_id = true;
+        this._general_id = value;
+      }
+    }
+
+    public int InstanceID {
+      get {
+        return _instanceID;
+      }
+      set {
+        __isset.instanceID = true;
+        this._instanceID = value;
+      }
+    }
+
+    public int Index {
+      get {
+        return _index;
+      }
+      set {
+        __isset.index = true;
+        this._index = value;
+      }
+    }
+
+    public int Num {
+      get {
+        return _num;
+      }
+      set {
+        __isset.num = true;
+        this._num = value;
+      }
+    }
+
+
+    public Isset __isset;
+
+    public void Read(Thrift.Protocol.TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              General_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              InstanceID = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Index = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Num = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("PackageOperationRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.general_id) {
+        field.Name = "general_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(General_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.instanceID) {
+        field.Name = "instanceID";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(InstanceID);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.index) {
+        field.Name = "index";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Index);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.num) {
+        field.Name = "num";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Num);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+  }
+
+}

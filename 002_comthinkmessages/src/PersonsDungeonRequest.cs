@@ -1,0 +1,153 @@
+namespace com.think.messages {
+
+  [System.Serializable]
+  public class PersonsDungeonRequest : Thrift.Protocol.TBase {
+    private byte _type;
+    private int _dungeon_instance_id;
+    private int _dungeon_id;
+    private int _user_id;
+
+    [System.Serializable]
+    public struct Isset {
+      public bool type;
+      public bool dungeon_instance_id;
+      public bool dungeon_id;
+      public bool user_id;
+    }
+
+    public PersonsDungeonRequest() {
+    }
+
+    public byte Type {
+      get {
+        return _type;
+      }
+      set {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int Dungeon_instance_id {
+      get {
+        return _dungeon_instance_id;
+      }
+      set {
+        __isset.dungeon_instance_id = true;
+        this._dungeon_instance_id = value;
+      }
+    }
+
+    public int Dungeon_id {
+      get {
+        return _dungeon_id;
+      }
+      set {
+        __isset.dungeon_id = true;
+        this._dungeon_id = value;
+      }
+    }
+
+    public int User_id {
+      get {
+        return _user_id;
+      }
+      set {
+        __isset.user_id = true;
+        this._user_id = value;
+      }
+    }
+
+
+    public Isset __isset;
+
+    public void Read(Thrift.Protocol.TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Dungeon_instance_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Dungeon_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              User_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("PersonsDungeonRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.dungeon_instance_id) {
+        field.Name = "dungeon_instance_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Dungeon_instance_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.dungeon_id) {
+        field.Name = "dungeon_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Dungeon_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.user_id) {
+        field.Name = "user_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(User_id);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+  }
+
+}

@@ -1,0 +1,126 @@
+namespace com.think.messages {
+
+  [System.Serializable]
+  public class PlayerTreasuryRequest : Thrift.Protocol.TBase {
+    private byte _type;
+    private int _resource_type;
+    private int _num;
+
+    [System.Serializable]
+    public struct Isset {
+      public bool type;
+      public bool resource_type;
+      public bool num;
+    }
+
+    public PlayerTreasuryRequest() {
+    }
+
+    public byte Type {
+      get {
+        return _type;
+      }
+      set {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int Resource_type {
+      get {
+        return _resource_type;
+      }
+      set {
+        __isset.resource_type = true;
+        this._resource_type = value;
+      }
+    }
+
+    public int Num {
+      get {
+        return _num;
+      }
+      set {
+        __isset.num = true;
+        this._num = value;
+      }
+    }
+
+
+    public Isset __isset;
+
+    public void Read(Thrift.Protocol.TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Resource_type = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Num = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("PlayerTreasuryRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.resource_type) {
+        field.Name = "resource_type";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Resource_type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.num) {
+        field.Name = "num";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(Num);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+  }
+
+}

@@ -1,0 +1,153 @@
+namespace com.think.messages {
+
+  [System.Serializable]
+  public class QueryPlayerDetailRequest : Thrift.Protocol.TBase {
+    private byte _type;
+    private int _user_id;
+    private int _general_id;
+    private long _user_id_long;
+
+    [System.Serializable]
+    public struct Isset {
+      public bool type;
+      public bool user_id;
+      public bool general_id;
+      public bool user_id_long;
+    }
+
+    public QueryPlayerDetailRequest() {
+    }
+
+    public byte Type {
+      get {
+        return _type;
+      }
+      set {
+        __isset.type = true;
+        this._type = value;
+      }
+    }
+
+    public int User_id {
+      get {
+        return _user_id;
+      }
+      set {
+        __isset.user_id = true;
+        this._user_id = value;
+      }
+    }
+
+    public int General_id {
+      get {
+        return _general_id;
+      }
+      set {
+        __isset.general_id = true;
+        this._general_id = value;
+      }
+    }
+
+    public long User_id_long {
+      get {
+        return _user_id_long;
+      }
+      set {
+        __isset.user_id_long = true;
+        this._user_id_long = value;
+      }
+    }
+
+
+    public Isset __isset;
+
+    public void Read(Thrift.Protocol.TProtocol iprot) {
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) { 
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Type = iprot.ReadByte();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              User_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              General_id = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.I64) {
+              User_id_long = iprot.ReadI64();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default: 
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("QueryPlayerDetailRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (__isset.type) {
+        field.Name = "type";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Type);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.user_id) {
+        field.Name = "user_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(User_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.general_id) {
+        field.Name = "general_id";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(General_id);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.user_id_long) {
+        field.Name = "user_id_long";
+        field.Type = Thrift.Protocol.TType.I64;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI64(User_id_long);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+  }
+
+}

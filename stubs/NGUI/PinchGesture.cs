@@ -1,0 +1,5 @@
+// Stand-in for FingerGestures' PinchGesture.
+public class PinchGesture : Gesture
+{
+	public float Delta;
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' PinchRecognizer.
+public class PinchRecognizer : GestureRecognizer
+{
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' TapGesture.
+public class TapGesture : Gesture
+{
+}

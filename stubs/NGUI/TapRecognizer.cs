@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures' TapRecognizer.
+public class TapRecognizer : GestureRecognizer
+{
+}

@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UISlicedSprite.
+public class UISlicedSprite : UISprite
+{
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Thrift C# runtime's Thrift.Protocol.TField (a field header).
+namespace Thrift.Protocol
+{
+	public struct TField
+	{
+		public TField(string name, TType type, short id) { Name = name; Type = type; ID = id; }
+		public string Name { get; set; }
+		public TType Type { get; set; }
+		public short ID { get; set; }
+	}
+}

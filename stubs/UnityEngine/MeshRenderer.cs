@@ -1,0 +1,4 @@
+// Stands in for Unity's MeshRenderer.
+namespace UnityEngine;
+
+public class MeshRenderer : Renderer { }

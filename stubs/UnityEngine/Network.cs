@@ -1,0 +1,7 @@
+// Stands in for Unity's Network: only the local player's address.
+namespace UnityEngine;
+
+public static class Network
+{
+	public static NetworkPlayer player => new NetworkPlayer();
+}

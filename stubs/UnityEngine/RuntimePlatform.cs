@@ -1,0 +1,4 @@
+// Stands in for Unity's RuntimePlatform: the platforms Application.platform can name.
+namespace UnityEngine;
+
+public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }

@@ -1,0 +1,4 @@
+// Stands in for Unity's SendMessageOptions.
+namespace UnityEngine;
+
+public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }

@@ -1,0 +1,4 @@
+// Stands in for Unity's SkinnedMeshRenderer.
+namespace UnityEngine;
+
+public class SkinnedMeshRenderer : Renderer { }
