@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using com.think.messages;
-using com.think.data.cache.item;
 
 public class AnswerItem : MonoBehaviour
 {

@@ -1,15 +1,10 @@
 using UnityEngine;
 using com.think.data.building;
 using System;
-using com.think.manager.notify;
-using com.think.data.popup;
 using com.think.data.switchScene;
 using com.think.messages;
 using com.think.data.cache.player;
-using com.think.client.common.structure;
-using com.think.framework;
 using com.think.data;
-using com.think.client.model;
 using com.think.io;
 using com.think.data.cache.cd;
 using com.think.manager.guide;

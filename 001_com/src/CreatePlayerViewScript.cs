@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using com.think.data.prefab;
 using com.think.messages;
-using com.think.data.constant;
 
 public class CreatePlayerViewScript : SceneViewer {
     

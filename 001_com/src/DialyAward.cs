@@ -3,7 +3,6 @@ using com.think.messages;
 using System.Text;
 using com.think.data.prefab;
 using com.think.io;
-using com.think.utility.log;
 
 public class DialyAward : MonoBehaviour
 {

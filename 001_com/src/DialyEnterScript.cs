@@ -2,8 +2,6 @@ using UnityEngine;
 using com.think.messages;
 using System.Collections.Generic;
 using com.think.data.function;
-using com.think.data.game;
-using com.think.data.mission;
 
 public class DialyEnterScript : SceneViewer
 {

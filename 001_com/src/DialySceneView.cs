@@ -2,7 +2,6 @@ using UnityEngine;
 using com.think.messages;
 using System.Collections.Generic;
 using com.think.data.prefab;
-using com.think.data.mission;
 using com.think.data.cache.cd;
 
 public class DialySceneView : SceneViewer

@@ -4,7 +4,6 @@ using com.think.messages;
 using com.think.scene.dungeonMap;
 using UnityEngine;
 using com.think.data.cache.player;
-using com.think.data.cache.player.bag;
 
 public class DungeoFightList : MonoBehaviour
 {

@@ -82,7 +82,7 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
     #region 关卡敌将显示界面的显示
     //添加敌将
 
-	public DungeonNormalItemScript AddGeneralDungeon(int generalId, DungeonGeneralModelResponse dm,bool isGird)
+	public DungeonNormalItemScript AddGeneralDungeon(int generalId, DungeonGeneralModelResponse dm,bool isGird = true)
     {
         //判断有没有当前武将的头像
         foreach (DungeonNormalItemScript has in enemyList)

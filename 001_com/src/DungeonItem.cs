@@ -1,7 +1,6 @@
 using System;
 using com.think.messages;
 using UnityEngine;
-using com.think.data.cache.player.bag;
 
 public class DungeonItem : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.think.messages;
 using com.think.manager.dialog;
-using com.think.module.cache;
 using System.Collections.Generic;
 using com.think.io;
 

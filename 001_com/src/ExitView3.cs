@@ -2,13 +2,9 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
-using com.think.context.log;
 using com.think.manager.chat;
-using com.think.manager.resource;
 using com.think.data.cache.player;
-using com.think.data.cache.item;
 using com.think.messages;
-using com.think.unit.tools;
 
 public class ExitView3 : SceneViewer
 {

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using LitJson;
 using UnityEngine;
-using com.think.context.log;
 using com.think.data.cache.player;
 using com.think.manager.chat;
-using com.think.manager.resource;
 using com.think.messages;
-using com.think.unit.tools;
-using Think.Fellowship.Services;
 
 
 public class ExitAdviserTipConfigItem

@@ -2,7 +2,6 @@ using UnityEngine;
 using com.think.data.cache.player;
 using com.think.scene.dungeonMap;
 using com.think.messages;
-using com.think.data.itemproduct;
 
 public class FightEventViewScript : SceneViewer
 {

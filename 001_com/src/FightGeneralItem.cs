@@ -2,17 +2,10 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using com.think.scene.dungeonMap;
-using Think.Generic;
 using com.think.messages;
-using Think.Spine;
-using Think.Data.CSV;
 using com.think.data.prefab;
-using Think.Logger;
-using com.think.network;
 using com.think.data.cache;
-using com.think.data.cache.cardpackage;
 using com.think.data.cache.player;
-using GameLibrary.Prop;
 using com.think.manager.guide;
 
 public class FightGeneralItem : MonoBehaviour

@@ -1,5 +1,4 @@
 using Thrift.Protocol;
-using Thrift.Transport;
 using UnityEngine;
 using com.think.data.cache;
 using System.Collections.Generic;

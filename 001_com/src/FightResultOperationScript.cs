@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.flagwind.events;
 using com.think.messages;
-using com.think.utils;
 using com.think.data.prefab;
 
 public class FightResultOperationScript : SceneViewer

@@ -2,7 +2,6 @@ using com.think.data.prefab;
 using UnityEngine;
 using System.Collections.Generic;
 using com.think;
-using Think.Data;
 using com.think.messages;
 using com.think.data.prefab;
 using com.think.manager.solider;

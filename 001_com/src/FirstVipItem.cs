@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using com.think.data.collection;
 using com.think.messages;
 
 public class FirstVipItem : MonoBehaviour

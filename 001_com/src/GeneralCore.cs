@@ -1,5 +1,4 @@
 using com.think.data.cache.general;
-using com.think.manager.message;
 using com.think.messages;
 using UnityEngine;
 

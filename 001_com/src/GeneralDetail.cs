@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using if6.util.debug;
-using think.framework;
 using com.think.messages;
 using com.think.data.cache.package;
 using com.think.data.cache.general;
 using com.think.data.prefab;
-using ConfigTable;
 using System;
 
 public class GeneralDetail : MonoBehaviour
@@ -47,7 +44,7 @@ public class GeneralDetail : MonoBehaviour
 
 	private void UpdateBodyPackage(GeneralResponse general)
 	{
-		bodyCells[0].SetSpriteName(getSpriteNameBodyWeaponBySoldiderType(general.Soldiers_type));
+		bodyCells[0].SetSpriteName(getSpriteNameBodyWeaponBySoldiderType(general.Soldiers_type), false);
 		List<BagResponse> equipments = null;
 		if(IsSelf)
 		{

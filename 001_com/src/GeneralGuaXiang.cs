@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using think.framework;
 using com.think.messages;
-using ConfigTable;
 using com.think.data.prefab;
 
 public class GeneralGuaXiang : MonoBehaviour 

@@ -1,12 +1,9 @@
 using UnityEngine;
 using System;
-using think.framework;
-using if6.util.debug;
 using com.think.messages;
 using com.think.data.cache.package;
 using com.think.data.cache.general;
 using com.think.data.prefab;
-using ConfigTable;
 
 public class GeneralPackageItem : MonoBehaviour 
 {

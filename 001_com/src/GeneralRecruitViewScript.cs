@@ -2,14 +2,10 @@ using UnityEngine;
 using System;
 
 using com.think.data;
-using com.think.network;
 using com.think.data.cache;
 using System.Collections.Generic;
 using com.think.messages;
-using com.think.comm;
 
-using com.think.manager.mainmenu;
-using com.think.manager.message;
 using com.think.manager.dialog;
 
 using com.think.data.rule;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using com.think.messages;
-using think.framework;
-using ConfigTable;
 
 public class GeneralTalk : MonoBehaviour 
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using com.think.data.file;
 using com.think.messages;
 using System.Collections.Generic;
 using com.think.data.cache.player;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.data.file;
 using System;
 using com.think.messages;
 

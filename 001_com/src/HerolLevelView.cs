@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.think.messages;
 using com.think.io;
-using com.think.module.cache;
 using com.think.manager.dialog;
 
 public class HerolLevelView : DungeonGeneralListViewScript {

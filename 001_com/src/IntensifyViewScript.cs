@@ -6,8 +6,6 @@ using com.think.data.cache;
 using com.think.io;
 using System.Collections.Generic;
 using com.think.data.cache.player;
-using com.think.list.ui;
-using com.think.item;
 
 public class IntensifyViewScript : SceneViewer,com.think.data.cache.package.IPackageUpdater,com.think.data.cache.IUpdater
 {
@@ -272,6 +270,17 @@ public class IntensifyViewScript : SceneViewer,com.think.data.cache.package.IPac
                 , intensifyAnimationduration);
             }
         }
+    }
+
+    private void InvokeX(System.Action action, float time)
+    {
+        StartCoroutine(InvokeXRoutine(action, time));
+    }
+
+    private System.Collections.IEnumerator InvokeXRoutine(System.Action action, float time)
+    {
+        yield return new WaitForSeconds(time);
+        action();
     }
 
     private void AddTweenRotation(GameObject o,int angle)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.think.data.cache;
 using com.think.data.cache.general;
-using com.think.item;
 using com.think.manager.guide;
 using com.think.messages;
 using UnityEngine;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.think.messages;
+using com.think.data.prefab;
 
 public class KingWarFightLogViewScript : SceneViewer
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using com.think.messages;
+using com.think.data.prefab;
 using com.think.io;
 public class KingWarRankViewScript : SceneViewer
 {

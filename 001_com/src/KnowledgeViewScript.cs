@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.messages;
-using drpg.data.player;
 using com.think.io;
 using System.Collections.Generic;
 using System;

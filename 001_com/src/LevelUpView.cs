@@ -1,7 +1,4 @@
 using UnityEngine;
-using com.think.utility.timer;
-using com.think.data.game;
-using com.think.manager.timeControl;
 public class LevelUpView : AbstractDialogView
 {
     public UILabel labelLevel;

@@ -1,11 +1,7 @@
 using UnityEngine;
-using com.think.data.cache.all;
 using System;
-using com.think.data.cache.server;
 using com.think.messages;
 using com.think.data.prefab;
-using com.think.data.constant;
-using com.think.net.connect;
 using com.think.url;
 using com.think.manager;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.data.cache.all;
 
 public class LogoView : MonoBehaviour {
 	

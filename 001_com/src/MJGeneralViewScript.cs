@@ -5,8 +5,6 @@ using com.think.data.prefab;
 using com.think.messages;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
-using Think.Event;
-using com.think.data.net;
 
 public class MJGeneralViewScript : MonoBehaviour
 {

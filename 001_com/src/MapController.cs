@@ -2,8 +2,6 @@ using UnityEngine;
 
 using com.think.messages;
 using com.think.data.cache.player;
-using com.think.data.gen;
-using com.think.data.consts;
 using com.think.game.map;
 
 /// <summary>

@@ -9,8 +9,6 @@ using com.think.messages;
 using com.think.data.prefab;
 using com.think.data.cache;
 using com.think.io;
-using com.think.net;
-using com.think.text;
 
 public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerPropertyUpdater {
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.manager.timeControl;
 using com.think.manager.dialog;
 
 public class MessageViewScript : AbstractDialogView

@@ -1,19 +1,10 @@
 using System;
 using UnityEngine;
-using com.think.net;
 using com.think.data.cache;
 using com.think.data.cache.player;
 using com.think.data.cache.general;
-using com.think.data.cache.equip;
 using com.think.data.prefab;
-using com.think.data.record;
-using com.think.anim;
-using com.think.assets;
 using com.think.messages;
-using com.think.text;
-using com.think.net.http;
-using com.think.util;
-using HEARTBEAT.CLIENT;
 
 public class NewGeneralAttribute : GeneralCore {
 	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.manager.dialog;
-using com.think.manager.timeControl;
 using com.think.data.prefab;
 using System.Collections.Generic;
 public class NoticeSceneView : MonoBehaviour

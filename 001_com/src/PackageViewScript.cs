@@ -7,7 +7,6 @@ using com.think.data.cache.player;
 using com.think.data.rule;
 using com.think.io;
 using com.think.manager.dialog;
-using com.think.manager.message;
 using com.think.messages;
 using UnityEngine;
 

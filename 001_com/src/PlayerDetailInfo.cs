@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using think.framework;
 using com.think.messages;
 using com.think.data.cache.friend;
 

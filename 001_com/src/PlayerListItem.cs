@@ -1,7 +1,5 @@
 using UnityEngine;
-using think.framework;
 using com.think.messages;
-using ConfigTable;
 
 public class PlayerListItem : MonoBehaviour 
 {

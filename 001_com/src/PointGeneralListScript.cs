@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.think.manager.scene;
 using com.think.data.cache.player;
 using System;
 using com.think.messages;

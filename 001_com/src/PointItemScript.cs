@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.think.data.cache;
 using Thrift.Protocol;
-using Thrift.Transport;
 using com.think.io;
 using com.think.messages;
 using com.think.scene.dungeonMap;

@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using com.think.data.prefab;
-using com.think.manager.resource;
 using com.think.messages;
-using Think.Fellowship.Services;
 
 public class PointListScript: MonoBehaviour
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.think.data.cache.item;
 using com.think.messages;
-using Think.Fellowship.Services;
 
 public class PointRewardScript : MonoBehaviour
 {

@@ -1,11 +1,9 @@
 using UnityEngine;
 using System;
-using think.framework;
 using com.think.data.cache.general;
 using com.think.data.cache.friend;
 using com.think.data.cache.player;
 using com.think.messages;
-using ConfigTable;
 
 public class PropleListInfoScript : MonoBehaviour
 {

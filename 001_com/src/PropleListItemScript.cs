@@ -1,9 +1,7 @@
 using UnityEngine;
-using think.framework;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
 using com.think.messages;
-using ConfigTable;
 using System.Text;
 using com.think.data.cache.player;
 

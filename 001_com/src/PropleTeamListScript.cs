@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
-using think.framework;
 using com.think.data.cache.general;
 using com.think.data.cache.package;
 using com.think.messages;
-using ConfigTable;
 using System.Text;
 using com.think.data.cache.player;
 

@@ -1,10 +1,5 @@
-using com.think.data.config;
 using com.think.data.prefab;
 using System;
-using Config.Struct;
-using com.think.data.config.data;
-using Google.ProtocolBuffers.Collections;
-using dproto.dprotoserver;
 using com.think.messages;
 using UnityEngine;
 

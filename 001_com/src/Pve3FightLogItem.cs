@@ -1,8 +1,3 @@
-using com.think.data.config;
-using Config.Struct;
-using com.think.data.config.data;
-using Google.ProtocolBuffers.Collections;
-using dproto.dprotoserver;
 using com.think.messages;
 using UnityEngine;
 

@@ -1170,7 +1170,7 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
         }
     }
 
-    public void createHighLight(int hightLightId, Transform t, byte hightLightType, byte hightLightBoundsType, float duration, float scale = 1)
+    public void createHighLight(int hightLightId, Transform t, byte hightLightType = 1, byte hightLightBoundsType = 0, float duration = 0, float scale = 1)
     {
         if (hightLights == null)
         {

@@ -1,14 +1,9 @@
 using UnityEngine;
-using com.think.data.grow;
 using com.think.data.prefab;
 using com.think.io;
-using com.think.data.guide;
-using com.think.data.description;
 using Thrift.Protocol;
-using Thrift.Transport;
 using com.think.messages;
 using com.think.data.cache;
-using com.think.data.simulateBattle;
 
 public class SerialNumberViewScript : SceneViewer
 {

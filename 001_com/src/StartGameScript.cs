@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.think.messages;
-using com.think.data.constant;
 
 public class StartGameScript : LoginManagerScript {
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Think.Time;
 using com.think.data.cache.player;
 
 public class WorldView2 : MonoBehaviour

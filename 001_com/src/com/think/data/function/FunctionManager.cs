@@ -4,10 +4,7 @@ using System;
 using LitJson;
 using System.Collections.Generic;
 using UnityEngine;
-using com.think.thrift;
-using com.think.json;
 using Thrift.Protocol;
-using Thrift.Transport;
 
 namespace com.think.data.function
 {

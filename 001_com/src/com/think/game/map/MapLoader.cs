@@ -1,7 +1,5 @@
-using com.think.service.sceneManager;
 using LitJson;
 using System.Collections.Generic;
-using ThinkMessage;
 
 namespace com.think.game.map
 {

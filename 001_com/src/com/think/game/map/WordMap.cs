@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using com.think.service.sceneManager;
 using LitJson;
 
 namespace com.think.game.map

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AwardsViewScript : SceneViewer
+{
+	public GameObject mParnt;
+}

@@ -1,0 +1,9 @@
+public class DungeonInfoView : SceneViewer
+{
+	public UILabel labelContent;
+
+	public string Content
+	{
+		set { labelContent.text = value; }
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IDroppable
+{
+	void OnDrop(GameObject go);
+}

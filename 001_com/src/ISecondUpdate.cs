@@ -1,0 +1,4 @@
+/// <summary>每秒更新一次</summary>
+public interface ISecondUpdate {
+	void OnUpdate();
+}

@@ -1,0 +1,4 @@
+public class InheritanceViewScript : SceneViewer
+{
+	public int GeneralId { get; set; }
+}

@@ -1,0 +1,3 @@
+public class LoadingFightViewer2 : LoadingTypeViewer
+{
+}

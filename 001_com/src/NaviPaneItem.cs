@@ -1,0 +1,5 @@
+public class NaviPaneItem
+{
+	public int Event { get; set; }
+	public string Name { get; set; }
+}

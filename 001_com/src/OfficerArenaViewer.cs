@@ -1,0 +1,21 @@
+public class OfficerArenaViewer : SceneViewer
+{
+	public static OfficerArenaViewer Instance;
+
+	public static bool Exit
+	{
+		get { return Instance != null; }
+	}
+
+	protected override void _OnAwake()
+	{
+		base._OnAwake();
+		Instance = this;
+	}
+
+	protected override void _OnDestroy()
+	{
+		base._OnDestroy();
+		Instance = null;
+	}
+}

@@ -1,0 +1,5 @@
+public class PlunderViewer : SceneViewer
+{
+	public static bool isFight;
+	public static int resourceType;
+}

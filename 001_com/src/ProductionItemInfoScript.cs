@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+using com.think.messages;
+
+public class ProductionItemInfoScript : MonoBehaviour
+{
+	public UILabel labelName;
+	public UILabel[] labelMaterialNums;
+	public UILabel labelMaterialTip;
+	public GameObject objXiLian;
+	public GameObject objUnlockXiLian;
+	public GameObject objXiLianEffect;
+
+	private ItemDetailResponse itemDetail;
+	private Vector3 xiLianPosition;
+
+	public ItemDetailResponse ItemDetailXiLianResponse { get; set; }
+
+	public ItemDetailResponse ItemDetail
+	{
+		get { return itemDetail; }
+		set
+		{
+			itemDetail = value;
+			if (value != null)
+			{
+				labelName.text = value.GoodsName;
+			}
+		}
+	}
+
+	void Awake()
+	{
+		if (objXiLian != null)
+		{
+			xiLianPosition = objXiLian.transform.localPosition;
+		}
+	}
+
+	public void SetMaterialNum(int index, int num)
+	{
+		if (labelMaterialNums != null && index < labelMaterialNums.Length)
+		{
+			labelMaterialNums[index].text = Convert.ToString(num);
+		}
+	}
+
+	public void UpdateMaterialTip()
+	{
+		Utils.SetActive(labelMaterialTip.gameObject, true);
+	}
+
+	public void ShowUnlockXiLian(bool isShow)
+	{
+		Utils.SetActive(objUnlockXiLian, isShow);
+	}
+
+	public void UnlockXiLian(bool isUnlock)
+	{
+		Utils.SetActive(objXiLian, isUnlock);
+	}
+
+	public void ResetPosXiLian()
+	{
+		if (objXiLian != null)
+		{
+			objXiLian.transform.localPosition = xiLianPosition;
+		}
+	}
+
+	public void AffterXiLianAffterEffect()
+	{
+		Utils.SetActive(objXiLianEffect, true);
+		if (ItemDetailXiLianResponse != null)
+		{
+			ItemDetail = ItemDetailXiLianResponse;
+		}
+	}
+}

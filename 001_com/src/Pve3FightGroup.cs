@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Pve3FightGroup : MonoBehaviour
+{
+	public bool IsEnemy;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TipScript : MonoBehaviour
+{
+	public class TipMessage
+	{
+		public string label;
+		public int index;
+	}
+}

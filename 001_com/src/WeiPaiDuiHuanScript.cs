@@ -1,0 +1,7 @@
+using UnityEngine;
+using com.think.messages;
+
+public class WeiPaiDuiHuanScript : MonoBehaviour
+{
+	public ExchangeOrdnanceResponse Response { get; set; }
+}

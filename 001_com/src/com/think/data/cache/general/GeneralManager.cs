@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
+using com.think.messages;
+
+namespace com.think.data.cache.general
+{
+	/// <summary>玩家武将缓存</summary>
+	public class GeneralManager : AbstractManager
+	{
+		public class SixSecGenerals
+		{
+			public List<SixSecGeneral> generals { get; set; }
+		}
+
+		public static readonly GeneralManager instance = new GeneralManager();
+
+		private readonly List<GeneralItem> generals = new List<GeneralItem>();
+		private readonly Dictionary<int, Dictionary<GeneralAttributeType, object>> attributes = new Dictionary<int, Dictionary<GeneralAttributeType, object>>();
+		private List<SixSecGeneral> sixSecGenerals;
+
+		private GeneralManager() { }
+
+		public List<GeneralResponse> GeneralList
+		{
+			get { return generals.ConvertAll(g => g.Response); }
+		}
+
+		public List<GeneralItem> AllGeneralList()
+		{
+			return generals;
+		}
+
+		public int GeneralSum()
+		{
+			return generals.Count;
+		}
+
+		/// 上阵(有阵位)的武将
+		public List<GeneralItem> GeneralsByFront()
+		{
+			return generals.FindAll(g => g.Response.Cell != 255);
+		}
+
+		public GeneralResponse GetGeneralById(int general_id)
+		{
+			GeneralItem item = Find(general_id);
+			return item == null ? null : item.Response;
+		}
+
+		public SixSecGeneral GetGeneralByIdFromSixSecond(int generalId)
+		{
+			if (sixSecGenerals == null)
+			{
+				sixSecGenerals = JsonMapper.ToObject<SixSecGenerals>((Resources.Load("json/sixSecGeneral") as TextAsset).text).generals;
+			}
+			SixSecGeneral general = sixSecGenerals.Find(g => g.id == generalId);
+			return general ?? sixSecGenerals[0];
+		}
+
+		public object GetGeneralAttributeByAttributeId(GeneralResponse general, GeneralAttributeType type)
+		{
+			switch (type)
+			{
+			case GeneralAttributeType.powerPotential: return general.BaseProp.PowerPotential;
+			case GeneralAttributeType.skillPotential: return general.BaseProp.SkillPotential;
+			case GeneralAttributeType.magicPotential: return general.BaseProp.MagicPotential;
+			}
+			Dictionary<GeneralAttributeType, object> map;
+			object value = null;
+			if (attributes.TryGetValue(general.General_id, out map)) map.TryGetValue(type, out value);
+			return value;
+		}
+
+		/// 武将列表(登录时)
+		public void SetGeneralList(List<GeneralResponse> list)
+		{
+			generals.Clear();
+			List<IUpdateItem> items = new List<IUpdateItem>();
+			foreach (GeneralResponse g in list)
+			{
+				GeneralItem item = new GeneralItem(g);
+				generals.Add(item);
+				items.Add(item);
+			}
+			NotifyList(items);
+		}
+
+		/// 武将数据变化或新增武将
+		public void UpdateGeneral(GeneralResponse newRes)
+		{
+			GeneralItem item = Find(newRes.General_id);
+			if (item == null)
+			{
+				item = new GeneralItem(newRes);
+				generals.Add(item);
+				Notify(item, UpdateType.ADD);
+			}
+			else
+			{
+				item.Response = newRes;
+				Notify(item, UpdateType.UPDATE);
+			}
+		}
+
+		/// 武将被解雇
+		public void RemoveGeneral(int general_id)
+		{
+			GeneralItem item = Find(general_id);
+			if (item == null) return;
+			generals.Remove(item);
+			attributes.Remove(general_id);
+			Notify(item, UpdateType.DELETE);
+		}
+
+		/// 武将的阵位, 255为未上阵
+		public void updateGeneralCell(int general_id, int cell)
+		{
+			GeneralItem item = Find(general_id);
+			if (item != null) item.Response.Cell = (byte)cell;
+		}
+
+		/// 武将的附加属性(兑换价格、封号等)
+		public void SetGeneralAttribute(int general_id, GeneralAttributeType type, object value)
+		{
+			Dictionary<GeneralAttributeType, object> map;
+			if (!attributes.TryGetValue(general_id, out map))
+			{
+				map = new Dictionary<GeneralAttributeType, object>();
+				attributes.Add(general_id, map);
+			}
+			map[type] = value;
+		}
+
+		/// 武将属性提升的提示(属性名列表)
+		public void UpdateGeneralAttribute(int general_id, List<string> propertyName)
+		{
+			GeneralAttribItem item = new GeneralAttribItem();
+			item.GeneralId = general_id;
+			item.propertyName = propertyName;
+			Notify(item, UpdateType.UPDATE);
+		}
+
+		public void Clear()
+		{
+			generals.Clear();
+			attributes.Clear();
+		}
+
+		private GeneralItem Find(int general_id)
+		{
+			return generals.Find(g => g.Response.General_id == general_id);
+		}
+	}
+}

@@ -1,0 +1,46 @@
+namespace com.think.data.cache.player
+{
+	/// <summary>玩家属性</summary>
+	public enum Property
+	{
+		user_id,
+		userName,
+		icon,
+		playerLevel,
+		exp,
+		expReserved,
+		expNextLevel,
+		vipLvl,
+		vip_quest_id,
+		gold,
+		goldReserved,
+		money,
+		moneyReserved,
+		feat,
+		exploit,
+		forces,
+		maxForces,
+		token,
+		maxTokenNum,
+		fight_capacity,
+		inherit_level,
+		initiative,
+		fragment,
+		wash_free_num,
+		ordnance_fragments,
+		plunder_garrison_num,
+		isSummonZhang,
+		recruitGeneralSize,
+		general_soul,
+		nationalityId,
+		officer_name,
+		game_year,
+		population,
+		area,
+		qiao_dao_num,
+		through_dungeon,
+		recruit_money,
+		exchange_gold_general_threshold,
+		clan
+	}
+}

@@ -1,0 +1,7 @@
+namespace com.think.io
+{
+	public interface IAdapter
+	{
+		void adapterTBase(byte msgType);
+	}
+}

@@ -1,0 +1,7 @@
+namespace com.think.manager
+{
+	public interface ISceneListener
+	{
+		void setLoadingState(bool state);
+	}
+}

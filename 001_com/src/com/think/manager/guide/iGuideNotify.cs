@@ -1,0 +1,9 @@
+namespace com.think.manager.guide
+{
+	public interface iGuideNotify
+	{
+		int getFunctionId();
+		void regist();
+		void unregist();
+	}
+}

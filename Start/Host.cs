@@ -1,0 +1,133 @@
+// The host's part of the game: what Unity and the game's scenes would do. Builds the first scene (LogoView), registers
+// the builders of the levels the code loads by name ("Sync", "Movie"), runs the engine's frame loop, and stands in for
+// the screen and the touch input with a text console (see Program.cs).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+public static class Host
+{
+	public const float FrameSeconds = 0.1f;
+
+	public static void Start()
+	{
+		Engine.Reset();
+		Application.RegisterLevel("Sync", BuildSync);
+		Application.RegisterLevel("Movie", BuildMovie);
+		new GameObject("LogoView").AddComponent<LogoView>();
+	}
+
+	// The "Sync" scene: the SceneManager object with what its scene gives it.
+	static void BuildSync()
+	{
+		GameObject go = new GameObject("SceneManager");
+		go.SetActive(false);
+		SceneManager sm = go.AddComponent<SceneManager>();
+		sm.root = Child(go, "UIRoot").AddComponent<UIRoot>();
+		Child(sm.root.gameObject, "Camera").AddComponent<Camera>();
+		sm.noticeView = Child(go, "NoticeView").AddComponent<NoticeSceneView>();
+		sm.versionController = Child(go, "VersionController").AddComponent<VersionController>();
+		sm.audioListener = go.AddComponent<AudioListener>();
+		sm.cachedComponentParent = Child(go, "CachedComponents").transform;
+		go.AddComponent<ResponseParser>();
+		go.AddComponent<SecondUpdater>();
+		go.SetActive(true);
+	}
+
+	// The "Movie" scene: the intro's sequences, then "Sync".
+	static void BuildMovie()
+	{
+		GameObject go = new GameObject("GuideMovieView");
+		go.SetActive(false);
+		GuideMovieView movie = go.AddComponent<GuideMovieView>();
+		movie.LoadName = "Sync";
+		movie.mCamera = Child(go, "Camera").AddComponent<Camera>();
+		movie.sequences = new iTweenSequence[3];
+		for (int i = 0; i < movie.sequences.Length; i++)
+		{
+			GameObject seq = Child(go, "Sequence" + i);
+			seq.SetActive(false);
+			movie.sequences[i] = seq.AddComponent<iTweenSequence>();
+			movie.sequences[i].duration = 3f;
+		}
+		go.SetActive(true);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (float t = 0; t < seconds - 1e-4f; t += FrameSeconds) Engine.Frame(FrameSeconds);
+	}
+
+	static IEnumerable<MonoBehaviour> Scripts()
+	{
+		Assembly game = typeof(SceneManager).Assembly;
+		return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(m => m.GetType().Assembly == game && m.gameObject.activeInHierarchy);
+	}
+
+	public static T Find<T>() where T : MonoBehaviour
+	{
+		return (T)Find(typeof(T).Name);
+	}
+
+	public static MonoBehaviour Find(string name)
+	{
+		return Scripts().LastOrDefault(m => m.GetType().Name == name);
+	}
+
+	// What the screen shows: each active script of the game with its labels, inputs and buttons.
+	public static string Show()
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (MonoBehaviour m in Scripts())
+		{
+			if (m is UIButtonEventScript) continue;
+			SceneViewer viewer = m as SceneViewer;
+			sb.Append(m.GetType().Name).Append(viewer != null ? " scene " + viewer.SceneId : "").Append('\n');
+			foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+			{
+				object v = f.GetValue(m);
+				UILabel label = v as UILabel;
+				UIInput input = v as UIInput;
+				if (label != null && label.gameObject.activeInHierarchy) sb.Append("  label ").Append(f.Name).Append(": ").Append(label.text).Append('\n');
+				if (input != null && input.gameObject.activeInHierarchy) sb.Append("  input ").Append(f.Name).Append(": ").Append(input.text).Append('\n');
+			}
+			foreach (UIButtonEventScript b in m.GetComponentsInChildren<UIButtonEventScript>())
+				if (b.gameObject.activeInHierarchy && b.receiver == m.gameObject) sb.Append("  button ").Append(b.functionName).Append(b.keyEvent != 0 ? " " + b.keyEvent : "").Append('\n');
+		}
+		return sb.ToString();
+	}
+
+	// One console line: "show", "wait N", "<Class> <handler> [int]" (a click), "<Class> <input field> <text>" (typing).
+	public static string Do(string line)
+	{
+		string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return "";
+		if (w[0] == "show") return Show();
+		if (w[0] == "wait") { Wait(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); return ""; }
+		MonoBehaviour m = w.Length > 1 ? Find(w[0]) : null;
+		if (m == null) return "no active " + w[0] + "\n";
+		BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+		FieldInfo field = m.GetType().GetField(w[1], all);
+		if (field != null && w.Length > 2)
+		{
+			object v = field.GetValue(m);
+			if (v is UIInput) ((UIInput)v).text = w[2];
+			else if (v is UILabel) ((UILabel)v).text = w[2];
+			else return w[1] + " is no input\n";
+			return "";
+		}
+		if (w.Length > 2) m.gameObject.SendMessage(w[1], int.Parse(w[2]));
+		else m.gameObject.SendMessage(w[1]);
+		return "";
+	}
+}
