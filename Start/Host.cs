@@ -63,9 +63,14 @@ public static class Host
 		return go;
 	}
 
+	// Runs the frames of that much game time, giving the network a little real time between frames.
 	public static void Wait(float seconds)
 	{
-		for (float t = 0; t < seconds - 1e-4f; t += FrameSeconds) Engine.Frame(FrameSeconds);
+		for (float t = 0; t < seconds - 1e-4f; t += FrameSeconds)
+		{
+			Engine.Frame(FrameSeconds);
+			System.Threading.Thread.Sleep(5);
+		}
 	}
 
 	static IEnumerable<MonoBehaviour> Scripts()

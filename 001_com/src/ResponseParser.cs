@@ -10,7 +10,7 @@ using com.think.data.protocol;
 /// Sits on the SceneManager object: each frame takes the responses the socket's thread queued and hands each
 /// to its receiver, by message type. A job adds its hand-over with On&lt;T&gt;(...) in Awake.
 /// </summary>
-public class ResponseParser : MonoBehaviour
+public partial class ResponseParser : MonoBehaviour
 {
 	private readonly Dictionary<int, Action<TBase>> handlers = new Dictionary<int, Action<TBase>>();
 	private readonly IAdapter adapter = new ResponseAdapter();
@@ -25,7 +25,25 @@ public class ResponseParser : MonoBehaviour
 			if (view != null) view.Response = r;
 		});
 		On<UIHintResponse>(r => SceneManager.Instance.AddTips(r.WarningContent));
+		RegisterAccount();
+		RegisterMap();
+		RegisterSocial();
+		RegisterGenerals();
+		RegisterItems();
+		RegisterDungeons();
+		RegisterFights();
+		RegisterActivities();
 	}
+
+	// each job group's hand-overs, in ResponseParser.<Group>.cs
+	partial void RegisterAccount();
+	partial void RegisterMap();
+	partial void RegisterSocial();
+	partial void RegisterGenerals();
+	partial void RegisterItems();
+	partial void RegisterDungeons();
+	partial void RegisterFights();
+	partial void RegisterActivities();
 
 	public void On<T>(Action<T> handler) where T : TBase
 	{

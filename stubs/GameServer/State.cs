@@ -21,7 +21,7 @@ namespace GameServer
 		public bool IsNew;
 	}
 
-	public class Player
+	public partial class Player
 	{
 		public int Id, Server, Sex, Icon;
 		public string Account, Name;
@@ -33,7 +33,7 @@ namespace GameServer
 		public List<FriendResponse> Friends = new List<FriendResponse>();
 	}
 
-	public class State
+	public partial class State
 	{
 		public List<Account> Accounts = new List<Account>();
 		public List<ServerInfo> Servers = new List<ServerInfo>();

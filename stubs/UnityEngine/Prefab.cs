@@ -85,13 +85,14 @@ static class Prefab
 		if (types == null || !types.ContainsKey(name))
 		{
 			var seen = new HashSet<string>();
-			var asms = new Queue<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+			var ctx = System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Component).Assembly);
+			var asms = new Queue<Assembly>(ctx.Assemblies);
 			types = new Dictionary<string, Type>();
 			while (asms.Count > 0)
 			{
 				Assembly a = asms.Dequeue();
 				if (!seen.Add(a.FullName) || a.FullName.StartsWith("System") || a.FullName.StartsWith("Microsoft")) continue;
-				foreach (AssemblyName r in a.GetReferencedAssemblies()) if (!seen.Contains(r.FullName)) try { asms.Enqueue(Assembly.Load(r)); } catch (Exception) { }
+				foreach (AssemblyName r in a.GetReferencedAssemblies()) if (!seen.Contains(r.FullName)) try { asms.Enqueue(ctx.LoadFromAssemblyName(r)); } catch (Exception) { }
 				Type[] ts;
 				try { ts = a.GetTypes(); } catch (ReflectionTypeLoadException x) { ts = x.Types.Where(t => t != null).ToArray(); }
 				foreach (Type t in ts)
