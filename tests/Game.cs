@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
 using Xunit;
 
@@ -34,8 +35,14 @@ public sealed class Game : IDisposable
 	{
 		prefs = prefsFile ?? Path.Combine(Path.GetTempPath(), "tk-prefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		Environment.SetEnvironmentVariable("UNITY_RESOURCES", Resources());
 		Environment.SetEnvironmentVariable("TK_SERVER_PORT", Server.Start(0).ToString());
 		Restart();
+	}
+
+	static string Resources([CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(here)), "001_com", "Resources");
 	}
 
 	// Quits the game and starts it again on the same device (PlayerPrefs) and server.

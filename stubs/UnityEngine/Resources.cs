@@ -1,4 +1,5 @@
-// Stands in for Unity's Resources: loads from a directory (Root, not in Unity; defaults to 001_com/Resources).
+// Stands in for Unity's Resources: loads from a directory (Root, not in Unity; env UNITY_RESOURCES, else 001_com/Resources
+// above the program or the current directory).
 // <path>.txt holding a prefab description becomes a template GameObject (never alive itself), text files
 // become TextAssets, and art or sound asked for by type (or marked by a file like <path>.png) a blank placeholder.
 using System;
@@ -19,7 +20,7 @@ public static class Resources
 	{
 		get
 		{
-			if (!searched) { searched = true; root = Search(AppContext.BaseDirectory) ?? Search(Directory.GetCurrentDirectory()); }
+			if (!searched) { searched = true; root = Environment.GetEnvironmentVariable("UNITY_RESOURCES") ?? Search(AppContext.BaseDirectory) ?? Search(Directory.GetCurrentDirectory()); }
 			return root;
 		}
 		set { root = value; searched = true; cache.Clear(); }

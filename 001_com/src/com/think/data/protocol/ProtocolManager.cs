@@ -167,6 +167,7 @@ namespace com.think.data.protocol
 			{ 194, typeof(WorldCollectListResponse) },
 			{ 195, typeof(WorldCollectResponse) },
 			{ 196, typeof(SkipHintResponse) },
+			{ 197, typeof(PlayerPropertyResponse) },
 			{ 228, typeof(ClanFightMapResponse) },
 			{ RESP_ENTER_GAME, typeof(ServerResponse) },
 		};
