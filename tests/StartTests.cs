@@ -21,7 +21,8 @@ public class StartTests
 		}
 	}
 
-	// A2 then A7: log in with account and password, then enter the server's game: the map scene comes up.
+	// A2 then A7: log in with account and password, then enter the server's game: the map scene comes up;
+	// started again, the logo goes straight to the login.
 	[Fact]
 	public void LogInAndEnterTheGame()
 	{
@@ -30,6 +31,10 @@ public class StartTests
 			game.EnterGame();
 			Assert.Contains(game.Received<com.think.messages.LoginRequest>(), r => r.Type == 0 && r.UserName == "test");
 			Assert.Contains("MapScene scene 50110", game.Show());
+			game.Restart();
+			game.Wait(4);
+			Assert.DoesNotContain("GuideMovieView", game.Show());
+			Assert.Contains("LoginViewScript scene 50101", game.Show());
 		}
 	}
 }
