@@ -29,6 +29,8 @@ public static class Host
 		sm.root = Child(go, "UIRoot").AddComponent<UIRoot>();
 		Child(sm.root.gameObject, "Camera").AddComponent<Camera>();
 		sm.noticeView = Child(go, "NoticeView").AddComponent<NoticeSceneView>();
+		sm.noticeView.root = Child(sm.noticeView.gameObject, "Root").transform;
+		sm.noticeView.root2 = Child(sm.noticeView.gameObject, "Root2").transform;
 		sm.versionController = Child(go, "VersionController").AddComponent<VersionController>();
 		sm.audioListener = go.AddComponent<AudioListener>();
 		sm.cachedComponentParent = Child(go, "CachedComponents").transform;
@@ -69,7 +71,7 @@ public static class Host
 		for (float t = 0; t < seconds - 1e-4f; t += FrameSeconds)
 		{
 			Engine.Frame(FrameSeconds);
-			System.Threading.Thread.Sleep(5);
+			System.Threading.Thread.Sleep(15);
 		}
 	}
 
@@ -84,12 +86,26 @@ public static class Host
 		return (T)Find(typeof(T).Name);
 	}
 
+	// "<Class>" the last active one, "<Class>.n" the n-th (from 0)
 	public static MonoBehaviour Find(string name)
 	{
-		return Scripts().LastOrDefault(m => m.GetType().Name == name);
+		string[] p = name.Split('.');
+		IEnumerable<MonoBehaviour> all = Scripts().Where(m => m.GetType().Name == p[0]);
+		return p.Length > 1 ? all.ElementAtOrDefault(int.Parse(p[1])) : all.LastOrDefault();
 	}
 
-	// What the screen shows: each active script of the game with its labels, inputs and buttons.
+	// "drag <Class>[.n] <Class>[.n]": press the first, drag it onto the second and let go there
+	static string Drag(MonoBehaviour a, MonoBehaviour b)
+	{
+		if (a == null || b == null) return "nothing to drag\n";
+		UICamera.lastHit = new RaycastHit { collider = b.collider };
+		a.gameObject.SendMessage("OnDrag", Vector2.zero, SendMessageOptions.DontRequireReceiver);
+		b.gameObject.SendMessage("OnDrop", a.gameObject, SendMessageOptions.DontRequireReceiver);
+		a.gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		return "";
+	}
+
+	// What the screen shows: each active script of the game with its labels, inputs and buttons; the music playing.
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -104,20 +120,24 @@ public static class Host
 				UILabel label = v as UILabel;
 				UIInput input = v as UIInput;
 				if (label != null && label.gameObject.activeInHierarchy) sb.Append("  label ").Append(f.Name).Append(": ").Append(label.text).Append('\n');
-				if (input != null && input.gameObject.activeInHierarchy) sb.Append("  input ").Append(f.Name).Append(": ").Append(input.text).Append('\n');
+				if (v is UILabel[]) foreach (UILabel l in (UILabel[])v) if (l != null && l.gameObject.activeInHierarchy) sb.Append("  label ").Append(f.Name).Append(": ").Append(l.text).Append('\n');
+				if (input != null && input.gameObject.activeInHierarchy) sb.Append("  input ").Append(f.Name).Append(": ").Append(input.label != null && input.label.password ? new string('*', input.text.Length) : input.text).Append('\n');
 			}
 			foreach (UIButtonEventScript b in m.GetComponentsInChildren<UIButtonEventScript>())
 				if (b.gameObject.activeInHierarchy && b.receiver == m.gameObject) sb.Append("  button ").Append(b.functionName).Append(b.keyEvent != 0 ? " " + b.keyEvent : "").Append('\n');
 		}
+		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>())
+			if (a.isPlaying) sb.Append("audio ").Append(a.clip.name).Append(a.loop ? " loop" : "").Append('\n');
 		return sb.ToString();
 	}
 
-	// One console line: "show", "wait N", "<Class> <handler> [int]" (a click), "<Class> <input field> <text>" (typing).
+	// One console line: "show", "wait N", "drag <Class> <Class>", "<Class> <handler> [int|true|false]" (a click), "<Class> <input field> <text>" (typing).
 	public static string Do(string line)
 	{
 		string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";
 		if (w[0] == "show") return Show();
+		if (w[0] == "drag" && w.Length > 2) return Drag(Find(w[1]), Find(w[2]));
 		if (w[0] == "wait") { Wait(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); return ""; }
 		MonoBehaviour m = w.Length > 1 ? Find(w[0]) : null;
 		if (m == null) return "no active " + w[0] + "\n";
@@ -131,7 +151,8 @@ public static class Host
 			else return w[1] + " is no input\n";
 			return "";
 		}
-		if (w.Length > 2) m.gameObject.SendMessage(w[1], int.Parse(w[2]));
+		bool b;
+		if (w.Length > 2) m.gameObject.SendMessage(w[1], bool.TryParse(w[2], out b) ? (object)b : int.Parse(w[2]));
 		else m.gameObject.SendMessage(w[1]);
 		return "";
 	}

@@ -12,11 +12,25 @@ public class ConquerMapItem2 : MapItem2
 	public GameObject focuse;
 
 	private bool gotResource;
-	private List<DungeonModelResponse> dungeonModels = new List<DungeonModelResponse>();
+	private List<ConquerPointItem2> points = new List<ConquerPointItem2>();
+	private WorldCollectResponse collectResponse;
 
 	public ProvinceState State { get; private set; }
 	public MapDataManager.DataMapConquerItem Data { get; set; }
-	public WorldCollectResponse CollectResponse { get; set; }
+	/// 收集完成
+	public WorldCollectResponse CollectResponse
+	{
+		get { return collectResponse; }
+		set
+		{
+			collectResponse = value;
+			gotResource = false;
+			if (uiItem != null && value != null)
+			{
+				uiItem.setResourceType(null, Vector3.one, false);
+			}
+		}
+	}
 
 	public int MapID
 	{
@@ -31,12 +45,19 @@ public class ConquerMapItem2 : MapItem2
 	public override void setState(ProvinceState state, bool tween)
 	{
 		State = state;
+		resetPrefabId(state == ProvinceState.UnLock ? 40503 : (state == ProvinceState.Current ? 40502 : 40501));
 	}
 
 	public void UpdateCollectResponse(WorldCollectResponse response, bool isGot)
 	{
-		CollectResponse = response;
+		collectResponse = response;
 		gotResource = isGot;
+		isCaptured = !string.IsNullOrEmpty(response.Banner_name);
+		if (uiItem != null)
+		{
+			uiItem.isCapture = isCaptured;
+			uiItem.setResourceType("10031", Vector3.one, isGot);
+		}
 	}
 
 	public bool isGotResource()
@@ -64,11 +85,18 @@ public class ConquerMapItem2 : MapItem2
 
 	public void setDungeonModelItem(DungeonModelResponse r, int i)
 	{
-		while (dungeonModels.Count <= i)
+		while (points.Count <= i)
 		{
-			dungeonModels.Add(null);
+			GameObject go = new GameObject("Point" + points.Count);
+			go.transform.parent = transform;
+			ConquerPointItem2 point = go.AddComponent<ConquerPointItem2>();
+			point.ParentMapItem = this;
+			point.Index = points.Count;
+			point.Data = Data != null && points.Count < Data.point.Count ? Data.point[points.Count] : null;
+			points.Add(point);
 		}
-		dungeonModels[i] = r;
+		points[i].Release();
+		points[i].Response = r;
 	}
 
 	public void setFocuseItem(bool isFocuse)
@@ -92,8 +120,13 @@ public class ConquerMapItem2 : MapItem2
 
 	public void Release()
 	{
-		CollectResponse = null;
+		collectResponse = null;
 		gotResource = false;
-		dungeonModels.Clear();
+		foreach (ConquerPointItem2 point in points)
+		{
+			point.Release();
+			Destroy(point.gameObject);
+		}
+		points.Clear();
 	}
 }

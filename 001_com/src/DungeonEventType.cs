@@ -2,5 +2,5 @@
 public enum DungeonEventType
 {
 	/// 掷骰子/猜拳的奖励
-	DICE_REWARD = 1
+	DICE_REWARD = 5
 }

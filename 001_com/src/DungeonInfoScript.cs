@@ -23,7 +23,8 @@ public class DungeonInfoScript : MonoBehaviour
 	{
 		if (Receiver != null)
 		{
-			Receiver.SendMessage("OnSelectDungeon", this, SendMessageOptions.DontRequireReceiver);
+			if (dm.IsCanFight || dm.DungeonType == 3) Receiver.SendMessage("OnPressDungeon", dm);
+			else Receiver.SendMessage("NoCanFightTips");
 		}
 	}
 }

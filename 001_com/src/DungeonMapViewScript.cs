@@ -206,6 +206,7 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 				taskTargetId = GameCache.cachedSceneInfoFromTask[3];
 				GameCache.cachedSceneInfoFromTask = null;
 			}
+			else pointList.SetTask(Math.Max(1, PlayerManager.instance.ConquerCurrentMapId), -1);
 			isSendDUngeonLis = true;
 		}
 	}

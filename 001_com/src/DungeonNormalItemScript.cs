@@ -19,6 +19,7 @@ public class DungeonNormalItemScript : MonoBehaviour
 		set
 		{
 			modeResponse = value;
+			Response = new DungeonGeneralResponse { General_id = GeneralId, DungeonGeneralModelResponse = value };
 			if (value != null)
 			{
 				labelName.text = value.GeneralName;
@@ -40,7 +41,7 @@ public class DungeonNormalItemScript : MonoBehaviour
 	{
 		if (MParnt != null)
 		{
-			MParnt.SendMessage("OnSelectGeneral", this, SendMessageOptions.DontRequireReceiver);
+			MParnt.SendMessage("OnFight", modeResponse, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -101,6 +101,7 @@ public class FightScene : MonoBehaviour {
 		if(response != null){
 			InitCamera(response.Fight_animation);
 			Utils.SetActive(soliderParent, true);
+			bannerInfo.Response = response;
 			initQueue();
 			actions = response.FightActionList;
 			actionIndex = 0;

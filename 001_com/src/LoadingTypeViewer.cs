@@ -34,6 +34,24 @@ public class LoadingTypeViewer : MonoBehaviour
 		{
 			Invoke("OnBack", item.MinTime);
 		}
+		if (item.SceneId == 0 && item.Style == LockSceneStyle.RESULT)
+		{
+			sceneLocked = true;
+			Invoke("EndFight", 0.5f);
+		}
+	}
+
+	// 战斗结算后: 关掉战斗和结果, 回到战斗前的界面
+	private void EndFight()
+	{
+		SceneManager sm = SceneManager.Instance;
+		sm.RemoveSceneId(60013);
+		sm.RemoveScene(60013);
+		sm.RemoveSceneId(50106);
+		sm.RemoveScene(50106);
+		sm.BackScene();
+		sceneLocked = false;
+		UnLockNet();
 	}
 
 	public virtual void UnLockNet()

@@ -29,13 +29,12 @@ public class MatrixItemViewScript : MonoBehaviour
 		get { return viewer; }
 		set
 		{
-			viewer = value;
-			if (value != null && value.transform.parent != transform && value.Response.Cell <= 8)
+			if (viewer != null && value == null && viewer.transform.parent == transform)
 			{
-				value.transform.parent = transform;
-				value.transform.localPosition = Vector3.zero;
+				Destroy(viewer.gameObject);
 			}
-			else if (value != null && value.transform.parent != transform)
+			viewer = value;
+			if (value != null && value.transform.parent != transform)
 			{
 				GameObject go = Utils.getInst(gameObject, value.gameObject);
 				viewer = go.GetComponent<GeneralListItemViewScript>();
@@ -52,6 +51,14 @@ public class MatrixItemViewScript : MonoBehaviour
 		if (isChecked && EventReceiver != null)
 		{
 			EventReceiver.SendMessage(FunctionName, this, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	void OnClick()
+	{
+		if (viewer != null && EventReceiver != null)
+		{
+			EventReceiver.SendMessage(FunctionName, this);
 		}
 	}
 

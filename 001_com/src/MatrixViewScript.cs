@@ -525,6 +525,10 @@ public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerP
 	}
 
 	private void OnActivateMatrix( MatrixItemViewScript matrixItem ) {
+		if ( this.currentGeneral != null && this.currentGeneral.Cell != matrixItem.Cell && !matrixItem.IsLock ) {
+			this.SiteGeneral( this.currentGeneral, matrixItem );
+			return;
+		}
 		if ( matrixItem.GeneralListItemViewer != null ) {
 			this.CurrentGeneral = matrixItem.GeneralListItemViewer.Response;
 		} else {

@@ -78,9 +78,9 @@ public class PlayerDetailInfo : MonoBehaviour, IFriendUpdater
 
     public void UpdateFriend(FriendResponse friendResponse, UpdateType type)
     {
-        if ((type == UpdateType.REMOVE) && (friendResponse.User_id == response.User_id))
+        if ((type == UpdateType.ADD) && (friendResponse.User_id == response.User_id))
         {
-            isGuanZhu = false;
+            isGuanZhu = true;
             buttonGuanzhu.setState(false);
             labelGuanZhu.text = "已关注";
         }

@@ -146,7 +146,7 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
         RequestFactory.SendPlayerRecruitGeneralRequest(5, 0, 1, 255);
     }
 
-    private byte type = 0;
+    private byte type = 1;
 
     protected override void OnSwitch(int index)
     {

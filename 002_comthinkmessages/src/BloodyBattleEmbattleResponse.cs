@@ -8,6 +8,7 @@ namespace com.think.messages {
     private int _icon;
     private int _hp;
     private int _maxHp;
+    private byte _cell;
 
     [System.Serializable]
     public struct Isset {
@@ -17,6 +18,7 @@ namespace com.think.messages {
       public bool icon;
       public bool hp;
       public bool maxHp;
+      public bool cell;
     }
 
     public BloodyBattleEmbattleResponse() {
@@ -82,6 +84,16 @@ namespace com.think.messages {
       }
     }
 
+    public byte Cell {
+      get {
+        return _cell;
+      }
+      set {
+        __isset.cell = true;
+        this._cell = value;
+      }
+    }
+
 
     public Isset __isset;
 
@@ -133,6 +145,13 @@ namespace com.think.messages {
           case 6:
             if (field.Type == Thrift.Protocol.TType.I32) {
               MaxHp = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 7:
+            if (field.Type == Thrift.Protocol.TType.Byte) {
+              Cell = iprot.ReadByte();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -196,6 +215,14 @@ namespace com.think.messages {
         field.ID = 6;
         oprot.WriteFieldBegin(field);
         oprot.WriteI32(MaxHp);
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.cell) {
+        field.Name = "cell";
+        field.Type = Thrift.Protocol.TType.Byte;
+        field.ID = 7;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteByte(Cell);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

@@ -30,6 +30,8 @@ namespace com.think.messages {
     private AdvPropResponse _advProp;
     private GeneralPeirasmosResponse _generalPeirasmos;
     private List<BagResponse> _equipmentOnBody;
+    private int _exchangePrice;
+    private string _investitureName;
 
     [System.Serializable]
     public struct Isset {
@@ -59,6 +61,8 @@ namespace com.think.messages {
       public bool advProp;
       public bool generalPeirasmos;
       public bool equipmentOnBody;
+      public bool exchangePrice;
+      public bool investitureName;
     }
 
     public GeneralResponse() {
@@ -324,6 +328,26 @@ namespace com.think.messages {
       }
     }
 
+    public int ExchangePrice {
+      get {
+        return _exchangePrice;
+      }
+      set {
+        __isset.exchangePrice = true;
+        this._exchangePrice = value;
+      }
+    }
+
+    public string InvestitureName {
+      get {
+        return _investitureName;
+      }
+      set {
+        __isset.investitureName = true;
+        this._investitureName = value;
+      }
+    }
+
 
     public Isset __isset;
 
@@ -530,6 +554,20 @@ namespace com.think.messages {
                 }
                 iprot.ReadListEnd();
               }
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 27:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              ExchangePrice = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 28:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              InvestitureName = iprot.ReadString();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -760,6 +798,22 @@ namespace com.think.messages {
           }
           oprot.WriteListEnd();
         }
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.exchangePrice) {
+        field.Name = "exchangePrice";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 27;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(ExchangePrice);
+        oprot.WriteFieldEnd();
+      }
+      if (InvestitureName != null && __isset.investitureName) {
+        field.Name = "investitureName";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 28;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(InvestitureName);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

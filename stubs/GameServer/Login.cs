@@ -86,8 +86,12 @@ namespace GameServer
 		// what the client's caches are filled with on entering: generals, bag, the tracked task
 		private void EnterGame(Session s, Player p)
 		{
+			EnterMap(s, p);
+			EnterSocial(s, p);
 			foreach (GeneralResponse g in p.Generals) Send(s, g);
-			Send(s, new PacketInfoResponse { Bags = p.Bag });
+			EnterItems(s, p);
+			if (State.Morrow != null) Send(s, State.Morrow);
+			if (p.Guide != 0) Send(s, new OprationNotifyResponse { Opration_id = p.Guide }, ProtocolManager.RESP_GUIDE);
 			// the first open task is the one the main screen tracks (state 2 = ready to hand in)
 			QuestResponse q = p.Tasks.Count > 0 ? p.Tasks[0] : null;
 			if (q != null) Send(s, new QuestNotifyResponse { QuestID = q.QuestID, QuestType = q.QuestType, QuestName = q.QuestName, QuestState = q.QuestState });

@@ -184,6 +184,10 @@ namespace com.think.data.function
                 case 90002:
                     RequestFactory.SentPayAwardRequest(0, 0, 0);
                     break;
+                case 61007:
+                    //王者争霸: 服务器按赛程打开报名/对阵/冠军
+                    RequestFactory.SendKingsFightRequest(0, 0, 0, 0);
+                    break;
                 case 90004:
                     //锁定功能
                     SceneManager.Instance.LockFunction("功能未开放");

@@ -11,9 +11,12 @@ namespace com.think.data.prefab
 			set { labelHelp.text = value; }
 		}
 
+		// the question (ask) part, not wanted where the help is only read
+		public UnityEngine.GameObject objAsk;
+
 		public void ClostAsk()
 		{
-			OnBack();
+			Utils.SetActive(objAsk, false);
 		}
 	}
 }

@@ -18,6 +18,18 @@ namespace com.think.data.protocol
 		public const byte RESP_COUNTRY_FIGHT_MAP = 228;
 		// the answer to entering a server (ServerRequest type 1/2): the entered server
 		public const byte RESP_ENTER_GAME = 229;
+		// one quest of the list a QuestRequest type 0 asked for
+		public const byte RESP_QUEST_LIST = 230;
+		// the bag's cells open up to Index (BagResponse); a shop's goods (PacketInfoResponse)
+		public const byte RESP_BAG_UNLOCK = 235;
+		public const byte RESP_SHOP_GOODS = 236;
+
+		// a guide to start: Opration_id = its id in json/guide
+		public const byte RESP_GUIDE = 240;
+		// the black list (FriendResponse): a player in it, one taken out of it; the player's properties on a level-up
+		public const byte RESP_BLACK = 250;
+		public const byte RESP_BLACK_DEL = 251;
+		public const byte RESP_LEVEL_UP = 252;
 
 		public static readonly Dictionary<byte, Type> Requests = new Dictionary<byte, Type> {
 			{ 1, typeof(ActivationCodesRequest) },
@@ -170,6 +182,13 @@ namespace com.think.data.protocol
 			{ 197, typeof(PlayerPropertyResponse) },
 			{ 228, typeof(ClanFightMapResponse) },
 			{ RESP_ENTER_GAME, typeof(ServerResponse) },
+			{ RESP_GUIDE, typeof(OprationNotifyResponse) },
+			{ RESP_BLACK, typeof(FriendResponse) },
+			{ RESP_BLACK_DEL, typeof(FriendResponse) },
+			{ RESP_LEVEL_UP, typeof(PlayerPropertyResponse) },
+			{ RESP_QUEST_LIST, typeof(QuestResponse) },
+			{ RESP_BAG_UNLOCK, typeof(BagResponse) },
+			{ RESP_SHOP_GOODS, typeof(PacketInfoResponse) },
 		};
 
 		private Dictionary<Type, byte> requestIds;

@@ -55,6 +55,15 @@ namespace com.think.manager.chat
 			return list;
 		}
 
+		/// 所有好友私聊和申请, 按时间
+		public List<ChatResponse> getFriendItems()
+		{
+			List<ChatResponse> all = new List<ChatResponse>();
+			foreach (List<ChatResponse> l in friends.Values) all.AddRange(l);
+			all.Sort((a, b) => a.ChatTime.CompareTo(b.ChatTime));
+			return all;
+		}
+
 		/// 收到一条聊天
 		public void AddChat(ChatResponse response)
 		{

@@ -163,6 +163,7 @@ namespace com.think.manager.guide
 			int index = Items.IndexOf(item);
 			GuideItem next = index >= 0 && index + 1 < Items.Count ? Items[index + 1] : null;
 			CurrentGuideItem = next;
+			RequestFactory.SendOprationRequest(1, next == null ? 0 : next.Id, 0, string.Empty);
 			if (next == null)
 			{
 				return false;

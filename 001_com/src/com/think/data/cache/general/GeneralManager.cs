@@ -16,7 +16,6 @@ namespace com.think.data.cache.general
 		public static readonly GeneralManager instance = new GeneralManager();
 
 		private readonly List<GeneralItem> generals = new List<GeneralItem>();
-		private readonly Dictionary<int, Dictionary<GeneralAttributeType, object>> attributes = new Dictionary<int, Dictionary<GeneralAttributeType, object>>();
 		private List<SixSecGeneral> sixSecGenerals;
 
 		private GeneralManager() { }
@@ -65,11 +64,9 @@ namespace com.think.data.cache.general
 			case GeneralAttributeType.powerPotential: return general.BaseProp.PowerPotential;
 			case GeneralAttributeType.skillPotential: return general.BaseProp.SkillPotential;
 			case GeneralAttributeType.magicPotential: return general.BaseProp.MagicPotential;
+			case GeneralAttributeType.exchangePrice: return general.ExchangePrice;
 			}
-			Dictionary<GeneralAttributeType, object> map;
-			object value = null;
-			if (attributes.TryGetValue(general.General_id, out map)) map.TryGetValue(type, out value);
-			return value;
+			return general.InvestitureName;
 		}
 
 		/// 武将列表(登录时)
@@ -109,7 +106,6 @@ namespace com.think.data.cache.general
 			GeneralItem item = Find(general_id);
 			if (item == null) return;
 			generals.Remove(item);
-			attributes.Remove(general_id);
 			Notify(item, UpdateType.DELETE);
 		}
 
@@ -118,18 +114,6 @@ namespace com.think.data.cache.general
 		{
 			GeneralItem item = Find(general_id);
 			if (item != null) item.Response.Cell = (byte)cell;
-		}
-
-		/// 武将的附加属性(兑换价格、封号等)
-		public void SetGeneralAttribute(int general_id, GeneralAttributeType type, object value)
-		{
-			Dictionary<GeneralAttributeType, object> map;
-			if (!attributes.TryGetValue(general_id, out map))
-			{
-				map = new Dictionary<GeneralAttributeType, object>();
-				attributes.Add(general_id, map);
-			}
-			map[type] = value;
 		}
 
 		/// 武将属性提升的提示(属性名列表)
@@ -144,7 +128,6 @@ namespace com.think.data.cache.general
 		public void Clear()
 		{
 			generals.Clear();
-			attributes.Clear();
 		}
 
 		private GeneralItem Find(int general_id)

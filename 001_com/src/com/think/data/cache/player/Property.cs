@@ -41,6 +41,9 @@ namespace com.think.data.cache.player
 		through_dungeon,
 		recruit_money,
 		exchange_gold_general_threshold,
-		clan
+		clan,
+		// 征战/天下地图当前关卡 (PlayerManager.ConquerCurrentMapId/WorldCurrentMapId)
+		conquerMapId,
+		worldMapId
 	}
 }

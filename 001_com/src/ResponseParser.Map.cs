@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using com.think.messages;
+using com.think.data.cache.player;
+using com.think.data.cache.task;
+
+public partial class ResponseParser
+{
+	partial void RegisterMap()
+	{
+		On<PlayerPropertyResponse>(r => {
+			PlayerManager pm = PlayerManager.instance;
+			if (r.StringProperties != null) foreach (KeyValuePair<byte, string> kv in r.StringProperties) pm.SetProperty((Property)kv.Key, kv.Value);
+			if (r.IntProperties == null) return;
+			foreach (KeyValuePair<byte, int> kv in r.IntProperties)
+			{
+				Property p = (Property)kv.Key;
+				if (p == Property.conquerMapId) pm.ConquerCurrentMapId = kv.Value;
+				else if (p == Property.worldMapId) pm.WorldCurrentMapId = kv.Value;
+				pm.SetProperty(p, kv.Value);
+			}
+		});
+		On<QuestNotifyResponse>(r => TaskManager.instance.UpdateTaskNotify(r));
+		On<WorldCollectResponse>(r => { if (Map() != null) Map().CollectResponse = r; });
+		On<WorldCollectListResponse>(r => { if (Map() != null) Map().CollectListResponses = r; });
+		On<OpenWorldMapResponse>(r => { if (Map() != null) Map().worldMapResponse = r; });
+		On<PlayerCityResponse>(r => GameCache.playerCities = r);
+		On<ConstructResponse>(r => {
+			List<ConstructResponse> l = GameCache.playerCities.ConstructResponseList;
+			l[l.FindIndex(c => c.ConstructType == r.ConstructType)] = r;
+			if (BuildInfoViewScript.Exit) BuildInfoViewScript.Instance.Response = r;
+		});
+	}
+
+	static MapScene Map()
+	{
+		return SceneManager.Instance.getSceneViewer<MapScene>(50110) ?? SceneManager.Instance.getSceneViewer<MapScene>(50114);
+	}
+}

@@ -1,0 +1,193 @@
+using System.Linq;
+using com.think.messages;
+using Xunit;
+
+public class ActivitiesTests
+{
+	static long Prop(Game game, string name) { return game.Server.State.Players[0].Props[name]; }
+
+	// F10: the lobby's teams; join one and leave; create one, recruit twice, kick the last, fight; invite in the activity lobby
+	[Fact]
+	public void TeamDungeon()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61017");
+			Assert.Contains("label labelPlayerNum: 人数：2 / 3", game.Show());
+			game.Do("PropleListItemScript OnPressTaskOperation");
+			string s = game.Show();
+			Assert.Contains("label labelPlayerNum: 人数：3 / 3", s);
+			Assert.Contains("label labelName: 刘玄德\n  label labelLv: Lv.12\n  label labelButton: 退出", s);
+			game.Do("PropleListInfoScript ClertPlayer");
+			Assert.Contains("label labelPlayerNum: 人数：2 / 3", game.Show());
+			game.Do("PropleTeamListScript OnCreateTeam", "PropleCreateViewScript OnCreate 1", "PropleListInfoScript ClertPlayer", "PropleListInfoScript ClertPlayer");
+			s = game.Show();
+			Assert.Contains("label labelName: 吕奉先\n  label labelLv: Lv.16\n  label labelButton: 踢出", s);
+			Assert.Contains("label labelDungeonName: 黄巾之乱", s);
+			game.Do("PropleListInfoScript ClertPlayer");
+			Assert.DoesNotContain("吕奉先", game.Show());
+			game.Do("PropleTeamListScript OnFight");
+			game.Wait(1);
+			Assert.Contains("FightView scene 50106", game.Show());
+			Assert.Equal(new[] { 0, 2, 4, 1, 5, 5, 6, 7 }, game.Received<PersonsDungeonRequest>().Select(r => (int)r.Type));
+			Assert.Single(game.Server.State.Teams);
+		}
+	}
+
+	// F10: in the activity lobby the captain invites players through world chat
+	[Fact]
+	public void TeamDungeonInvite()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61018", "PropleTeamListScript OnCreateTeam", "PropleCreateViewScript OnCreate 2", "PropleTeamListScript OnInvite");
+			Assert.Contains("label labelDungeonName: 虎牢关\n  label labelDuiZhang: 队长：刘玄德", game.Show());
+			Assert.Contains(game.Received<ChatRequest>(), r => r.Type == 1 && r.Content == "刘玄德发起多人副本战！快来参加。");
+		}
+	}
+
+	// F10 rule: a full team can't be joined, though its row still offers the button
+	[Fact]
+	public void FullTeamRefusesToJoin()
+	{
+		using (Game game = new Game())
+		{
+			game.Server.State.Teams[0].Members.Add(new PersonsDungeonPlayersResponse { User_id = 10003, User_name = "孙仲谋", Level = 13 });
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61017", "PropleListItemScript OnPressTaskOperation");
+			string s = game.Show();
+			Assert.Contains("label labelJiaRu: 人满", s);
+			Assert.Contains("队伍已满", s);
+		}
+	}
+
+	// F12: sign up; in the war, bet on an open match, see the bet, then a finished match's logs and its replay
+	[Fact]
+	public void KingWarSignUpAndBet()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61007");
+			Assert.Contains("label labelTip2: 周六19:00报名截止，20:00开战", game.Show());
+			game.Do("KingSignUpViewScript OnKingOperation 1");
+			Assert.Contains("label labelSignUp: 已报名", game.Show());
+			game.Server.State.King.Stage = 1;
+			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 2", "KingWarBetViewScript OnBetOperation 5", "KingWarBetViewScript OnBetOperation 9");
+			Assert.Contains("label labelTargetName: 袁本初\n  label labelButtonName: 已下注", game.Show());
+			Assert.Equal(36000, Prop(game, "money"));
+			game.Do("KingWarRankViewScript OnOperation 4");
+			Assert.Contains("label labelKingSignUpReward: 吕奉先 VS 袁本初：押袁本初 铜钱50000", game.Show());
+			game.Do("KingWarInfoViewScript OnBack", "KingWarRankViewScript OnOperation 6");
+			game.Wait(1);
+			game.Do("KingWarRankItemScript OnFight");
+			game.Wait(1);
+			string s = game.Show();
+			Assert.Contains("KingWarFightLogViewScript scene 60116", s);
+			Assert.Contains("label LabelChangCi: 天榜 第2场\n  label LabelDuiShou: 袁本初 VS 孙仲谋", s);
+			game.Do("KingItemFightLogScript OnFight");
+			Assert.Single(game.Received<InquiresFightRequest>());
+		}
+	}
+
+	// F12 rule: a stake above the player's money is refused and nothing is spent
+	[Fact]
+	public void KingWarBetRefusedWithoutMoney()
+	{
+		using (Game game = new Game())
+		{
+			game.Server.State.King.Stage = 1;
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 3", "KingWarBetViewScript OnBetOperation 9");
+			string s = game.Show();
+			Assert.Contains("铜钱不足", s);
+			Assert.Contains("label labelButtonName: 下注", s);
+			Assert.Equal(86000, Prop(game, "money"));
+		}
+	}
+
+	// F12: after the war, the champion; worship once; the history of kings
+	[Fact]
+	public void KingWarChampionAndHistory()
+	{
+		using (Game game = new Game())
+		{
+			game.Server.State.King.Stage = 2;
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61007");
+			Assert.Contains("label labelChampionName: 吕奉先", game.Show());
+			game.Do("KingChampionViewScript OnOperation 1");
+			string s = game.Show();
+			Assert.Contains("label labelMb1Num: 膜拜人数：13", s);
+			Assert.Contains("label labelButton: 已膜拜", s);
+			Assert.Equal(87000, Prop(game, "money"));
+			game.Do("KingChampionViewScript OnOperation 3");
+			Assert.Contains("label labelHistory: 1:吕奉先", game.Show());
+		}
+	}
+
+	// G1: the activity degree, tasks and chests; claim the reached chest; none left to claim; a chest's rewards; go to a task
+	[Fact]
+	public void DailyActivity()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61004");
+			string s = game.Show();
+			Assert.Contains("label labelActivityData: 30", s);
+			Assert.Contains("label labelName: 征战天下\n  label labelTime: \n  label labelNumber: 3/3\n  label labelVitality: 活跃度+20", s);
+			game.Do("DialySceneView OnLingJiang");
+			Assert.Contains("label labelType: 已领取", game.Show());
+			Assert.Equal(91000, Prop(game, "money"));
+			game.Do("DialySceneView OnLingJiang");
+			Assert.Contains("活跃度不足，没有可领取的宝箱", game.Show());
+			game.Do("DialyAward OnActivateAward");
+			Assert.Contains("label labelDetail: 元宝+50", game.Show());
+			game.Do("DialyViewItem OnActive");
+			Assert.Contains("KingSignUpViewScript scene 61007\n  label labelTitle: 第2届王者争霸", game.Show());
+		}
+	}
+
+	// G2: the first-recharge tiers, unpaid (so the recharge button, not the claim); paging; the older gift page
+	[Fact]
+	public void FirstRecharge()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnRecharge", "FirstVipViewScript2 MovePage 1");
+			string s = game.Show();
+			Assert.Contains("label mLblGold: 0 / 10", s);
+			Assert.Contains("label mLblAwardNames: 元宝", s);
+			Assert.Contains("label mLblWujiangDesc: 赵云，字子龙", s);
+			Assert.Contains("label mLblGold: 0 / 500", s);
+			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 0);
+			game.Do("MainUI OnFunction 61005");
+			Assert.Contains("label labelRecharge: 立刻充值", game.Show());
+		}
+	}
+
+	// G3: the activity quests; the finished one is claimed and leaves the list; an unfinished one can't be claimed
+	[Fact]
+	public void WonderfulActivityQuests()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61030");
+			string s = game.Show();
+			Assert.Contains("label labelActivityTitle: 桃园之约\n  label labelActivityInfo: 累计登录3天\n  label labelActivityReward: 元宝+50", s);
+			Assert.Contains("label labelActivityName: 名将云集", s);
+			game.Do("WonderfulActivityViewScript OnAcceptReward");
+			s = game.Show();
+			Assert.Contains("label labelActivityTitle: 名将云集", s);
+			Assert.DoesNotContain("桃园之约", s);
+			Assert.Equal(550, Prop(game, "gold"));
+			game.Do("WonderfulActivityViewScript OnAcceptReward");
+			Assert.Single(game.Received<QuestRequest>(), r => r.Type == 1);
+		}
+	}
+}

@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Linq;
+using com.think.messages;
+using Xunit;
+
+// F1–F6, F9: the seeded player is in province 3 (司隶) with its first point (301) cleared
+public class DungeonsTests
+{
+	// entered, with the dungeon progress given, and the province's map opened
+	static Game Start(Dictionary<int, int> beaten = null, params int[] claimed)
+	{
+		Game game = new Game();
+		GameServer.Player p = game.Server.State.Players[0];
+		if (beaten != null) { p.DgBeaten = beaten; p.DgClaimed = claimed.ToList(); }
+		game.EnterGame();
+		game.Do("MainUI OnFunction 60220");
+		game.Wait(4);
+		return game;
+	}
+
+	static Dictionary<int, int> AllCleared() { return new Dictionary<int, int> { { 301, 4 }, { 302, 4 }, { 303, 4 } }; }
+
+	// F1: the province's points, the current point's generals, forces and tokens; a token bought with gold
+	[Fact]
+	public void ProvinceMapShowsItsPointsAndBuysAToken()
+	{
+		using (Game game = Start())
+		{
+			string map = game.Show();
+			Assert.Contains("label labelMapName: 司", map);
+			Assert.Contains("label labelPointName: 营寨", map);
+			Assert.Contains("label labelPointInfo: 通关上一关卡后解锁", map);
+			Assert.Contains("label labelJunLing: 8/10", map);
+			Assert.Contains("label labelName: 黄巾兵", map);
+			game.Do("DungeonMapViewScript OnBuyToken");
+			Assert.Contains("label labelJunLing: 9/10", game.Show());
+			Assert.Equal(490, game.Server.State.Players[0].Props["gold"]);
+		}
+	}
+
+	// F2: the current general is fought (the fight scene comes up); the boss's card fights a general not reached yet: refused
+	[Fact]
+	public void FightTheCurrentGeneral()
+	{
+		using (Game game = Start())
+		{
+			game.Do("DungeonEnemy OnDetail");
+			Assert.Contains("label labelMonsterInfo: 张梁", game.Show());
+			game.Do("MonsterInfomationViewer OnFight");
+			Assert.Equal(0, game.Server.State.Players[0].DgBeaten.GetValueOrDefault(302));
+			game.Do("DungeonEnemy OnSelection");
+			game.Wait(2);
+			Assert.Contains(game.Received<RpgDungeonRequest>(), r => r.Type == 2 && r.General_id == 3021);
+			Assert.Contains("targetLabel: 黄巾兵", game.Show());
+			Assert.Equal(1, game.Server.State.Players[0].DgBeaten[302]);
+			Assert.Equal(7, game.Server.State.Players[0].Props["token"]);
+		}
+	}
+
+	// without tokens the map refuses to fight
+	[Fact]
+	public void NoFightWithoutTokens()
+	{
+		using (Game game = new Game())
+		{
+			game.Server.State.Players[0].Props["token"] = 0;
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60220");
+			game.Wait(4);
+			game.Do("DungeonEnemy OnSelection");
+			game.Wait(2);
+			Assert.DoesNotContain(game.Received<RpgDungeonRequest>(), r => r.Type == 2);
+			Assert.DoesNotContain("FightView", game.Show());
+		}
+	}
+
+	// F3: the dice reels stop, their faces are paid; the rock-paper-scissors round ends won, lost or drawn and replayed
+	[Fact]
+	public void DiceAndMoraEvents()
+	{
+		using (Game game = Start(new Dictionary<int, int> { { 301, 4 }, { 302, 1 } }, 301))
+		{
+			game.Do("DungeonEnemy OnSelection", "wait 1", "FightEventViewScript OnStartDiceEvent");
+			game.Wait(15);
+			RpgDungeonRequest dice = game.Received<RpgDungeonRequest>().Single(r => r.Type == 5);
+			Assert.Equal(1, dice.Event_award >> 24);
+			Assert.Equal(2, game.Server.State.Players[0].DgBeaten[302]);
+			Assert.DoesNotContain("FightEventViewScript", game.Show());
+			game.Do("DungeonEnemy OnSelection", "wait 2", "FightEventMoraViewScript OnMore 1");
+			game.Wait(30);
+			Assert.Contains(game.Received<RpgDungeonRequest>(), r => r.General_id == 3023 && (r.Type == 5 && r.Event_award >> 24 == 2 || r.Type == 4));
+		}
+	}
+
+	// F4: a cleared point offers its sweep: five sweeps spend five tokens and list their spoils
+	[Fact]
+	public void ClearedPointSweeps()
+	{
+		using (Game game = Start(AllCleared(), 301, 302, 303))
+		{
+			Assert.Contains("label labelInfo: 张角", game.Show());
+			game.Do("DungeonThrough OnFunction 1", "DungeonAutoFightViewScript OnAutoFight 2");
+			game.Wait(5);
+			string sweep = game.Show();
+			Assert.Contains("第[FFFF00]5[-]次扫荡战绩", sweep);
+			Assert.Contains("获得铜钱:400", sweep);
+			Assert.Equal(3, game.Server.State.Players[0].Props["token"]);
+		}
+	}
+
+	// F9: a cleared point's box shows its rewards and is claimed into the properties once
+	[Fact]
+	public void PointBoxIsClaimed()
+	{
+		using (Game game = Start(AllCleared()))
+		{
+			game.Do("DungeonMapViewScript GetAward");
+			Assert.Contains("label labelNum: +1000", game.Show());
+			game.Do("RewardViewer OnGetReward");
+			game.Wait(4);
+			GameServer.Player p = game.Server.State.Players[0];
+			Assert.Equal(510, p.Props["gold"]);
+			Assert.Contains(301, p.DgClaimed);
+			Assert.DoesNotContain("RewardViewer", game.Show());
+		}
+	}
+
+	// F4/F5/F9: winning a point's last general: the result offers its box, claimed; the hero it unlocks is announced
+	[Fact]
+	public void ClearingAPointOpensItsBoxAndUnlocksItsHero()
+	{
+		using (Game game = new Game())
+		{
+			GameServer.Player p = game.Server.State.Players[0];
+			p.DgBeaten = new Dictionary<int, int> { { 301, 4 }, { 302, 4 }, { 303, 3 } };
+			p.Answered = true;
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60220", "wait 4", "DungeonEnemy OnSelection");
+			game.Wait(60);
+			game.Do("FightResultItem _OnBack", "wait 3");
+			Assert.Contains("label labelNum: +1000", game.Show());
+			game.Do("RewardViewer OnGetReward");
+			game.Wait(8);
+			Assert.Contains(303, p.DgClaimed);
+			Assert.Contains("你现在可以挑战精英波才了！", game.Show());
+		}
+	}
+
+	// F5: the hero dungeon lists the bosses of cleared points, fights one, sweeps and resets
+	[Fact]
+	public void HeroDungeon()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60022");
+			game.Wait(3);
+			string list = game.Show();
+			Assert.Contains("label dungeonTitleName: 精英·黄巾之乱", list);
+			Assert.Contains("label labelName: 张角", list);
+			game.Do("HerolLevelView UpAutoFight", "DungeonAutoFight_HeroViewScript OnAutoFight");
+			game.Wait(3);
+			Assert.Contains("获得将魂10", game.Show());
+			Assert.Contains(3014, game.Server.State.Players[0].DgHero);
+			game.Do("DungeonAutoFight_HeroViewScript OnBack", "HerolLevelView OnResetDungeonList");
+			game.Wait(2);
+			Assert.Empty(game.Server.State.Players[0].DgHero);
+			Assert.Equal(480, game.Server.State.Players[0].Props["gold"]);
+		}
+	}
+
+	// F6: the drawn dungeon map shows its cities; the old dungeon map shows the current map's points and pages to the next
+	[Fact]
+	public void OldDungeonMapPages()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61014");
+			game.Wait(2);
+			Assert.Contains("DungeonCity", game.Show());
+			game.Do("DungeonViewer OnBack", "MainUI OnFunction 61013");
+			game.Wait(2);
+			Assert.Contains("label DungeonName: 征战第3州", game.Show());
+			game.Do("DungeonViewScript OnPressNext");
+			game.Wait(2);
+			Assert.Contains("label DungeonName: 征战第4州", game.Show());
+		}
+	}
+}

@@ -1,0 +1,139 @@
+using System.Linq;
+using com.think.messages;
+using GameServer;
+using Xunit;
+
+public class FightsTests
+{
+	// into the blood battle with both generals on the board
+	static void BloodBattle(Game game)
+	{
+		game.EnterGame();
+		game.Do("MainUI OnFunction 90103", "drag GeneralListItemViewScript.0 Pve3FightGeneralItem.4", "drag GeneralListItemViewScript.1 Pve3FightGeneralItem.1");
+	}
+
+	static Player Me(Game game) { return game.Server.State.Players[0]; }
+
+	// F11: generals dragged onto the cells are placed, moved and taken off by the server; a fight runs the
+	// checkpoints until the side is gone; each fight is a log line, and a line plays its fight again
+	[Fact]
+	public void BloodBattlePlacesGeneralsFightsAndReplaysALogLine()
+	{
+		using (Game game = new Game())
+		{
+			BloodBattle(game);
+			Assert.Equal(new byte[] { 4, 1 }, Me(game).BloodCells.Values);
+			game.Do("drag Pve3FightGeneralItem.4 Pve3FightGeneralItem.7", "drag Pve3FightGeneralItem.1 GeneralListItemViewScript.0");
+			Assert.Equal(7, Me(game).BloodCells.Single().Value);
+			game.Do("drag GeneralListItemViewScript.1 Pve3FightGeneralItem.1", "Pve3FightView OnFight");
+			Assert.Contains(game.Received<BloodyBattleRequest>(), r => r.Type == 3);
+			game.Wait(2);
+			Assert.Contains("FightView scene 50106", game.Show());
+			game.Do("FightView OnResult", "wait 3", "FightResultItem _OnBack", "wait 1", "Pve3FightView showFightLogPanel");
+			string board = game.Show();
+			Assert.Contains("label labelLog: 血战第1关 胜", board);
+			Assert.Contains("败", board);
+			game.Do("Pve3FightLogItem.0 OnActive");
+			game.Wait(2);
+			Assert.Contains("label targetLabel: 血战第1关", game.Show());
+		}
+	}
+
+	// F7: the fight comes up through the loading, the soldiers of both sides fight action by action, speed and
+	// skipping the skills change the labels, and at the end the result opens
+	[Fact]
+	public void WatchAFightToTheEnd()
+	{
+		using (Game game = new Game())
+		{
+			BloodBattle(game);
+			game.Do("Pve3FightView OnFight");
+			game.Wait(2);
+			string fight = game.Show();
+			Assert.Contains("label attLable: 刘玄德", fight);
+			Assert.Contains("label labelName: 黄巾将", fight);
+			Assert.Contains("label labelName: 关羽", fight);
+			game.Do("FightView OnOnclickSpeed", "FightView OnOnclickSpeed", "FightView OnSkipSkill");
+			fight = game.Show();
+			Assert.Contains("label labelSpeedRate: 4倍加速", fight);
+			Assert.Contains("label labelSkipSkill: 显示技能", fight);
+			game.Wait(60);
+			fight = game.Show();
+			Assert.Contains("FightResultOperationScript scene 60013", fight);
+			Assert.Contains("FightFailureInfoScript", fight);
+			Assert.DoesNotContain("label labelName: 关羽", fight);
+		}
+	}
+
+	// F8: a won fight shows its rewards and stars; it plays again; continuing asks the question, whose answer the
+	// server judges, then the blood battle is back
+	[Fact]
+	public void VictoryReplayAndQuestion()
+	{
+		using (Game game = new Game())
+		{
+			BloodBattle(game);
+			game.Do("Pve3FightView OnFight", "wait 2", "FightView OnResult", "wait 3", "FightResultItem _OnBack", "wait 1");
+			game.Do("Pve3FightView showFightLogPanel", "Pve3FightLogItem.0 OnActive", "wait 2", "FightView OnResult", "wait 4");
+			string result = game.Show();
+			Assert.Contains("FightVictoryInfoScript", result);
+			Assert.Contains("label labelItem: 100", result);
+			game.Do("FightResultItem OnPlayBack");
+			Assert.DoesNotContain("FightResultOperationScript", game.Show());
+			game.Do("FightView OnResult", "wait 4", "FightResultItem _OnBack");
+			Assert.Contains("label labelQuestionDesc: 三顾茅庐请出的是谁？", game.Show());
+			game.Do("AnswerItem.0 OnSelection", "wait 1");
+			Assert.Contains(game.Received<QuestionRequest>(), r => r.QuestionId == 1 && r.Answer_id == 1);
+			Assert.Equal(520, Me(game).Props["gold"]);
+			Assert.Contains("Pve3FightView scene 50127", game.Show());
+		}
+	}
+
+	// F8: after a won plunder the garrison panel offers garrison or coercion; coercion costs gold the player must have
+	[Fact]
+	public void PlunderWinOffersGarrison()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			Me(game).Props["gold"] = 10;
+			lock (game.Server.State) game.Server.Push(game.Server.Plunder(Me(game), new Player { Id = 10002, Name = "曹孟德" }, 3));
+			game.Wait(3);
+			game.Do("FightView OnResult", "wait 4", "FightResultItem _OnBack");
+			Assert.Contains("label labelJianghun2: 30将魂", game.Show());
+			game.Do("FightPlunder Garrison 1", "wait 1");
+			Assert.Equal(10, Me(game).Props["gold"]);
+			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 4 && r.User_id == 10002 && r.MapId == 3);
+		}
+	}
+
+	// F8: a lost fight with generals to borrow shows them; picking one shows what it says
+	[Fact]
+	public void DefeatOffersBorrowedGenerals()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			PlayerFightResponse f;
+			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "吕布", Server.Enemies(9), 1);
+			f.BorrowGeneralList = new System.Collections.Generic.List<BorrowGeneralResponse> { new BorrowGeneralResponse { General_id = 3, General_icon = 1003, General_speak = "子龙愿往" } };
+			game.Server.Push(f);
+			game.Wait(3);
+			game.Do("FightView OnResult", "wait 3");
+			Assert.Contains("label labelGeneralTalk: 子龙愿往", game.Show());
+		}
+	}
+
+	// no fight without a general on the board
+	[Fact]
+	public void NoBloodBattleFightWithAnEmptyBoard()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 90103", "Pve3FightView OnFight", "wait 1");
+			Assert.Empty(game.Server.State.Fights);
+			Assert.DoesNotContain("FightView scene 50106", game.Show());
+		}
+	}
+}

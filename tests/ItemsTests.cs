@@ -1,0 +1,80 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using com.think.messages;
+using Xunit;
+
+public class ItemsTests
+{
+	static int Count(string screen, string line) { return Regex.Matches(screen, "^" + line + "$", RegexOptions.Multiline).Count; }
+
+	static GameServer.Player Me(Game game) { return game.Server.State.Players.First(p => p.Id == 10001); }
+
+	// the bag, with 关羽 picked: cells 0-5 his body, 6-7 the two extra cells, 8.. the bag's 48
+	static Game Bag()
+	{
+		Game game = new Game();
+		game.EnterGame();
+		game.Do("MainUI OnFunction 60007", "GeneralListItemViewScript.0 OnClick");
+		return game;
+	}
+
+	// E1: the bag from the stand-in in cells; drag the sword onto 关羽 (his attributes rise) and his armour back
+	// into the bag; open two locked cells for gold; sort; the weapons tab hides the pill
+	[Fact]
+	public void Backpack()
+	{
+		using (Game game = Bag())
+		{
+			Assert.Equal(3, Count(game.Show(), "PackageItemDataViewScript"));
+			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.0");
+			Assert.Contains("label labelWL: 103", game.Show());
+			Assert.Contains("label labelBL: 3300", game.Show());
+			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.12");
+			Assert.Contains("label labelBL: 3100", game.Show());
+			Assert.Equal(0, Me(game).Bag.Single(b => b.ItemId == 20001).GeneralID);
+			game.Do("PackageItemCellViewScript.17 OnClick");
+			Assert.Contains("label labelGold: 480", game.Show());
+			Assert.Equal(10, Me(game).BagOpen);
+			game.Do("PackageViewScript Arrangement", "PackageViewScript OnSwitchPackage 2");
+			Assert.Contains(game.Received<PackageOperationRequest>(), r => r.Type == 8);
+			Assert.Equal(2, Count(game.Show(), "PackageItemDataViewScript"));
+		}
+	}
+
+	// E2: 60008 shows an item and its actions; use ×10 spends ten pills for stamina, selling the sword brings its price
+	[Fact]
+	public void ItemDetailUseAndSell()
+	{
+		using (Game game = Bag())
+		{
+			game.Do("PackageItemDataViewScript.0 OnClick");
+			string detail = game.Show();
+			Assert.Contains("label labelName: 小还丹", detail);
+			Assert.Contains("label labelButton2: 使用十次", detail);
+			game.Do("ItemDetailViewScript OnItemOp 8");
+			Assert.Equal(2, Me(game).Bag.Single(b => b.ItemId == 30001).Nums);
+			Assert.Equal(180, Me(game).Props["forces"]);
+			game.Do("PackageItemDataViewScript.1 OnClick", "ItemDetailViewScript OnItemOp 4");
+			game.Wait(1);
+			Assert.Contains("label labelMoney: 86200", game.Show());
+			Assert.DoesNotContain(Me(game).Bag, b => b.ItemId == 10001);
+		}
+	}
+
+	// E3: a goods of the shop, its quantity panel, ten bought for gold into the bag; too dear a buy is refused
+	[Fact]
+	public void ShopQuantity()
+	{
+		using (Game game = Bag())
+		{
+			game.Do("PackageViewScript OnShop", "ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6");
+			Assert.Contains("label mShopPrice2: 200", game.Show());
+			game.Do("ShopNumBuyPanelScript BuyTenShop");
+			Assert.Contains("label labelGold: 300", game.Show());
+			Assert.Equal(10, Me(game).Bag.Single(b => b.ItemId == 30002).Nums);
+			game.Do("ShopViewScript OnMenu 2", "ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6", "ShopNumBuyPanelScript BuyHunShop");
+			Assert.Contains("铜钱不足", game.Show());
+			Assert.DoesNotContain(Me(game).Bag, b => b.ItemId == 10003);
+		}
+	}
+}
