@@ -100,6 +100,8 @@ public class DungeonsTests
 		{
 			Assert.Contains("label labelInfo: 张角", game.Show());
 			game.Do("DungeonThrough OnFunction 1", "DungeonAutoFightViewScript OnAutoFight 2");
+			Assert.Contains("背包快满", game.Show());
+			game.Do("DialogViewScript OnApply");
 			game.Wait(5);
 			string sweep = game.Show();
 			Assert.Contains("第[FFFF00]5[-]次扫荡战绩", sweep);

@@ -19,17 +19,17 @@ public class ItemsTests
 	}
 
 	// E1: the bag from the stand-in in cells; drag the sword onto 关羽 (his attributes rise) and his armour back
-	// into the bag; open two locked cells for gold; sort; the weapons tab hides the pill
+	// into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword
 	[Fact]
 	public void Backpack()
 	{
 		using (Game game = Bag())
 		{
-			Assert.Equal(3, Count(game.Show(), "PackageItemDataViewScript"));
+			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
 			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.0");
 			Assert.Contains("label labelWL: 103", game.Show());
 			Assert.Contains("label labelBL: 3300", game.Show());
-			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.12");
+			game.Do("drag PackageItemDataViewScript.2 PackageItemCellViewScript.12");
 			Assert.Contains("label labelBL: 3100", game.Show());
 			Assert.Equal(0, Me(game).Bag.Single(b => b.ItemId == 20001).GeneralID);
 			game.Do("PackageItemCellViewScript.17 OnClick");
@@ -37,7 +37,9 @@ public class ItemsTests
 			Assert.Equal(10, Me(game).BagOpen);
 			game.Do("PackageViewScript Arrangement", "PackageViewScript OnSwitchPackage 2");
 			Assert.Contains(game.Received<PackageOperationRequest>(), r => r.Type == 8);
-			Assert.Equal(2, Count(game.Show(), "PackageItemDataViewScript"));
+			Assert.Equal(1, Count(game.Show(), "PackageItemDataViewScript"));
+			game.Do("PackageViewScript OnSwitchPackage 1");
+			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
 		}
 	}
 
@@ -75,6 +77,67 @@ public class ItemsTests
 			game.Do("ShopViewScript OnMenu 2", "ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6", "ShopNumBuyPanelScript BuyHunShop");
 			Assert.Contains("铜钱不足", game.Show());
 			Assert.DoesNotContain(Me(game).Bag, b => b.ItemId == 10003);
+		}
+	}
+	// E4: the bag's equipment, the sword picked and enhanced: level, attributes and cost rise, money is spent;
+	// five more stop at the 西市's level 3
+	[Fact]
+	public void EquipmentEnhancement()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60015", "IntensifyViewScript OnActivatePackage", "IntensifyEquipUpdateScript OnSelect 0", "IntensifyViewScript OnIntensify 1");
+			string screen = game.Show();
+			Assert.Contains("label labelAttribute: 武力:6 生命:110 强化费用:750", screen);
+			Assert.Contains("label labelMoney: 85500", screen);
+			game.Do("IntensifyViewScript OnIntensify 5");
+			game.Wait(2);
+			Assert.Contains("label labelLevel: Lv.3", game.Show());
+			Assert.Contains("label labelLimit: 西市等级不足", game.Show());
+		}
+	}
+
+	// E6: the knowledge list; an upgrade spends exploit and shows the level; 60011 the details; beyond the level
+	// of the building of type 5 it is refused
+	[Fact]
+	public void KnowledgeUpgrade()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60009", "KnowledgeItemScript.0 OnUpgrade");
+			string screen = game.Show();
+			Assert.Contains("label label_exploit: 1000", screen);
+			Assert.Equal(2, Count(screen, "  label labelLevel: 1"));
+			game.Do("KnowledgeItemScript.0 OnInfomation");
+			Assert.Contains("label labels: 武将攻击+2%", game.Show());
+			game.Do("KnowledgeInfoViewScript OnBack", "KnowledgeItemScript.0 OnUpgrade");
+			Assert.Contains("科技等级不能超过将军府等级", game.Show());
+			Assert.Equal(1000, Me(game).Props["exploit"]);
+		}
+	}
+	// E7: patrol with the merchant met (money spent, an ordnance found, the next merchant met), sell the find,
+	// auto-patrol fills the bag with five, summon a merchant for gold
+	[Fact]
+	public void OrdnancePatrol()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60040", "WeiPaiViewScript OnPressWeiPaiOperation 2");
+			string screen = game.Show();
+			Assert.Contains("label labelMoney: 85000", screen);
+			Assert.Contains("label labelName: 西域胡商", screen);
+			game.Do("WeiPaiItemInfo_G_Script OnClick");
+			Assert.Contains("label label: 获得金钱:800", game.Show());
+			Assert.Contains("label labelMoney: 85800", game.Show());
+			game.Do("WeiPaiViewScript OnPressAutoWeiPai", "WeiPaiViewScript OnPressWeiPaiOperation 2");
+			game.Wait(1);
+			Assert.Equal(5, Count(game.Show(), "WeiPaiItemInfo_G_Script"));
+			game.Do("WeiPaiViewScript OnPressZhaoHuan");
+			Assert.Contains("label labelName: 江南富商", game.Show());
+			Assert.Contains("label labelGold: 480", game.Show());
 		}
 	}
 }

@@ -121,7 +121,7 @@ public class MJViewScript : SceneViewer, IPackageUpdater, PlayerPropertyUpdater
 	#region Player
 	public void UpdateItem (IUpdateItem item, UpdateType type)
 	{
-		if (type == UpdateType.PutOn) {
+		if (type == UpdateType.PutOn || type == UpdateType.ADD) {
 			if (item.GetUpdateItemType () == UpdateItemType.Item) {
 				PackageItem pi = item as PackageItem;
 				if (pi.OwnerUserID == 0) {		

@@ -13,6 +13,8 @@ public partial class ResponseParser
 			if (old) old.initViewInfo();
 			DungeonViewer map = sm.getSceneViewer<DungeonViewer>(61014);
 			if (map) map.Response = r;
+			MapScene province = sm.getSceneViewer<MapScene>(50110);
+			if (province && province.mapController.fovIndex == 2) province.Response = r;
 		});
 		On<DungeonModelResponse>(r => {
 			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.MapModeResponse = r;

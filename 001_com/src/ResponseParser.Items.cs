@@ -17,5 +17,33 @@ public partial class ResponseParser
 			ShopViewScript v = SceneManager.Instance.getSceneViewer<ShopViewScript>(60044);
 			if (v != null) v.Goods = r.Bags;
 		});
+		On<EquipmentIntensifyResponse>(r => {
+			pm.UpdateGoods(r.BagResponse, UpdateType.UPDATE);
+			IntensifyViewScript v = SceneManager.Instance.getSceneViewer<IntensifyViewScript>(60015);
+			if (v != null) v.Refresh(r);
+		});
+		On<PlayerOrdnanceBagResponse>(r => WeiPai(v => v.Response = r));
+		On<OrdnanceBagResponse>(r => WeiPai(v => v.AddOrdnanceBagResponse(r)));
+		On<OrdnanceBusinessmanResponse>(r => WeiPai(v => v.UpdateOrdnanceBusinessmanResponse(r)));
+		On<ListDeletePlayerOrdnanceResponse>(r => WeiPai(v => v.DelListResponse = r));
+		On<PlayerYiJianOrdnanceBagResponse>(r => WeiPai(v => v.YiJianReResponse = r));
+		On<ListExchangeOrdnanceResponse>(r => {
+			WeiPaiViewScript1 v = SceneManager.Instance.getSceneViewer<WeiPaiViewScript1>(60049);
+			if (v != null) v.Response = r;
+		});
+		On<PlayerKnowledgeResponse>(r => {
+			KnowledgeViewScript v = SceneManager.Instance.getSceneViewer<KnowledgeViewScript>(60009);
+			if (v != null) v.Knowledges = r;
+		});
+		On<PlayerKnowledgeUpgradeResponse>(r => {
+			KnowledgeViewScript v = SceneManager.Instance.getSceneViewer<KnowledgeViewScript>(60009);
+			if (v != null) v.Knowledge = r;
+		});
+	}
+
+	private static void WeiPai(System.Action<WeiPaiViewScript> give)
+	{
+		WeiPaiViewScript v = SceneManager.Instance.getSceneViewer<WeiPaiViewScript>(60040);
+		if (v != null) give(v);
 	}
 }

@@ -4,14 +4,25 @@ using com.think.messages;
 public class WeiPaiItemInfo_G_Script : MonoBehaviour
 {
 	public GameObject parentViewer;
+	public UILabel labelPrice;
 
-	public OrdnanceBagResponse Response { get; set; }
+	private OrdnanceBagResponse response;
+
+	public OrdnanceBagResponse Response
+	{
+		get { return response; }
+		set
+		{
+			response = value;
+			labelPrice.text = response.OrdnanceDetail.Exclusive_general + " " + response.OrdnanceDetail.Price;
+		}
+	}
 
 	void OnClick()
 	{
 		if (parentViewer != null)
 		{
-			parentViewer.SendMessage("OnSelectItem", this, SendMessageOptions.DontRequireReceiver);
+			parentViewer.SendMessage("OnPressWeiPaiItem", response, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -4,8 +4,20 @@ using com.think.messages;
 public class WeiPaiShangRenInfoScript : MonoBehaviour
 {
 	public GameObject objShangRen;
+	public UILabel labelName;
 
-	public OrdnanceBusinessmanResponse Response { get; set; }
+	private OrdnanceBusinessmanResponse response;
+
+	public OrdnanceBusinessmanResponse Response
+	{
+		get { return response; }
+		set
+		{
+			response = value;
+			labelName.text = value.Name;
+			OpenShangRen();
+		}
+	}
 
 	public void OpenShangRen()
 	{

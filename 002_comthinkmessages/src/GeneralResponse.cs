@@ -32,6 +32,7 @@ namespace com.think.messages {
     private List<BagResponse> _equipmentOnBody;
     private int _exchangePrice;
     private string _investitureName;
+    private List<int> _potential;
 
     [System.Serializable]
     public struct Isset {
@@ -63,6 +64,7 @@ namespace com.think.messages {
       public bool equipmentOnBody;
       public bool exchangePrice;
       public bool investitureName;
+      public bool potential;
     }
 
     public GeneralResponse() {
@@ -338,6 +340,16 @@ namespace com.think.messages {
       }
     }
 
+    public List<int> Potential {
+      get {
+        return _potential;
+      }
+      set {
+        __isset.potential = true;
+        this._potential = value;
+      }
+    }
+
     public string InvestitureName {
       get {
         return _investitureName;
@@ -568,6 +580,21 @@ namespace com.think.messages {
           case 28:
             if (field.Type == Thrift.Protocol.TType.String) {
               InvestitureName = iprot.ReadString();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 29:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              {
+                Potential = new List<int>();
+                Thrift.Protocol.TList _list4 = iprot.ReadListBegin();
+                for( int _i5 = 0; _i5 < _list4.Count; ++_i5)
+                {
+                  Potential.Add(iprot.ReadI32());
+                }
+                iprot.ReadListEnd();
+              }
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -814,6 +841,21 @@ namespace com.think.messages {
         field.ID = 28;
         oprot.WriteFieldBegin(field);
         oprot.WriteString(InvestitureName);
+        oprot.WriteFieldEnd();
+      }
+      if (Potential != null && __isset.potential) {
+        field.Name = "potential";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 29;
+        oprot.WriteFieldBegin(field);
+        {
+          oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.I32, Potential.Count));
+          foreach (int _iter6 in Potential)
+          {
+            oprot.WriteI32(_iter6);
+          }
+          oprot.WriteListEnd();
+        }
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

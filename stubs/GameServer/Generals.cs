@@ -188,6 +188,31 @@ namespace GameServer
 			Send(s, new InvestitureResponse { General_id = g.General_id, Type = r.Type, Next_name = n.Name, Next_icon = n.Icon, Target_value = n.Target });
 		}
 
+		// a secret book (item 20t1..20t3, t = 1 power, 2 skill, 3 magic) raises that potential of the general
+		private bool UseBook(Session s, BagResponse b, int generalId)
+		{
+			int t = b.ItemId / 10 % 10 - 1;
+			GeneralResponse g = s.Player.Generals.Find(x => x.General_id == generalId);
+			if (b.ItemId / 100 != 20 || t > 2 || g == null) return false;
+			int max = t == 0 ? g.BaseProp.PowerPotential : t == 1 ? g.BaseProp.SkillPotential : g.BaseProp.MagicPotential;
+			if (g.Potential == null) g.Potential = new List<int> { 0, 0, 0 };
+			int n = Math.Min(b.ItemId % 10 * 5, max - g.Potential[t]);
+			if (n <= 0) { Hint(s, "潜力已满"); return true; }
+			g.Potential[t] += n;
+			if (t == 0) g.BaseProp.Power += n; else if (t == 1) g.BaseProp.Skill += n; else g.BaseProp.Magic += n;
+			if (--b.Nums > 0) SendItem(s, b); else Remove(s, b);
+			Send(s, g);
+			return true;
+		}
+
+		// exchanging Num secret books for gold (10 a volume step)
+		private void BuyBook(Session s, StoreRequest r)
+		{
+			if (r.InstanceID / 100 != 20 || r.Num < 1) return;
+			if (!Spend(s, "gold", r.InstanceID % 10 * 10 * r.Num, "元宝不足")) return;
+			Add(s, new ItemDetailResponse { ItemId = r.InstanceID, Type = 2, GoodsName = "秘籍", IconID = r.InstanceID, Trait = r.InstanceID % 10, IsCanUse = true }, r.Num);
+		}
+
 		// type 0 the tree, 1 light a point with war soul
 		private void Handle(Session s, UniqueSkillRequest r)
 		{

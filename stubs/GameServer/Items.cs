@@ -18,11 +18,17 @@ namespace GameServer
 	{
 		public int BagOpen = 8;
 		public List<KnowledgeResponse> Knowledge = new List<KnowledgeResponse>();
+		// ordnance: the bag (at most 16), the merchants met (index 0..4), fragments for exchange
+		public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
+		public Dictionary<byte, OrdnanceBusinessmanResponse> Merchants = new Dictionary<byte, OrdnanceBusinessmanResponse>();
 	}
 
 	public partial class State
 	{
 		public List<ShopGoods> Shop = new List<ShopGoods>();
+		// what a merchant's patrol finds, by merchant (index 0..4)
+		public List<OrdnanceBusinessmanResponse> Merchants = new List<OrdnanceBusinessmanResponse>();
+		public List<OrdnanceDetailResponse> Finds = new List<OrdnanceDetailResponse>();
 	}
 
 	public partial class Server
@@ -166,6 +172,7 @@ namespace GameServer
 					Equip(s, r.General_id, b, 1);
 					return;
 				case 6: // use
+					if (b != null && r.General_id > 0 && UseBook(s, b, r.General_id)) return;
 					if (b == null || !b.ItemDetail.IsCanUse) { Hint(s, "该物品不能使用"); return; }
 					int n = Math.Min(Math.Max(r.Num, 1), b.Nums);
 					b.Nums -= n;
@@ -192,7 +199,7 @@ namespace GameServer
 			}
 		}
 
-		// shop: type 0 the goods of a tab (InstanceID), 1 buy Num of the goods InstanceID
+		// shop: type 0 the goods of a tab (InstanceID), 1 buy Num of the goods InstanceID, 2 secret books
 		private void Handle(Session s, StoreRequest r)
 		{
 			if (r.Type == 0)
@@ -202,6 +209,7 @@ namespace GameServer
 				Send(s, new PacketInfoResponse { Bags = l }, ProtocolManager.RESP_SHOP_GOODS);
 				return;
 			}
+			if (r.Type == 2) { BuyBook(s, r); return; }
 			if (r.Type != 1) return;
 			ShopGoods sg = State.Shop.Find(g => g.Item.ItemId == r.InstanceID);
 			if (sg == null || r.Num < 1) return;
@@ -210,6 +218,103 @@ namespace GameServer
 			if (sg.Item.Type == 1) for (int i = 0; i < r.Num; i++) Add(s, sg.Item, 1);
 			else Add(s, sg.Item, r.Num);
 			Hint(s, "购买成功");
+		}
+
+		private void Handle(Session s, PlayerKnowledgeRequest r)
+		{
+			Send(s, new PlayerKnowledgeResponse { PlayerKnowledge = s.Player.Knowledge });
+		}
+
+		// a knowledge rises one level for exploit, up to the level of the building of type 5
+		private void Handle(Session s, PlayerKnowledgeUpgradeRequest r)
+		{
+			Player p = s.Player;
+			KnowledgeResponse k = p.Knowledge.Find(x => x.Id == r.Id);
+			ConstructResponse c = p.Cities.Find(x => x.ConstructType == 5);
+			if (k == null) return;
+			if (c == null || k.Lvl >= c.Level) { Hint(s, "科技等级不能超过将军府等级"); return; }
+			if (!Spend(s, "exploit", k.Consume, "军功不足")) return;
+			k.Lvl++;
+			k.Consume += 200;
+			Send(s, new PlayerKnowledgeUpgradeResponse { Knowledge = k, Exploit_value = (int)p.Props["exploit"] });
+		}
+		// enhance once or five times (type 1): each costs the item's AttributeMap[16] in money and raises its
+		// attributes by a tenth, up to the level of the building of type 7
+		private void Handle(Session s, EquipmentIntensifyRequest r)
+		{
+			Player p = s.Player;
+			BagResponse b = p.Bag.Find(x => x.InstanceID == r.InstanceID && x.Type == 1);
+			ConstructResponse c = p.Cities.Find(x => x.ConstructType == 7);
+			if (b == null) return;
+			Dictionary<byte, int> m = b.ItemDetail.AttributeMap;
+			int done = 0;
+			if (b.GeneralID != 0) Equip(s, b.GeneralID, b, -1);
+			for (int i = r.Type == 1 ? 5 : 1; i > 0; i--)
+			{
+				if (c == null || b.ItemDetail.IntensifyLevel >= c.Level) { Hint(s, "西市等级不足"); break; }
+				if (p.Props["money"] < m[16]) { Hint(s, "铜钱不足"); break; }
+				p.Props["money"] -= m[16];
+				foreach (byte k in new List<byte>(m.Keys)) m[k] += Math.Max(1, m[k] / (k == 16 ? 2 : 10));
+				b.ItemDetail.IntensifyLevel++;
+				done++;
+			}
+			if (b.GeneralID != 0) Equip(s, b.GeneralID, b, 1);
+			if (done == 0) return;
+			SendProps(s, "money");
+			Send(s, new EquipmentIntensifyResponse { BagResponse = b });
+		}
+		private void Handle(Session s, PlayerOrdnanceBagRequest r)
+		{
+			Send(s, new PlayerOrdnanceBagResponse { PlayerOrdnanceBag = s.Player.Ordnance, OrdnanceBusinessman = s.Player.Merchants });
+		}
+
+		// 3-5 patrol with merchant 1-3 for money (auto: until the bag is full), 1 sell or collect an ordnance,
+		// 9 summon merchant Count, 7 the exchange list
+		private void Handle(Session s, PlayerOrdnanceRequest r)
+		{
+			Player p = s.Player;
+			if (r.Type == 7) { Send(s, new ListExchangeOrdnanceResponse { ListOrdnance = new List<ExchangeOrdnanceResponse>() }); return; }
+			if (r.Type == 1)
+			{
+				OrdnanceBagResponse o = p.Ordnance.Find(x => x.InstanceId == r.InstanceId);
+				if (o == null) return;
+				p.Ordnance.Remove(o);
+				bool pick = !string.IsNullOrEmpty(o.OrdnanceDetail.Exclusive_general);
+				if (!pick) Gain(s, "money", o.OrdnanceDetail.Price);
+				Send(s, new ListDeletePlayerOrdnanceResponse { ListOrdnance = new List<DeletePlayerOrdnanceResponse> { new DeletePlayerOrdnanceResponse { InstanceId = o.InstanceId, IsPickup = pick } } });
+				return;
+			}
+			if (r.Type == 9)
+			{
+				if (!Spend(s, "gold", 20, "元宝不足")) return;
+				Meet(s, (byte)r.Count);
+				return;
+			}
+			byte m = (byte)(r.Type - 2);
+			if (r.Type < 3 || r.Type > 5 || !p.Merchants.ContainsKey(m)) return;
+			List<OrdnanceBagResponse> found = new List<OrdnanceBagResponse>();
+			do
+			{
+				if (p.Ordnance.Count >= 16) { Hint(s, "空间已满"); break; }
+				if (!Spend(s, "money", 1000 * m, "铜钱不足")) break;
+				int id = 1;
+				foreach (OrdnanceBagResponse x in p.Ordnance) id = Math.Max(id, x.InstanceId + 1);
+				OrdnanceBagResponse o = new OrdnanceBagResponse { InstanceId = id, OrdnanceDetail = State.Finds[(id + m) % State.Finds.Count], OrdnanceBusinessman = p.Merchants };
+				p.Ordnance.Add(o);
+				found.Add(o);
+			} while (r.IsAuto && found.Count < 5);
+			if (found.Count == 0) return;
+			if (r.IsAuto) Send(s, new PlayerYiJianOrdnanceBagResponse { PlayerOrdnanceBag = found });
+			else Send(s, found[0]);
+			if (m < 3) Meet(s, (byte)(m + 1));
+		}
+
+		private void Meet(Session s, byte index)
+		{
+			OrdnanceBusinessmanResponse b = State.Merchants.Find(x => x.Index == index);
+			if (b == null) return;
+			s.Player.Merchants[index] = b;
+			Send(s, b);
 		}
 	}
 }

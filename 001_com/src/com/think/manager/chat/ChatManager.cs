@@ -13,6 +13,9 @@ namespace com.think.manager.chat
 		public const byte ALL = 127;
 		public const byte FRIEND = 6;
 		public const byte FRIEND_APPLY = 7;
+		/// 喇叭: 以9发言, 在频道4收听
+		public const byte TRUMPET = 4;
+		public const byte TRUMPET_SEND = 9;
 		private const int MAX = 50;
 
 		public static readonly ChatManager instance = new ChatManager();
@@ -80,7 +83,7 @@ namespace com.think.manager.chat
 			foreach (IChatUpdater u in updaters.ToArray())
 			{
 				byte t = u.getChatType();
-				if (t == ALL || t == response.ChatType || (t == FRIEND && isFriend)) u.UpdateChat(response);
+				if (t == ALL || t == response.ChatType || (t == FRIEND && isFriend) || (t == TRUMPET_SEND && response.ChatType == TRUMPET)) u.UpdateChat(response);
 			}
 		}
 

@@ -61,12 +61,11 @@ namespace com.think.data.cache.general
 		{
 			switch (type)
 			{
-			case GeneralAttributeType.powerPotential: return general.BaseProp.PowerPotential;
-			case GeneralAttributeType.skillPotential: return general.BaseProp.SkillPotential;
-			case GeneralAttributeType.magicPotential: return general.BaseProp.MagicPotential;
 			case GeneralAttributeType.exchangePrice: return general.ExchangePrice;
+			case GeneralAttributeType.investitureName: return general.InvestitureName;
 			}
-			return general.InvestitureName;
+			// 已提升的潜力(武力、绝技、智谋)
+			return general.Potential == null ? 0 : general.Potential[(int)type];
 		}
 
 		/// 武将列表(登录时)
