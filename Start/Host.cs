@@ -71,7 +71,7 @@ public static class Host
 		for (float t = 0; t < seconds - 1e-4f; t += FrameSeconds)
 		{
 			Engine.Frame(FrameSeconds);
-			System.Threading.Thread.Sleep(15);
+			System.Threading.Thread.Sleep(20);
 		}
 	}
 
@@ -131,7 +131,7 @@ public static class Host
 		return sb.ToString();
 	}
 
-	// One console line: "show", "wait N", "drag <Class> <Class>", "<Class> <handler> [int|true|false]" (a click), "<Class> <input field> <text>" (typing).
+	// One console line: "show", "wait N", "drag <Class> <Class>", "<Class> <handler> [int|true|false]" (a click), "<Class> <GameObject field> [n]" (a click on that child), "<Class> <input field> <text>" (typing).
 	public static string Do(string line)
 	{
 		string[] w = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -143,6 +143,15 @@ public static class Host
 		if (m == null) return "no active " + w[0] + "\n";
 		BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		FieldInfo field = m.GetType().GetField(w[1], all);
+		object c = field != null ? field.GetValue(m) : null;
+		if (c is GameObject[] && w.Length > 2) c = ((GameObject[])c)[int.Parse(w[2])];
+		if (c is GameObject)
+		{
+			// a child object that takes its own clicks (UIEventListener)
+			if (!((GameObject)c).activeInHierarchy) return w[1] + " is hidden\n";
+			((GameObject)c).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			return "";
+		}
 		if (field != null && w.Length > 2)
 		{
 			object v = field.GetValue(m);

@@ -170,6 +170,23 @@ public class ActivitiesTests
 		}
 	}
 
+	// G2: a claim the server sees while unpaid is refused; the story button asks for the general's story
+	[Fact]
+	public void UnpaidClaimIsRefused()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			lock (game.Server.State) game.Server.State.PayAwards.ForEach(a => a.GetState = 1);
+			game.Server.Push(new OpenPayAwardResponse { PageNum = 1, OpenPayAwardList = game.Server.State.PayAwards });
+			game.Do("wait 1", "FirstVipViewScript2 mBtnGetAward");
+			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 1 && r.AwardId == 1);
+			Assert.Contains("充值后才能领取", game.Show());
+			game.Do("FirstVipItem.0 mBtnSkill 0");
+			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 2 && r.GeneralId == 3);
+		}
+	}
+
 	// G3: the activity quests; the finished one is claimed and leaves the list; an unfinished one can't be claimed
 	[Fact]
 	public void WonderfulActivityQuests()

@@ -127,7 +127,7 @@ public class DungeonsTests
 		}
 	}
 
-	// F4/F5/F9: winning a point's last general: the result offers its box, claimed; the hero it unlocks is announced
+	// F1/F4/F5/F9: winning a point's last general: the result offers its box, claimed, and back on the map the province box; the hero it unlocks is announced
 	[Fact]
 	public void ClearingAPointOpensItsBoxAndUnlocksItsHero()
 	{
@@ -141,9 +141,10 @@ public class DungeonsTests
 			game.Wait(60);
 			game.Do("FightResultItem _OnBack", "wait 3");
 			Assert.Contains("label labelNum: +1000", game.Show());
-			game.Do("RewardViewer OnGetReward");
-			game.Wait(8);
+			game.Do("RewardViewer OnGetReward", "wait 1", "PointListScript OnReward");
+			game.Wait(7);
 			Assert.Contains(303, p.DgClaimed);
+			Assert.Contains(304, p.DgClaimed);
 			Assert.Contains("你现在可以挑战精英波才了！", game.Show());
 		}
 	}
@@ -187,6 +188,25 @@ public class DungeonsTests
 			game.Do("DungeonViewScript OnPressNext");
 			game.Wait(2);
 			Assert.Contains("label DungeonName: 征战第4州", game.Show());
+		}
+	}
+
+	// F6: a point opened from the old dungeon map lists its generals on 60006, and its current general is fought
+	[Fact]
+	public void OldDungeonMapOpensAPoint()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 61013");
+			game.Wait(2);
+			game.Do("DungeonInfoScript.1 OnClick");
+			game.Wait(2);
+			Assert.Contains("label dungeonTitleName: 营寨", game.Show());
+			game.Do("DungeonNormalItemScript.0 OnClick");
+			game.Wait(2);
+			Assert.Contains(game.Received<RpgDungeonRequest>(), r => r.Type == 2 && r.General_id == 3021);
+			Assert.Equal(1, game.Server.State.Players[0].DgBeaten[302]);
 		}
 	}
 }

@@ -124,6 +124,23 @@ public class FightsTests
 		}
 	}
 
+	// F8: a lost hero-dungeon fight offers generals; fighting again with one puts it on the player's side
+	[Fact]
+	public void FightAgainWithABorrowedGeneral()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			lock (game.Server.State) Me(game).Generals.ForEach(g => g.AdvProp.MaxHp = 10);
+			game.Do("MainUI OnFunction 60022", "wait 3", "DungeonNormalItemScript OnClick", "wait 3", "FightView OnResult", "wait 3");
+			Assert.Contains("label labelGeneralTalk: 周仓愿助主公一战", game.Show());
+			game.Do("FightRequesGeneralHelpScript OnOperation 4", "wait 3");
+			Assert.Contains(game.Received<BossDungeonRequest>(), r => r.Type == 2 && r.Borrow_general_id == 8);
+			Assert.Contains(game.Server.State.Fights.Last().AttackerFriend.Values, f => f.Role_name == "周仓");
+			Assert.Contains("FightView scene 50106", game.Show());
+		}
+	}
+
 	// no fight without a general on the board
 	[Fact]
 	public void NoBloodBattleFightWithAnEmptyBoard()

@@ -25,11 +25,11 @@ public class ItemsTests
 	{
 		using (Game game = Bag())
 		{
-			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
+			Assert.Equal(5, Count(game.Show(), "PackageItemDataViewScript"));
 			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.0");
 			Assert.Contains("label labelWL: 103", game.Show());
 			Assert.Contains("label labelBL: 3300", game.Show());
-			game.Do("drag PackageItemDataViewScript.2 PackageItemCellViewScript.12");
+			game.Do("drag PackageItemDataViewScript.3 PackageItemCellViewScript.12");
 			Assert.Contains("label labelBL: 3100", game.Show());
 			Assert.Equal(0, Me(game).Bag.Single(b => b.ItemId == 20001).GeneralID);
 			game.Do("PackageItemCellViewScript.17 OnClick");
@@ -39,7 +39,7 @@ public class ItemsTests
 			Assert.Contains(game.Received<PackageOperationRequest>(), r => r.Type == 8);
 			Assert.Equal(1, Count(game.Show(), "PackageItemDataViewScript"));
 			game.Do("PackageViewScript OnSwitchPackage 1");
-			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
+			Assert.Equal(5, Count(game.Show(), "PackageItemDataViewScript"));
 		}
 	}
 
@@ -138,6 +138,68 @@ public class ItemsTests
 			game.Do("WeiPaiViewScript OnPressZhaoHuan");
 			Assert.Contains("label labelName: 江南富商", game.Show());
 			Assert.Contains("label labelGold: 480", game.Show());
+		}
+	}
+
+	// E8: the exchange list and the fragments; a card bought for 20 fragments goes to the ordnance bag, a second is refused
+	[Fact]
+	public void OrdnanceExchange()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60049");
+			Assert.Equal(1, Count(game.Show(), "WeiPaiDuiHuanScript"));
+			Assert.Contains("label labelOrdnanceFragments: 30", game.Show());
+			game.Do("WeiPaiDuiHuanScript OnExchange");
+			Assert.Contains("label labelOrdnanceFragments: 10", game.Show());
+			Assert.Contains(Me(game).Ordnance, o => o.OrdnanceDetail.Exclusive_general == "张飞");
+			game.Do("WeiPaiDuiHuanScript OnExchange");
+			Assert.Contains("残卡不足", game.Show());
+		}
+	}
+
+	// E9: the treasury (60120) shows its resources and log; gathering the copper brings its money and a log line;
+	// plundering the grain goes to the map (50114) and asks the server
+	[Fact]
+	public void Treasury()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60120");
+			Assert.Contains("label labelResourceSum: 1500", game.Show());
+			Assert.Contains("label labelText: 曹孟德掠夺铜钱300", game.Show());
+			game.Do("GuoKuItemView.0 OnGather");
+			Assert.Contains("label labelText: 收取铜钱1500", game.Show());
+			Assert.Contains("label labelResourceSum: 0", game.Show());
+			Assert.Equal(87500, Me(game).Props["money"]);
+			game.Do("GuoKuItemView.1 OnGather", "GuoKuItemView.1 OnAttack");
+			Assert.Contains(game.Received<PlayerTreasuryRequest>(), r => r.Type == 1 && r.Resource_type == 2);
+			Assert.DoesNotContain(game.Received<PlayerTreasuryRequest>(), r => r.Type == 2 && r.Resource_type == 2);
+			Assert.DoesNotContain("GuoKuItemView", game.Show());
+		}
+	}
+
+	// E5: 60020 on the bag's sword shows its material's count; synthesis spends one and makes 精钢剑;
+	// the material's details lead to where it drops (60022)
+	[Fact]
+	public void Production()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60020", "ProductionViewScript OnActivatePackage", "IntensifyEquipUpdateScript OnSelect 0");
+			Assert.Contains("label labelMaterialNums: 2", game.Show());
+			game.Do("ProductionItemInfoScript OnSynthesize");
+			game.Wait(2);
+			Assert.Contains("label labelName: 精钢剑", game.Show());
+			Assert.Contains("label labelMaterialNums: 1", game.Show());
+			Assert.Equal(1, Me(game).Bag.Single(b => b.ItemId == 40001).Nums);
+			game.Do("ProductionItemInfoScript OnMaterial 0");
+			Assert.Contains("label labelAttributes: 玄铁", game.Show());
+			game.Do("ProductionItemMateriaDetailScript OnToView");
+			Assert.Contains("HerolLevelView", game.Show());
 		}
 	}
 }

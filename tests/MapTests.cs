@@ -71,7 +71,7 @@ public class MapTests
 		}
 	}
 
-	// B4: a province another player occupies asks for its plunder information
+	// B4: a province another player occupies shows its plunder info; garrisoning it pays general souls
 	[Fact]
 	public void OccupiedProvinceAsksForPlunder()
 	{
@@ -81,6 +81,11 @@ public class MapTests
 			game.EnterGame();
 			game.Do("MapUIItem.1 OnClickMapItemUI");
 			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 6 && r.User_id == 10001 && r.MapId == 2);
+			game.Wait(1);
+			Assert.Contains("label labelJianghun2: 30将魂", game.Show());
+			game.Do("FightPlunder Garrison 0", "wait 2");
+			Assert.Equal(70, game.Server.State.Players[0].Props["general_soul"]);
+			Assert.DoesNotContain("FightResultOperationScript", game.Show());
 		}
 	}
 

@@ -25,6 +25,8 @@ public class ProductionItemInfoScript : MonoBehaviour
 			if (value != null)
 			{
 				labelName.text = value.GoodsName;
+				if (value.Material != null)
+					for (int i = 0; i < value.Material.MaterialList.Count; i++) SetMaterialNum(i, ProductionViewScript.Instance.GetItemNum(value.Material.MaterialList[i].MaterialId));
 			}
 		}
 	}
@@ -66,6 +68,20 @@ public class ProductionItemInfoScript : MonoBehaviour
 		{
 			objXiLian.transform.localPosition = xiLianPosition;
 		}
+	}
+
+	// 合成
+	void OnSynthesize()
+	{
+		if (itemDetail == null) return;
+		ProductionViewScript.Instance.isHeCheng = true;
+		RequestFactory.GetEquipmentSynthesizeRequest(1, itemDetail.InstanceID);
+	}
+
+	// a material's details: where it drops
+	void OnMaterial(int index)
+	{
+		SceneManager.Instance.loadScene<ProductionItemMateriaDetailScript>(60021).Response = itemDetail.Material.MaterialList[index];
 	}
 
 	public void AffterXiLianAffterEffect()

@@ -25,11 +25,19 @@ public partial class ResponseParser
 		});
 		// a point's generals, with the boxes its cleared generals left
 		On<DungeonGeneralListResponse>(r => {
-			if (!DungeonMapViewScript.Exit) return;
+			if (!DungeonMapViewScript.Exit)
+			{
+				if (sm.getSceneViewer(61013) || sm.getSceneViewer(60006)) sm.loadScene<NormalLevelView>(60006).GeneralListResponse = r;
+				return;
+			}
 			if (r.AwardBoxList != null && r.AwardBoxList.AwardBoxRensponseList.Count > 0) DungeonMapViewScript.instance.RewardResponse = r.AwardBoxList;
 			DungeonMapViewScript.instance.GeneralListResponse = r;
 		});
-		On<DungeonGeneralModelResponse>(r => { if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.PointModeResponse = r; });
+		On<DungeonGeneralModelResponse>(r => {
+			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.PointModeResponse = r;
+			NormalLevelView n = sm.getSceneViewer<NormalLevelView>(60006);
+			if (n) n.UpdateDungeonGeneral(r.General_id, r);
+		});
 		// a won fight's boxes: shown by the fight result, or opened on the map
 		On<AwardBoxListRensponse>(r => {
 			GameCache.AwardResponse = r;

@@ -31,6 +31,14 @@ public partial class ResponseParser
 			WeiPaiViewScript1 v = SceneManager.Instance.getSceneViewer<WeiPaiViewScript1>(60049);
 			if (v != null) v.Response = r;
 		});
+		On<TreasuryResourceResponse>(r => {
+			PlunderViewer v = SceneManager.Instance.getSceneViewer<PlunderViewer>(60120);
+			if (v != null) v.transform.Find("R" + r.Resource_type).GetComponent<GuoKuItemView>().Response = r;
+		});
+		On<TreasuryResourceResponse>(ProtocolManager.RESP_TREASURY_LOG, r => {
+			PlunderViewer v = SceneManager.Instance.getSceneViewer<PlunderViewer>(60120);
+			if (v != null) Utils.getInst(v.transform.Find("Log").gameObject, UnityEngine.Resources.Load("prefab/component/GuoKuLogView")).GetComponent<GuoKuLogView>().Text = r.Id3;
+		});
 		On<PlayerKnowledgeResponse>(r => {
 			KnowledgeViewScript v = SceneManager.Instance.getSceneViewer<KnowledgeViewScript>(60009);
 			if (v != null) v.Knowledges = r;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using com.think.messages;
 using com.think.data.cache.player;
 using com.think.data.cache.task;
+using com.think.data.prefab;
 
 public partial class ResponseParser
 {
@@ -23,6 +24,11 @@ public partial class ResponseParser
 		On<WorldCollectResponse>(r => { if (Map() != null) Map().CollectResponse = r; });
 		On<WorldCollectListResponse>(r => { if (Map() != null) Map().CollectListResponses = r; });
 		On<OpenWorldMapResponse>(r => { if (Map() != null) Map().worldMapResponse = r; });
+		// an occupied province's plunder info: the garrison panel of the fight result, whose close ends that screen
+		On<PlunderGarrisonResponse>(r => {
+			FightResultOperationScript v = SceneManager.Instance.loadScene<FightResultOperationScript>(60013);
+			Utils.getInst(v.tranParnt.gameObject, PrefabComponentManager.instance.GetPrefabComponent(Param.FIGHT_RESULT_PLUNDER)).GetComponent<FightPlunder>().Response = r;
+		});
 		On<PlayerCityResponse>(r => GameCache.playerCities = r);
 		On<ConstructResponse>(r => {
 			List<ConstructResponse> l = GameCache.playerCities.ConstructResponseList;

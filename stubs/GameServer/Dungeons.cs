@@ -202,8 +202,14 @@ namespace GameServer
 					{
 						List<Fighter> them = Enemies(5);
 						them[0].Name = DgName(gid);
-						PlayerFightResponse f = Fight(p, p.Generals.ConvertAll(g => Of(g, (byte)g.Cell)), them[0].Name, them, 5);
+						List<Fighter> me = p.Generals.ConvertAll(g => Of(g, (byte)g.Cell));
+						List<GeneralResponse> lend = State.Pool.FindAll(x => !p.Generals.Exists(y => y.General_id == x.General_id));
+						GeneralResponse lent = lend.Find(x => x.General_id == r.Borrow_general_id);
+						if (lent != null) { Fighter b = Of(lent, (byte)Enumerable.Range(1, 9).First(c => !me.Exists(m => m.Slot == c))); b.Id = 8000 + lent.General_id; me.Add(b); }
+						PlayerFightResponse f = Fight(p, me, them[0].Name, them, 5);
 						f.General_id = gid;
+						if (!f.IsSucc && lent == null && lend.Count > 0)
+							f.BorrowGeneralList = lend.Take(3).Select(x => new BorrowGeneralResponse { General_id = x.General_id, General_icon = x.Icon, General_speak = x.Name + "愿助主公一战" }).ToList();
 						if (f.IsSucc) p.DgHero.Add(gid);
 						Send(s, HeroOf(p, point));
 						SendFight(s, f);

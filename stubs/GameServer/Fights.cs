@@ -130,10 +130,12 @@ namespace GameServer
 			return f;
 		}
 
-		// after a won plunder: 3 garrison the province, 4 coerce its owner (other plunder types belong to the map's jobs)
+		// after a won plunder: 3 garrison the province, 4 coerce its owner
 		private void Handle(Session s, NewPlunderRequest r)
 		{
 			if (r.Type == 3 || r.Type == 4) Garrison(s, r);
+			// 6: the plunder info of a taken province another player occupies: garrison it or coerce its owner
+			else if (r.Type == 6 && s.Player.Banners.ContainsKey(r.MapId)) Send(s, new PlunderGarrisonResponse { User_id = r.User_id, MapId = r.MapId, General_soul = 10, Coerce_general_soul = 30, Consume_gold = 20 });
 		}
 
 		private void Garrison(Session s, NewPlunderRequest r)

@@ -1,4 +1,4 @@
-// Plain stand-in for the game's server: the bag and the generals' equipment, the shop, enhancement, knowledge,
+// Plain stand-in for the game's server: the bag and the generals' equipment, the shop, enhancement, synthesis, knowledge,
 // ordnance patrol and exchange, the treasury.
 using System;
 using System.Collections.Generic;
@@ -14,6 +14,13 @@ namespace GameServer
 		public ItemDetailResponse Item;
 	}
 
+	public class Recipe
+	{
+		public int ItemId;
+		public ItemDetailResponse Into;
+		public MaterialListResponse Material;
+	}
+
 	public partial class Player
 	{
 		public int BagOpen = 8;
@@ -21,6 +28,8 @@ namespace GameServer
 		// ordnance: the bag (at most 16), the merchants met (index 0..4), fragments for exchange
 		public List<OrdnanceBagResponse> Ordnance = new List<OrdnanceBagResponse>();
 		public Dictionary<byte, OrdnanceBusinessmanResponse> Merchants = new Dictionary<byte, OrdnanceBusinessmanResponse>();
+		public List<TreasuryResourceResponse> Treasury = new List<TreasuryResourceResponse>();
+		public List<string> TreasuryLog = new List<string>();
 	}
 
 	public partial class State
@@ -29,6 +38,9 @@ namespace GameServer
 		// what a merchant's patrol finds, by merchant (index 0..4)
 		public List<OrdnanceBusinessmanResponse> Merchants = new List<OrdnanceBusinessmanResponse>();
 		public List<OrdnanceDetailResponse> Finds = new List<OrdnanceDetailResponse>();
+		// the cards the exchange offers, Price in fragments
+		public List<OrdnanceDetailResponse> Exchanges = new List<OrdnanceDetailResponse>();
+		public List<Recipe> Recipes = new List<Recipe>();
 	}
 
 	public partial class Server
@@ -263,17 +275,49 @@ namespace GameServer
 			SendProps(s, "money");
 			Send(s, new EquipmentIntensifyResponse { BagResponse = b });
 		}
+		// synthesis: 0 an item with its materials, 1 make it into the recipe's item for one of each material
+		private void Handle(Session s, EquipmentSynthesizeRequest r)
+		{
+			Player p = s.Player;
+			BagResponse b = p.Bag.Find(x => x.InstanceID == r.InstanceID);
+			if (b == null) return;
+			Recipe c = State.Recipes.Find(x => x.ItemId == b.ItemId);
+			if (r.Type == 1 && c != null)
+			{
+				List<BagResponse> m = c.Material.MaterialList.ConvertAll(x => p.Bag.Find(y => y.ItemId == x.MaterialId && y.GeneralID == 0));
+				if (m.Contains(null)) { Hint(s, "材料不足"); return; }
+				foreach (BagResponse x in m) { if (--x.Nums == 0) p.Bag.Remove(x); Send(s, x); }
+				b.ItemId = c.Into.ItemId;
+				b.ItemDetail = Copy(c.Into);
+				b.ItemDetail.InstanceID = b.InstanceID;
+				c = State.Recipes.Find(x => x.ItemId == b.ItemId);
+			}
+			b.ItemDetail.Material = c != null ? c.Material : new MaterialListResponse { MaterialList = new List<MaterialResponse>() };
+			Send(s, b);
+		}
+
 		private void Handle(Session s, PlayerOrdnanceBagRequest r)
 		{
 			Send(s, new PlayerOrdnanceBagResponse { PlayerOrdnanceBag = s.Player.Ordnance, OrdnanceBusinessman = s.Player.Merchants });
 		}
 
 		// 3-5 patrol with merchant 1-3 for money (auto: until the bag is full), 1 sell or collect an ordnance,
-		// 9 summon merchant Count, 7 the exchange list
+		// 9 summon merchant Count, 7 the exchange list, 8 exchange fragments for card Site
 		private void Handle(Session s, PlayerOrdnanceRequest r)
 		{
 			Player p = s.Player;
-			if (r.Type == 7) { Send(s, new ListExchangeOrdnanceResponse { ListOrdnance = new List<ExchangeOrdnanceResponse>() }); return; }
+			if (r.Type == 7) { Send(s, new ListExchangeOrdnanceResponse { ListOrdnance = State.Exchanges.ConvertAll(x => new ExchangeOrdnanceResponse()) }); return; }
+			if (r.Type == 8)
+			{
+				if (r.Site < 0 || r.Site >= State.Exchanges.Count) return;
+				if (p.Ordnance.Count >= 16) { Hint(s, "空间已满"); return; }
+				OrdnanceDetailResponse c = State.Exchanges[r.Site];
+				if (!Spend(s, "ordnance_fragments", c.Price, "残卡不足")) return;
+				int id = 1;
+				foreach (OrdnanceBagResponse x in p.Ordnance) id = Math.Max(id, x.InstanceId + 1);
+				p.Ordnance.Add(new OrdnanceBagResponse { InstanceId = id, OrdnanceDetail = c, OrdnanceBusinessman = p.Merchants });
+				return;
+			}
 			if (r.Type == 1)
 			{
 				OrdnanceBagResponse o = p.Ordnance.Find(x => x.InstanceId == r.InstanceId);
@@ -315,6 +359,25 @@ namespace GameServer
 			if (b == null) return;
 			s.Player.Merchants[index] = b;
 			Send(s, b);
+		}
+
+		// the treasury: 0 its resources and log, 1 plunder Resource_type (the map picks the target), 2 gather it
+		private void Handle(Session s, PlayerTreasuryRequest r)
+		{
+			Player p = s.Player;
+			TreasuryResourceResponse t = p.Treasury.Find(x => x.Resource_type == r.Resource_type);
+			if (r.Type == 2 && t != null && t.Is_receive == 1)
+			{
+				if (t.Resource_type == 1) Gain(s, "money", t.Resource_num);
+				p.TreasuryLog.Add("收取" + t.Id3 + t.Resource_num);
+				t.Resource_num = 0;
+				t.Is_receive = 0;
+				Send(s, t);
+				Send(s, new TreasuryResourceResponse { Id3 = p.TreasuryLog[^1] }, ProtocolManager.RESP_TREASURY_LOG);
+			}
+			if (r.Type != 0) return;
+			foreach (TreasuryResourceResponse x in p.Treasury) Send(s, x);
+			foreach (string l in p.TreasuryLog) Send(s, new TreasuryResourceResponse { Id3 = l }, ProtocolManager.RESP_TREASURY_LOG);
 		}
 	}
 }

@@ -23,6 +23,8 @@ namespace com.think.data.protocol
 		// the bag's cells open up to Index (BagResponse); a shop's goods (PacketInfoResponse)
 		public const byte RESP_BAG_UNLOCK = 235;
 		public const byte RESP_SHOP_GOODS = 236;
+		// a treasury log line (TreasuryResourceResponse.Id3)
+		public const byte RESP_TREASURY_LOG = 237;
 
 		// a guide to start: Opration_id = its id in json/guide
 		public const byte RESP_GUIDE = 240;
@@ -189,6 +191,7 @@ namespace com.think.data.protocol
 			{ RESP_QUEST_LIST, typeof(QuestResponse) },
 			{ RESP_BAG_UNLOCK, typeof(BagResponse) },
 			{ RESP_SHOP_GOODS, typeof(PacketInfoResponse) },
+			{ RESP_TREASURY_LOG, typeof(TreasuryResourceResponse) },
 		};
 
 		private Dictionary<Type, byte> requestIds;
