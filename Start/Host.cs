@@ -161,7 +161,11 @@ public static class Host
 			return "";
 		}
 		bool b;
-		if (w.Length > 2) m.gameObject.SendMessage(w[1], bool.TryParse(w[2], out b) ? (object)b : int.Parse(w[2]));
+		// through the screen's own button for that handler where it has one, as a touch would
+		UIButtonEventScript button = m.GetComponentsInChildren<UIButtonEventScript>().FirstOrDefault(x => x.receiver == m.gameObject
+			&& x.functionName == w[1] && x.gameObject.activeInHierarchy && (w.Length < 3 ? x.keyEvent == 0 : x.keyEvent.ToString() == w[2]));
+		if (button != null) button.gameObject.SendMessage("OnClick");
+		else if (w.Length > 2) m.gameObject.SendMessage(w[1], bool.TryParse(w[2], out b) ? (object)b : int.Parse(w[2]));
 		else m.gameObject.SendMessage(w[1]);
 		return "";
 	}

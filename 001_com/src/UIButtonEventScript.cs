@@ -8,7 +8,6 @@ public class UIButtonEventScript : MonoBehaviour
 	public UISprite spriteBackground;
 
 	private bool isEnable = true;
-	private bool state = true;
 
 	public FunctionNotify Notify { get; set; }
 
@@ -24,7 +23,6 @@ public class UIButtonEventScript : MonoBehaviour
 
 	public void setState(bool state)
 	{
-		this.state = state;
 		if (spriteBackground != null)
 		{
 			spriteBackground.color = state ? Color.white : Color.gray;
@@ -33,7 +31,7 @@ public class UIButtonEventScript : MonoBehaviour
 
 	void OnClick()
 	{
-		if (!enabled || !isEnable || !state || receiver == null || string.IsNullOrEmpty(functionName))
+		if (!enabled || !isEnable || receiver == null || string.IsNullOrEmpty(functionName))
 		{
 			return;
 		}

@@ -174,6 +174,7 @@ public static class Engine
 		MethodInfo zero = null, one = null;
 		foreach (MethodInfo mi in Methods(t, name))
 		{
+			if ((zero ?? one) != null && (zero ?? one).DeclaringType != mi.DeclaringType) break; // the most derived class's method wins
 			ParameterInfo[] ps = mi.GetParameters();
 			if (ps.Length == 0) zero ??= mi;
 			else if (withArg && ps.Length == 1 && (arg == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(arg))) one ??= mi;
