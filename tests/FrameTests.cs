@@ -5,7 +5,7 @@ using Xunit;
 public class FrameTests
 {
 	// H1: a new character's guide: the adviser's and the player's lines on 50003, then an arrow at the bag
-	// button; each finished step is reported to the server, which resumes there next time.
+	// button, which the bag button's click ends; each finished step is reported to the server, which resumes there next time.
 	[Fact]
 	public void NewPlayerGuide()
 	{
@@ -26,6 +26,10 @@ public class FrameTests
 			Assert.DoesNotContain("GuideSceneViewScript", screen);
 			Assert.Contains("label labelMsg: 点这里打开背包", screen);
 			Assert.Equal(60007, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
+			game.Do("MainUI OnFunction 60007");
+			Assert.Contains("PackageViewScript scene 60007", game.Show());
+			Assert.DoesNotContain("点这里打开背包", game.Show());
+			Assert.Equal(0, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
 		}
 	}
 
