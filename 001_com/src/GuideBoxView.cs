@@ -1,24 +1,4 @@
-using com.think.manager.guide;
-
-public class GuideBoxView : SceneViewer
+// shows the guide's message as GuideMoneyView does, on a scene of its own
+public class GuideBoxView : GuideMoneyView
 {
-	public UILabel labelMessage;
-
-	private GuideItem guideItem;
-
-	public GuideItem GuideItem
-	{
-		get { return guideItem; }
-		set
-		{
-			guideItem = value;
-			labelMessage.text = value.Message;
-		}
-	}
-
-	void OnNext()
-	{
-		OnBack();
-		GuideManager.instance.handleGuide(guideItem);
-	}
 }
