@@ -32,6 +32,7 @@ public static class Host
 		sm.noticeView.root = Child(sm.noticeView.gameObject, "Root").transform;
 		sm.noticeView.root2 = Child(sm.noticeView.gameObject, "Root2").transform;
 		sm.versionController = Child(go, "VersionController").AddComponent<VersionController>();
+		sm.versionController.minApkVersion = Environment.GetEnvironmentVariable("TK_MIN_APK_VERSION") ?? "";
 		sm.audioListener = go.AddComponent<AudioListener>();
 		sm.cachedComponentParent = Child(go, "CachedComponents").transform;
 		go.AddComponent<ResponseParser>();
@@ -105,7 +106,21 @@ public static class Host
 		return "";
 	}
 
-	// What the screen shows: each active script of the game with its labels, inputs and buttons; the music playing.
+	// "pinch <delta>", "swipe <dx> <dy>", "tap <x> <y>": the active recognizer of that gesture raises it, as FingerGestures does
+	static string Touch<T>(params Gesture[] gestures) where T : GestureRecognizer
+	{
+		T r = UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(x => x.gameObject.activeInHierarchy);
+		if (r == null) return "no active " + typeof(T).Name + "\n";
+		foreach (Gesture g in gestures) r.Raise(g);
+		return "";
+	}
+
+	static float F(string s)
+	{
+		return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	// What the screen shows: each active script of the game with its labels, inputs and buttons; the map camera; the music playing.
 	public static string Show()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -114,6 +129,7 @@ public static class Host
 			if (m is UIButtonEventScript) continue;
 			SceneViewer viewer = m as SceneViewer;
 			sb.Append(m.GetType().Name).Append(viewer != null ? " scene " + viewer.SceneId : "").Append('\n');
+			if (m is FG_Handler) sb.Append("  camera ").Append(m.transform.position).Append(" fov ").Append(m.camera.fov).Append('\n');
 			foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 			{
 				object v = f.GetValue(m);
@@ -138,7 +154,10 @@ public static class Host
 		if (w.Length == 0) return "";
 		if (w[0] == "show") return Show();
 		if (w[0] == "drag" && w.Length > 2) return Drag(Find(w[1]), Find(w[2]));
-		if (w[0] == "wait") { Wait(float.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture)); return ""; }
+		if (w[0] == "wait") { Wait(F(w[1])); return ""; }
+		if (w[0] == "pinch" && w.Length > 1) return Touch<PinchRecognizer>(new PinchGesture { Delta = F(w[1]) });
+		if (w[0] == "swipe" && w.Length > 2) return Touch<DragRecognizer>(new DragGesture { State = GestureRecognitionState.InProgress, DeltaMove = new Vector2(F(w[1]), F(w[2])) }, new DragGesture { State = GestureRecognitionState.Ended });
+		if (w[0] == "tap" && w.Length > 2) return Touch<TapRecognizer>(new TapGesture { Position = new Vector2(F(w[1]), F(w[2])) });
 		MonoBehaviour m = w.Length > 1 ? Find(w[0]) : null;
 		if (m == null) return "no active " + w[0] + "\n";
 		BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using com.think.messages;
 using Xunit;
@@ -194,5 +195,27 @@ public class AccountTests
 			game.Wait(1);
 			Assert.Equal(new[] { 3 }, game.Received<ExitGameRequest>().Single().AwardIds);
 		}
+	}
+
+	// A12: a client older than the required version gets the update notice instead of logging in; 更新 closes it, 退出 quits.
+	[Fact]
+	public void OldClientMustUpdate()
+	{
+		Environment.SetEnvironmentVariable("TK_MIN_APK_VERSION", "9.0");
+		try
+		{
+			using (Game game = new Game())
+			{
+				game.ToLogin();
+				game.Do("FastGameScript OnStart");
+				Assert.Contains("label mlblTitle: 更新至9.0", game.Show());
+				game.Do("UpdateNoticeScript mBtnUpdate");
+				Assert.DoesNotContain("UpdateNoticeScript", game.Show());
+				game.Do("FastGameScript OnToLogin", "StartGameScript OnLogin", "UpdateNoticeScript mBtnCancle");
+				Assert.True(game.HasQuit);
+				Assert.Empty(game.Received<LoginRequest>());
+			}
+		}
+		finally { Environment.SetEnvironmentVariable("TK_MIN_APK_VERSION", null); }
 	}
 }

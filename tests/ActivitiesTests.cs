@@ -170,7 +170,7 @@ public class ActivitiesTests
 		}
 	}
 
-	// G2: a claim the server sees while unpaid is refused; the story button asks for the general's story
+	// G2: the story button asks for the general's story (no pay refusal); a claim the server sees while unpaid is refused
 	[Fact]
 	public void UnpaidClaimIsRefused()
 	{
@@ -179,11 +179,12 @@ public class ActivitiesTests
 			game.EnterGame();
 			lock (game.Server.State) game.Server.State.PayAwards.ForEach(a => a.GetState = 1);
 			game.Server.Push(new OpenPayAwardResponse { PageNum = 1, OpenPayAwardList = game.Server.State.PayAwards });
-			game.Do("wait 1", "FirstVipViewScript2 mBtnGetAward");
+			game.Do("wait 1", "FirstVipItem.0 mBtnSkill 0");
+			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 2 && r.GeneralId == 3);
+			Assert.DoesNotContain("充值后才能领取", game.Show());
+			game.Do("FirstVipViewScript2 mBtnGetAward");
 			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 1 && r.AwardId == 1);
 			Assert.Contains("充值后才能领取", game.Show());
-			game.Do("FirstVipItem.0 mBtnSkill 0");
-			Assert.Contains(game.Received<PayAwardRequest>(), r => r.Type == 2 && r.GeneralId == 3);
 		}
 	}
 

@@ -38,12 +38,14 @@ public class DungeonsTests
 		}
 	}
 
-	// F2: the current general is fought (the fight scene comes up); the boss's card fights a general not reached yet: refused
+	// F2: the boss's drop shows its item; the current general is fought (the fight scene comes up); the boss's card fights a general not reached yet: refused
 	[Fact]
 	public void FightTheCurrentGeneral()
 	{
 		using (Game game = Start())
 		{
+			game.Do("DungeonItem OnSelection");
+			Assert.Contains("ItemDetailViewScript scene 60008\n  label labelName: 小还丹", game.Show());
 			game.Do("DungeonEnemy OnDetail");
 			Assert.Contains("label labelMonsterInfo: 张梁", game.Show());
 			game.Do("MonsterInfomationViewer OnFight");
@@ -127,29 +129,47 @@ public class DungeonsTests
 		}
 	}
 
-	// F1/F4/F5/F9: winning a point's last general: the result offers its box, claimed, and back on the map the province box; the hero it unlocks is announced
-	[Fact]
-	public void ClearingAPointOpensItsBoxAndUnlocksItsHero()
+	// a point's last general won: the result offers its box and, on the map, the province box waits to be claimed
+	static Game ClearPoint(Dictionary<int, int> beaten)
 	{
-		using (Game game = new Game())
+		Game game = new Game();
+		game.Server.State.Players[0].DgBeaten = beaten;
+		game.Server.State.Players[0].Answered = true;
+		game.EnterGame();
+		game.Do("MainUI OnFunction 60220", "wait 4", "DungeonEnemy OnSelection");
+		game.Wait(60);
+		game.Do("FightResultItem _OnBack", "wait 3");
+		return game;
+	}
+
+	// F1/F9: the province's last point: its box, then the province box, claimed without hurry
+	[Fact]
+	public void ClearingTheLastPointOpensTheBoxes()
+	{
+		using (Game game = ClearPoint(new Dictionary<int, int> { { 301, 4 }, { 302, 4 }, { 303, 3 } }))
 		{
-			GameServer.Player p = game.Server.State.Players[0];
-			p.DgBeaten = new Dictionary<int, int> { { 301, 4 }, { 302, 4 }, { 303, 3 } };
-			p.Answered = true;
-			game.EnterGame();
-			game.Do("MainUI OnFunction 60220", "wait 4", "DungeonEnemy OnSelection");
-			game.Wait(60);
-			game.Do("FightResultItem _OnBack", "wait 3");
 			Assert.Contains("label labelNum: +1000", game.Show());
-			game.Do("RewardViewer OnGetReward", "wait 1", "PointListScript OnReward");
-			game.Wait(7);
-			Assert.Contains(303, p.DgClaimed);
-			Assert.Contains(304, p.DgClaimed);
-			Assert.Contains("你现在可以挑战精英波才了！", game.Show());
+			game.Do("RewardViewer OnGetReward", "wait 10", "PointListScript OnReward");
+			game.Wait(4);
+			GameServer.Player p = game.Server.State.Players[0];
+			Assert.Equal(new[] { 301, 303, 304 }, p.DgClaimed);
+			Assert.DoesNotContain("你现在可以挑战精英", game.Show());
 		}
 	}
 
-	// F5: the hero dungeon lists the bosses of cleared points, fights one, sweeps and resets
+	// F4/F5: a point inside the province unlocks its boss's hero level, announced over the map
+	[Fact]
+	public void ClearingAPointUnlocksItsHero()
+	{
+		using (Game game = ClearPoint(new Dictionary<int, int> { { 301, 4 }, { 302, 3 } }))
+		{
+			game.Do("RewardViewer OnGetReward");
+			game.Wait(4);
+			Assert.Contains("你现在可以挑战精英张梁了！", game.Show());
+		}
+	}
+
+	// F5: the hero dungeon lists the bosses of cleared points, fights one, sweeps, resets and shows its drops
 	[Fact]
 	public void HeroDungeon()
 	{
@@ -169,25 +189,29 @@ public class DungeonsTests
 			game.Wait(2);
 			Assert.Empty(game.Server.State.Players[0].DgHero);
 			Assert.Equal(480, game.Server.State.Players[0].Props["gold"]);
+			game.Do("HerolLevelView OnInfomation");
+			Assert.Contains("label labelContent: 掉落：将魂、装备", game.Show());
 		}
 	}
 
-	// F6: the drawn dungeon map shows its cities; the old dungeon map shows the current map's points and pages to the next
+	// F6: the old dungeon map shows the current map's points and pages (no further than the conquer map's provinces); the drawn map then draws the paged-to province
 	[Fact]
 	public void OldDungeonMapPages()
 	{
 		using (Game game = new Game())
 		{
 			game.EnterGame();
-			game.Do("MainUI OnFunction 61014");
-			game.Wait(2);
-			Assert.Contains("DungeonCity", game.Show());
-			game.Do("DungeonViewer OnBack", "MainUI OnFunction 61013");
+			game.Do("MainUI OnFunction 61013");
 			game.Wait(2);
 			Assert.Contains("label DungeonName: 征战第3州", game.Show());
-			game.Do("DungeonViewScript OnPressNext");
+			game.Do("DungeonViewScript OnPressNext", "wait 2", "DungeonViewScript OnPressPrefor");
 			game.Wait(2);
-			Assert.Contains("label DungeonName: 征战第4州", game.Show());
+			Assert.Contains("label DungeonName: 征战第2州", game.Show());
+			game.Do("DungeonViewScript OnTianXia", "wait 2", "MainUI OnFunction 61014");
+			game.Wait(2);
+			string map = game.Show();
+			Assert.Contains("label labelDungeonName: 征战第2州", map);
+			Assert.Contains("DungeonCity", map);
 		}
 	}
 

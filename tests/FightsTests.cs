@@ -12,6 +12,11 @@ public class FightsTests
 		game.Do("MainUI OnFunction 90103", "drag GeneralListItemViewScript.0 Pve3FightGeneralItem.4", "drag GeneralListItemViewScript.1 Pve3FightGeneralItem.1");
 	}
 
+	static System.Collections.Generic.IEnumerable<string> Polls(Game game, int n)
+	{
+		return Enumerable.Range(0, n).Select(i => { game.Wait(0.5f); return game.Show(); });
+	}
+
 	static Player Me(Game game) { return game.Server.State.Players[0]; }
 
 	// F11: generals dragged onto the cells are placed, moved and taken off by the server; a fight runs the
@@ -33,9 +38,13 @@ public class FightsTests
 			string board = game.Show();
 			Assert.Contains("label labelLog: 血战第1关 胜", board);
 			Assert.Contains("败", board);
-			game.Do("Pve3FightLogItem.0 OnActive");
+			game.Do("Pve3FightLogItem.1 OnActive");
 			game.Wait(2);
-			Assert.Contains("label targetLabel: 血战第1关", game.Show());
+			Assert.Contains("label targetLabel: 血战第2关", game.Show());
+			// F7: a general's tactic is declared by its banner; with the skills skipped the next one is not
+			Assert.Contains(Polls(game, 12), s => s.Contains("SkillDeclaration"));
+			game.Do("FightView OnSkipSkill", "wait 2");
+			Assert.DoesNotContain(Polls(game, 16), s => s.Contains("SkillDeclaration"));
 		}
 	}
 
@@ -104,6 +113,20 @@ public class FightsTests
 			game.Do("FightPlunder Garrison 1", "wait 1");
 			Assert.Equal(10, Me(game).Props["gold"]);
 			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 4 && r.User_id == 10002 && r.MapId == 3);
+		}
+	}
+
+	// F8: a lost fight says by area what failed it; an area's button leads to its screen
+	[Fact]
+	public void DefeatLeadsToTheScreenToMend()
+	{
+		using (Game game = new Game())
+		{
+			BloodBattle(game);
+			game.Do("Pve3FightView OnFight", "wait 1", "FightView OnResult", "wait 3");
+			Assert.Equal(new[] { 1, 2, 4, 5 }, game.Server.State.Fights.Last().Defeat_score.Select(x => x.Index));
+			game.Do("FightFailureInfoScript OnFightFail 1", "wait 3");
+			Assert.Contains("MatrixViewScript scene 60005", game.Show());
 		}
 	}
 

@@ -28,8 +28,39 @@ public class FrameTests
 			Assert.Equal(60007, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
 			game.Do("MainUI OnFunction 60007");
 			Assert.Contains("PackageViewScript scene 60007", game.Show());
-			Assert.DoesNotContain("点这里打开背包", game.Show());
+			screen = game.Show();
+			Assert.DoesNotContain("点这里打开背包", screen);
+			Assert.Contains("label labelMessage: 铜钱不足时，可在城中征收。", screen);
+			Assert.Equal(1501, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
+			game.Do("GuideMoneyView OnNext");
+			Assert.DoesNotContain("GuideMoneyView", game.Show());
 			Assert.Equal(0, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
+		}
+	}
+
+	// H1: the story guide: a chapter title and a picture typed out letter by letter (the first OnNext shows it
+	// whole), then two plain story screens; the last one's OnNext starts the adviser's dialog, each step reported.
+	[Fact]
+	public void StoryGuide()
+	{
+		using (Game game = new Game())
+		{
+			game.Server.State.Players[0].Guide = 101;
+			game.EnterGame();
+			Assert.Contains("GuideStoryView\n  label label: 第一章", game.Show());
+			game.Do("GuideStoryView OnNext");
+			Assert.Contains("label label: 第一章 乱世烽烟\n", game.Show());
+			game.Do("GuideStoryView OnNext", "GuideStoryView OnNext");
+			Assert.Contains("label label: 东汉末年，天下大乱，黄巾四起。\n", game.Show());
+			game.Do("GuideStoryView OnNext");
+			Assert.Contains("label label: 各路诸侯起兵讨贼，群雄逐鹿中原。", game.Show());
+			Assert.Equal(103, game.Server.State.Players[0].Guide);
+			game.Do("GuideStoryView OnNext");
+			Assert.Contains("label label: 主公亦于乱世之中聚兵起事。", game.Show());
+			game.Do("GuideStoryView OnNext");
+			Assert.Contains("GuideDialogView\n  label label: 主公刘玄德，妾身貂蝉", game.Show());
+			Assert.DoesNotContain("GuideStoryView", game.Show());
+			Assert.Equal(1001, game.Server.State.Players[0].Guide);
 		}
 	}
 
@@ -49,7 +80,7 @@ public class FrameTests
 		}
 	}
 
-	// H3: a screen opened over the login comes back off with OnBack; OnHelp shows the scene's help text.
+	// H3: a screen opened over the login comes back off with OnBack; OnHelp shows the scene's help text; a tab shows its part.
 	[Fact]
 	public void NavigationAndHelp()
 	{
@@ -66,6 +97,12 @@ public class FrameTests
 			Assert.Contains("label serverName:", screen);
 			game.Do("LoginViewScript OnHelp");
 			Assert.Contains("label labelHelp: 输入账号和密码登录，没有账号可先注册或快速开始游戏。", game.Show());
+		}
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			game.Do("MapUIItem.0 OnClickMapItemUI", "FrameWorkViewScript SetNavipaneIndex 1");
+			Assert.Contains("label labels: 校场操练武将", game.Show());
 		}
 	}
 

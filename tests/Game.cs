@@ -61,6 +61,7 @@ public sealed class Game : IDisposable
 	}
 
 	public void Wait(float seconds) { Call("Wait", seconds); }
+	public bool HasQuit => (bool)process.LoadFromAssemblyName(new AssemblyName("UnityEngine")).GetType("UnityEngine.Application").GetProperty("HasQuit").GetValue(null);
 	public string Show() { return (string)Call("Show"); }
 
 	// Console lines as a player types them; each must be taken, then half a second passes.

@@ -181,4 +181,12 @@ public class GeneralsTests
 			Assert.Equal(10, Me(game).AdamWar);
 		}
 	}
+
+	// D4: 关羽's training screen opened from his title screen
+	[Fact]
+	public void TrainingFromTitles()
+	{
+		using (Game game = Open(60003, "GeneralListItemViewScript.0 OnClick", "InvestitureViewSript OnOperation 3"))
+			Assert.Contains("CultureViewScript scene 60004\n  label labelName: 关羽", game.Show());
+	}
 }

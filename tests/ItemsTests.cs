@@ -63,6 +63,23 @@ public class ItemsTests
 		}
 	}
 
+	// E2/E1: 60008 takes 关羽's armour off; his empty weapon cell auto-buys one for money and wears it;
+	// its upgrade opens 60020 on it once 关羽 is picked
+	[Fact]
+	public void ItemDetailUnequipAutoBuyUpgrade()
+	{
+		using (Game game = Bag())
+		{
+			game.Do("PackageItemDataViewScript.4 OnClick", "ItemDetailViewScript OnItemOp 3");
+			Assert.Contains("label labelBL: 3000", game.Show());
+			game.Do("PackageItemCellViewScript.0 OnClick", "DialogViewScript OnApply");
+			Assert.Contains("label labelWL: 101", game.Show());
+			Assert.Equal(85000, Me(game).Props["money"]);
+			game.Do("PackageItemDataViewScript.5 OnClick", "ItemDetailViewScript OnItemOp 5", "GeneralListItemViewScript.0 OnClick");
+			Assert.Contains("label labelName: 初级武器", game.Show());
+		}
+	}
+
 	// E3: a goods of the shop, its quantity panel, ten bought for gold into the bag; too dear a buy is refused
 	[Fact]
 	public void ShopQuantity()

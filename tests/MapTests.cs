@@ -41,6 +41,24 @@ public class MapTests
 		}
 	}
 
+	// B2: gestures reach the map: a swipe moves its camera, pinching out and in zooms to the world map and back
+	[Fact]
+	public void GesturesMoveAndZoomTheMap()
+	{
+		using (Game game = new Game())
+		{
+			Assert.Contains("camera (0.0, 0.0, 0.0) fov 11", Entered(game));
+			game.Do("swipe 200 0");
+			Assert.Contains("camera (-100.0, ", game.Show());
+			game.Do("pinch -1", "wait 1");
+			string s = game.Show();
+			Assert.Contains("fov 30", s);
+			Assert.Contains("label labelName: 西凉", s);
+			game.Do("pinch 1", "wait 1");
+			Assert.Contains("label labelName: 青州", game.Show());
+		}
+	}
+
 	// B3: a taken province has resources waiting: tapping it collects them into the header
 	[Fact]
 	public void CollectAProvince()

@@ -22,12 +22,9 @@ public class ProductionItemInfoScript : MonoBehaviour
 		set
 		{
 			itemDetail = value;
-			if (value != null)
-			{
-				labelName.text = value.GoodsName;
-				if (value.Material != null)
-					for (int i = 0; i < value.Material.MaterialList.Count; i++) SetMaterialNum(i, ProductionViewScript.Instance.GetItemNum(value.Material.MaterialList[i].MaterialId));
-			}
+			labelName.text = value != null ? value.GoodsName : "";
+			if (value != null && value.Material != null)
+				for (int i = 0; i < value.Material.MaterialList.Count; i++) SetMaterialNum(i, ProductionViewScript.Instance.GetItemNum(value.Material.MaterialList[i].MaterialId));
 		}
 	}
 

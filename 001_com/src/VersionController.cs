@@ -1,10 +1,9 @@
 using System;
 using UnityEngine;
-using com.think.manager.dialog;
 
 /// <summary>VersionController 客户端版本检查与配置文本读取</summary>
 public class VersionController : MonoBehaviour {
-	/// 服务端要求的最低客户端版本，空为不要求
+	/// 要求的最低客户端版本（由启动设置 TK_MIN_APK_VERSION），空为不要求
 	public string minApkVersion = string.Empty;
 
 	public bool isMustUpdateApk() {
@@ -13,7 +12,10 @@ public class VersionController : MonoBehaviour {
 	}
 
 	public void openVersionDialog() {
-		DialogManager.instance.OpenDialog("当前版本过低，请下载最新版本" + minApkVersion);
+		GameObject go = Utils.getInst(SceneManager.Instance.noticeView.root.gameObject, Resources.Load("prefab/component/UpdateNotice"));
+		UpdateNoticeScript notice = go.GetComponentInChildren<UpdateNoticeScript>();
+		notice.mUpadateGame = new UpadateGame("当前版本过低，请下载最新版本", string.Empty, minApkVersion, true, null, null);
+		notice.Init();
 	}
 
 	/// Resources/json/下的配置文本

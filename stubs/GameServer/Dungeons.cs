@@ -17,11 +17,13 @@ namespace GameServer
 
 	public partial class Server
 	{
-		const int DgPoints = 3, DgGenerals = 4, HeroMap = 10001, TokenGold = 10, ResetGold = 20;
+		const int DgProvinces = 3, DgPoints = 3, DgGenerals = 4, HeroMap = 10001, TokenGold = 10, ResetGold = 20;
 		static readonly string[] DgNames = { "黄巾兵", "黄巾力士", "张宝" }, DgBosses = { "张角", "张梁", "波才" }, DgPointNames = { "山道", "营寨", "城门" };
 
 		static int BeatenAt(Player p, int point) { return p.DgBeaten.GetValueOrDefault(point); }
 		static bool ClearedAt(Player p, int point) { return BeatenAt(p, point) >= DgGenerals; }
+		// a province's last point ends with its box, which the client closes the map after: its boss unlocks no hero level
+		static bool HeroAt(int point) { return point % 100 < DgPoints; }
 		static string DgName(int gid) { int k = gid % 10, j = gid / 10 % 10; return k == DgGenerals ? DgBosses[j - 1] : DgNames[k - 1]; }
 
 		static ResourceListResponse DgRes(int money, int gold)
@@ -47,8 +49,8 @@ namespace GameServer
 			DungeonGeneralModelResponse g = new DungeonGeneralModelResponse { General_id = gid, GeneralName = DgName(gid), GeneralDesc = "黄巾贼众", Specialty = "勇猛", ImageID = 10200 + k, Fighting_capacity = 1000 * k, IsCanFight = k - 1 <= b, IsCurrentDungeonGeneral = k - 1 == b, Result_type = 1, ItemDetailListResponse = new List<ItemDetailResponse>() };
 			if (k == DgGenerals)
 			{
-				g.ItemDetailListResponse.Add(new ItemDetailResponse { ItemId = 30001, GoodsName = "小还丹", IconID = 30001, Trait = 1 });
-				g.QuestTarget = "60022#10000#" + HeroMap;
+				g.ItemDetailListResponse.Add(new ItemDetailResponse { ItemId = 30001, Type = 2, GoodsName = "小还丹", IconID = 30001, Trait = 1, Price = 100, Description = "恢复体力" });
+				if (HeroAt(point)) g.QuestTarget = "60022#10000#" + HeroMap;
 			}
 			return g;
 		}
@@ -67,7 +69,7 @@ namespace GameServer
 		{
 			Player p = s.Player;
 			if (m <= 0) m = (int)p.Props.GetValueOrDefault("conquerMapId", 1);
-			Send(s, new DungeonMapResponse { CurrentDungeonId = m, CurrentDungeoNname = "征战第" + m + "州", DungeonImageID = m, LastDungeonId = Math.Max(1, m - 1), NextDungeonId = m + 1,
+			Send(s, new DungeonMapResponse { CurrentDungeonId = m, CurrentDungeoNname = "征战第" + m + "州", DungeonImageID = m, LastDungeonId = Math.Max(1, m - 1), NextDungeonId = Math.Min(m + 1, DgProvinces),
 				DungeonModelResponseList = Enumerable.Range(1, DgPoints + 1).Select(j => { DungeonModelResponse d = PointOf(p, m, j); d.Where_x = 200 * j; d.Where_y = 100 * (j % 2); return d; }).ToList() });
 		}
 
@@ -181,7 +183,7 @@ namespace GameServer
 		private void Handle(Session s, BossDungeonRequest r)
 		{
 			Player p = s.Player;
-			List<int> bosses = p.DgBeaten.Keys.Where(x => ClearedAt(p, x)).OrderBy(x => x).ToList();
+			List<int> bosses = p.DgBeaten.Keys.Where(x => ClearedAt(p, x) && HeroAt(x)).OrderBy(x => x).ToList();
 			int gid = r.General_id, point = gid / 10;
 			switch (r.Type)
 			{

@@ -10,8 +10,8 @@ namespace GameServer
 {
 	public class Fighter
 	{
-		public int Id, Icon, Power, Hp, MaxHp;
-		public string Name;
+		public int Id, Icon, Power, Hp, MaxHp, TacticIcon;
+		public string Name, Tactic;
 		public byte Slot, Soldier;
 		public short Dander;
 	}
@@ -35,7 +35,7 @@ namespace GameServer
 		public static Fighter Of(GeneralResponse g, byte slot)
 		{
 			int hp = g.AdvProp != null && g.AdvProp.MaxHp > 0 ? g.AdvProp.MaxHp : 1000;
-			return new Fighter { Id = g.General_instance_id, Name = g.Name, Icon = g.Icon, Slot = slot, Soldier = Math.Max(g.Soldiers_type, (byte)1), Power = g.BaseProp != null ? g.BaseProp.Power : 50, Hp = hp, MaxHp = hp };
+			return new Fighter { Id = g.General_instance_id, Name = g.Name, Icon = g.Icon, Slot = slot, Soldier = Math.Max(g.Soldiers_type, (byte)1), Power = g.BaseProp != null ? g.BaseProp.Power : 50, Hp = hp, MaxHp = hp, Tactic = g.TacticsName, TacticIcon = g.Tactics_icon };
 		}
 
 		/// The enemy of checkpoint n: yellow turbans, stronger with n.
@@ -76,10 +76,19 @@ namespace GameServer
 					r.QuestionResponse = new QuestionResponse { Question_id = 1, Question = "三顾茅庐请出的是谁？", Question_icon = 1003, AnswerList = new List<Answer> {
 						new Answer { Answer_id = 1, Answer_content = "诸葛亮", Answer_icon = 1 }, new Answer { Answer_id = 2, Answer_content = "庞统", Answer_icon = 2 }, new Answer { Answer_id = 3, Answer_content = "徐庶", Answer_icon = 3 } } };
 			}
+			else r.Defeat_score = new List<PlayerFightScoreResponse> { Score(1, me.Count, them.Count), Score(2, r.TargetLoss, hpThem), Score(4, hpMe, hpThem), Score(5, me.Sum(f => f.Power), them.Sum(f => f.Power)) };
 			State.Fights.Add(r);
 			return r;
 		}
 
+		// what failed the fight, by area (1 formation, 2 ordnance, 4 strengthening, 5 production): ours against theirs
+		static PlayerFightScoreResponse Score(int i, int ours, int theirs)
+		{
+			byte s = (byte)Math.Min(100, ours * 100 / Math.Max(1, theirs));
+			return new PlayerFightScoreResponse { Index = i, Score = s, Icon = "score" + s / 20 };
+		}
+
+		// a general with a tactic declares it (the skill banner) when its anger is full
 		static void Hit(PlayerFightResponse r, Fighter a, List<Fighter> foes)
 		{
 			Fighter t = foes.Where(f => f.Hp > 0).OrderBy(f => f.Slot).FirstOrDefault();
@@ -90,8 +99,10 @@ namespace GameServer
 			t.Hp -= harm;
 			t.Dander = (short)Math.Min(100, t.Dander + 10);
 			if (skill) a.Dander = 0;
-			r.FightActionList.Add(new FightActionResponse { AttackerObjectID = a.Id, TargetObjectID = t.Id, SkillID = skill ? 101 : 0, SkillName = skill ? "猛攻" : "", AttackerDander = a.Dander,
-				HarmTargetList = new List<HarmTargetResponse> { new HarmTargetResponse { TargetObjectID = t.Id, DamageHp = -harm, TargetDander = t.Dander } } });
+			FightActionResponse act = new FightActionResponse { AttackerObjectID = a.Id, TargetObjectID = t.Id, SkillID = skill ? 101 : 0, SkillName = skill ? a.Tactic ?? "猛攻" : "", AttackerDander = a.Dander,
+				HarmTargetList = new List<HarmTargetResponse> { new HarmTargetResponse { TargetObjectID = t.Id, DamageHp = -harm, TargetDander = t.Dander } } };
+			if (skill && a.TacticIcon > 0) { act.Image = a.Icon; act.Skill_image = a.TacticIcon; }
+			r.FightActionList.Add(act);
 		}
 
 		private void SendFight(Session s, PlayerFightResponse r)

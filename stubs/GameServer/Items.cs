@@ -165,6 +165,13 @@ namespace GameServer
 					p.Bag.Add(b);
 					SendItem(s, b);
 					return;
+				case 10: // auto-buy for a general's empty cell: a goods of tab 0, worn at once
+					ShopGoods sg = State.Shop.Find(g => g.Tab == 0 && g.Item.ItemId == r.InstanceID);
+					if (sg == null) return;
+					if (FreeIndex(p) < 0) { Hint(s, "背包已满"); return; }
+					if (!Spend(s, sg.Gold ? "gold" : "money", sg.Item.Price, sg.Gold ? "元宝不足" : "铜钱不足")) return;
+					b = Add(s, sg.Item, 1);
+					goto case 4;
 				case 4: // put on
 					if (b == null || b.GeneralID != 0 || b.Type != 1) return;
 					short slot = (short)Math.Max(0, b.ItemDetail.SingleGoodsType - 1), from = b.Index;
@@ -211,7 +218,7 @@ namespace GameServer
 			}
 		}
 
-		// shop: type 0 the goods of a tab (InstanceID), 1 buy Num of the goods InstanceID, 2 secret books
+		// shop: type 0 the goods of a tab (InstanceID; tab 0: auto-buy), 1 buy Num of the goods InstanceID, 2 secret books
 		private void Handle(Session s, StoreRequest r)
 		{
 			if (r.Type == 0)
