@@ -150,6 +150,7 @@ public class DungeonsTests
 		{
 			Assert.Contains("label labelNum: +1000", game.Show());
 			game.Do("RewardViewer OnGetReward", "wait 10", "PointListScript OnReward");
+			Assert.Contains("SSSView", game.Show());
 			game.Wait(4);
 			GameServer.Player p = game.Server.State.Players[0];
 			Assert.Equal(new[] { 301, 303, 304 }, p.DgClaimed);

@@ -30,6 +30,11 @@ public class FrameTests
 			Assert.Contains("PackageViewScript scene 60007", game.Show());
 			screen = game.Show();
 			Assert.DoesNotContain("点这里打开背包", screen);
+			Assert.Contains("label labelMsg: 点这里查看武将", screen);
+			Assert.Contains("IconMask", screen);
+			game.Do("MainUI OnFunction 60003");
+			screen = game.Show();
+			Assert.DoesNotContain("IconMask", screen);
 			Assert.Contains("label labelMessage: 铜钱不足时，可在城中征收。", screen);
 			Assert.Equal(1501, game.Server.State.Players.Find(p => p.Name == "张翼德").Guide);
 			game.Do("GuideMoneyView OnNext");
