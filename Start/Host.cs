@@ -106,7 +106,7 @@ public static class Host
 		return "";
 	}
 
-	// "pinch <delta>", "swipe <dx> <dy>", "tap <x> <y>": the active recognizer of that gesture raises it, as FingerGestures does
+	// "pinch <delta>", "swipe <dx> <dy>", "tap <Class>[.n]" (the ray hits it): the active recognizer raises the gesture, as FingerGestures does
 	static string Touch<T>(params Gesture[] gestures) where T : GestureRecognizer
 	{
 		T r = UnityEngine.Object.FindObjectsOfType<T>().LastOrDefault(x => x.gameObject.activeInHierarchy);
@@ -157,7 +157,11 @@ public static class Host
 		if (w[0] == "wait") { Wait(F(w[1])); return ""; }
 		if (w[0] == "pinch" && w.Length > 1) return Touch<PinchRecognizer>(new PinchGesture { Delta = F(w[1]) });
 		if (w[0] == "swipe" && w.Length > 2) return Touch<DragRecognizer>(new DragGesture { State = GestureRecognitionState.InProgress, DeltaMove = new Vector2(F(w[1]), F(w[2])) }, new DragGesture { State = GestureRecognitionState.Ended });
-		if (w[0] == "tap" && w.Length > 2) return Touch<TapRecognizer>(new TapGesture { Position = new Vector2(F(w[1]), F(w[2])) });
+		if (w[0] == "tap" && w.Length > 1 && Find(w[1]) != null)
+		{
+			Physics.Touched = Find(w[1]).collider;
+			return Touch<TapRecognizer>(new TapGesture { Position = new Vector2(Screen.width / 2, Screen.height / 2) });
+		}
 		MonoBehaviour m = w.Length > 1 ? Find(w[0]) : null;
 		if (m == null) return "no active " + w[0] + "\n";
 		BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;

@@ -1,9 +1,12 @@
-// Stands in for Unity's Physics: there is no physics scene, so rays hit nothing.
+// Stands in for Unity's Physics: there is no physics scene; a ray hits the collider that the start's touch
+// points at (Touched, not in Unity), once, and nothing else.
 namespace UnityEngine;
 
 public static class Physics
 {
-	public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
+	public static Collider Touched;
+
+	public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit { collider = Touched }; Touched = null; return hitInfo.collider != null; }
 	public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask = -1) { hitInfo = default; return false; }
 	public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = -1) => new RaycastHit[0];
 }
