@@ -157,9 +157,11 @@ public static class Host
 		if (w[0] == "wait") { Wait(F(w[1])); return ""; }
 		if (w[0] == "pinch" && w.Length > 1) return Touch<PinchRecognizer>(new PinchGesture { Delta = F(w[1]) });
 		if (w[0] == "swipe" && w.Length > 2) return Touch<DragRecognizer>(new DragGesture { State = GestureRecognitionState.InProgress, DeltaMove = new Vector2(F(w[1]), F(w[2])) }, new DragGesture { State = GestureRecognitionState.Ended });
-		if (w[0] == "tap" && w.Length > 1 && Find(w[1]) != null)
+		if (w[0] == "tap" && w.Length > 1)
 		{
-			Physics.Touched = Find(w[1]).collider;
+			MonoBehaviour t = Find(w[1]);
+			if (t == null) return "no active " + w[1] + "\n";
+			Physics.Touched = t.collider;
 			return Touch<TapRecognizer>(new TapGesture { Position = new Vector2(Screen.width / 2, Screen.height / 2) });
 		}
 		MonoBehaviour m = w.Length > 1 ? Find(w[0]) : null;

@@ -7,6 +7,4 @@ public static class Physics
 	public static Collider Touched;
 
 	public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit { collider = Touched }; Touched = null; return hitInfo.collider != null; }
-	public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask = -1) { hitInfo = default; return false; }
-	public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = -1) => new RaycastHit[0];
 }
