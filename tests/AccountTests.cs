@@ -107,6 +107,9 @@ public class AccountTests
 			Assert.Contains("labelServerState: 维护", list);
 			game.Do("ServerViewScript OnOpenList", "ServerItemInfoScript OnSend");
 			Assert.Contains("CreatePlayerViewScript scene 50113", game.Show());
+			game.Do("CreatePlayerViewScript labelName 无名", "CreatePlayerViewScript OnCreateName"); // the dice picks a new name
+			game.Wait(2);
+			Assert.DoesNotContain("label labelName: 无名", game.Show());
 			game.Do("CreatePlayerViewScript OnSelectionPlayer 2", "CreatePlayerViewScript labelName 孙仲谋", "CreatePlayerViewScript OnCreatePlayer");
 			game.Wait(2);
 			Assert.Contains("label labelPlayerName: 孙仲谋", game.Show());

@@ -64,13 +64,14 @@ public sealed class Game : IDisposable
 	public bool HasQuit => (bool)process.LoadFromAssemblyName(new AssemblyName("UnityEngine")).GetType("UnityEngine.Application").GetProperty("HasQuit").GetValue(null);
 	public string Show() { return (string)Call("Show"); }
 
-	// Console lines as a player types them; each must be taken, then half a second passes.
+	// Console lines as a player types them; each must be taken, then half a second passes with no script's exception.
 	public void Do(params string[] lines)
 	{
 		foreach (string line in lines)
 		{
 			Assert.Equal("", (string)Call("Do", line));
 			Wait(0.5f);
+			Assert.Empty((System.Collections.IList)process.LoadFromAssemblyName(new AssemblyName("UnityEngine")).GetType("UnityEngine.Engine").GetField("Errors").GetValue(null));
 		}
 	}
 

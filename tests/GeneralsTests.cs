@@ -125,7 +125,7 @@ public class GeneralsTests
 		}
 	}
 
-	// D5: 关羽's secret books: one used raises his power potential; two of the next volume exchanged for gold; the
+	// D5: 关羽's secret books: each used raises his power potential, the last leaves none; two of the next volume exchanged for gold; the
 	// last volume is locked until its dungeon
 	[Fact]
 	public void SecretBooks()
@@ -136,6 +136,9 @@ public class GeneralsTests
 			Do(game, "MiJiItemScript OnSceleItem 1");
 			Assert.Contains("label attribute: 5 / 20", game.Show());
 			Assert.Contains("label general_attribute: 103", game.Show());
+			Do(game, "MiJiItemScript OnSceleItem 1");
+			Assert.Contains("label attribute: 10 / 20", game.Show());
+			Assert.DoesNotContain("label labelItems: X1", game.Show());
 			Do(game, "MiJiItemScript OnSceleItem 2", "KeyboardViewScript OnInputNum 3", "KeyboardViewScript OnInputNum 12");
 			Assert.Contains("label labelGold: 460", game.Show());
 			Assert.Equal(2, Me(game).Bag.Single(b => b.ItemId == 2012).Nums);
@@ -144,7 +147,7 @@ public class GeneralsTests
 		}
 	}
 
-	// D6: the formation; 关羽 dragged to cell 0, then swapped with 张飞; 张飞 off the formation, then dismissed
+	// D6: the formation; 关羽 dragged to cell 0, then swapped with 张飞; 张飞 off the formation, then dismissed; the last stays
 	[Fact]
 	public void Formation()
 	{
@@ -162,6 +165,8 @@ public class GeneralsTests
 			Assert.Single(Me(game).Generals);
 			Assert.DoesNotContain("label labelName: 张飞", game.Show());
 			Assert.Contains(game.Received<GeneralsOperationRequest>(), r => r.General_id == 2 && !r.IsRecruit);
+			Do(game, "GeneralListItemViewScript.0 OnClick", "MatrixViewScript OnArrage");
+			Assert.Contains("label label: 最后一个武将不能下阵", game.Show());
 		}
 	}
 

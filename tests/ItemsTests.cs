@@ -18,18 +18,20 @@ public class ItemsTests
 		return game;
 	}
 
-	// E1: the bag from the stand-in in cells; drag the sword onto 关羽 (his attributes rise) and his armour back
-	// into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword
+	// E1: the bag from the stand-in in cells; a pill can't be worn; drag the sword onto 关羽 (his attributes rise) and
+	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword
 	[Fact]
 	public void Backpack()
 	{
 		using (Game game = Bag())
 		{
+			game.Do("drag PackageItemDataViewScript.0 PackageItemCellViewScript.0");
+			Assert.Contains(game.Received<PackageOperationRequest>(), r => r.Type == 4 && r.InstanceID == 1);
 			Assert.Equal(5, Count(game.Show(), "PackageItemDataViewScript"));
-			game.Do("drag PackageItemDataViewScript.1 PackageItemCellViewScript.0");
+			game.Do("drag PackageItemDataViewScript.0 PackageItemCellViewScript.0");
 			Assert.Contains("label labelWL: 103", game.Show());
 			Assert.Contains("label labelBL: 3300", game.Show());
-			game.Do("drag PackageItemDataViewScript.3 PackageItemCellViewScript.12");
+			game.Do("drag PackageItemDataViewScript.2 PackageItemCellViewScript.12");
 			Assert.Contains("label labelBL: 3100", game.Show());
 			Assert.Equal(0, Me(game).Bag.Single(b => b.ItemId == 20001).GeneralID);
 			game.Do("PackageItemCellViewScript.17 OnClick");
@@ -96,7 +98,7 @@ public class ItemsTests
 			Assert.DoesNotContain(Me(game).Bag, b => b.ItemId == 10003);
 		}
 	}
-	// E4: the bag's equipment, the sword picked and enhanced: level, attributes and cost rise, money is spent;
+	// E4: the bag's equipment, the sword picked and enhanced: level, attributes (with a tip of the rise) and cost rise, money is spent;
 	// five more stop at the 西市's level 3
 	[Fact]
 	public void EquipmentEnhancement()
@@ -105,7 +107,9 @@ public class ItemsTests
 		{
 			game.EnterGame();
 			game.Do("MainUI OnFunction 60015", "IntensifyViewScript OnActivatePackage", "IntensifyEquipUpdateScript OnSelect 0", "IntensifyViewScript OnIntensify 1");
+			for (int i = 0; i < 30 && !game.Show().Contains("label label: [00ff00]武力 + 1"); i++) game.Wait(0.1f);
 			string screen = game.Show();
+			Assert.Contains("label label: [00ff00]武力 + 1", screen);
 			Assert.Contains("label labelAttribute: 武力:6 生命:110 强化费用:750", screen);
 			Assert.Contains("label labelMoney: 85500", screen);
 			game.Do("IntensifyViewScript OnIntensify 5");
@@ -134,7 +138,7 @@ public class ItemsTests
 			Assert.Equal(1000, Me(game).Props["exploit"]);
 		}
 	}
-	// E7: patrol with the merchant met (money spent, an ordnance found, the next merchant met), sell the find,
+	// E7: patrol with the merchant met (money spent, an ordnance found, the next merchant met and told), sell the find,
 	// auto-patrol fills the bag with five, summon a merchant for gold
 	[Fact]
 	public void OrdnancePatrol()
@@ -146,6 +150,7 @@ public class ItemsTests
 			string screen = game.Show();
 			Assert.Contains("label labelMoney: 85000", screen);
 			Assert.Contains("label labelName: 西域胡商", screen);
+			Assert.Contains("label label: 你碰到西域胡商", screen);
 			game.Do("WeiPaiItemInfo_G_Script OnClick");
 			Assert.Contains("label label: 获得金钱:800", game.Show());
 			Assert.Contains("label labelMoney: 85800", game.Show());
@@ -177,7 +182,7 @@ public class ItemsTests
 	}
 
 	// E9: the treasury (60120) shows its resources and log; gathering the copper brings its money and a log line;
-	// plundering the grain goes to the map (50114) and asks the server
+	// plundering the grain goes to the map (50114) with its HUD and asks the server
 	[Fact]
 	public void Treasury()
 	{
@@ -195,11 +200,12 @@ public class ItemsTests
 			Assert.Contains(game.Received<PlayerTreasuryRequest>(), r => r.Type == 1 && r.Resource_type == 2);
 			Assert.DoesNotContain(game.Received<PlayerTreasuryRequest>(), r => r.Type == 2 && r.Resource_type == 2);
 			Assert.DoesNotContain("GuoKuItemView", game.Show());
+			Assert.Contains("\nMainUI\n", game.Show());
 		}
 	}
 
 	// E5: 60020 on the bag's sword shows its material's count; synthesis spends one and makes 精钢剑;
-	// the material's details lead to where it drops (60022)
+	// the general's armour has no recipe and shows no material; the material's details lead to where it drops (60022)
 	[Fact]
 	public void Production()
 	{
@@ -213,7 +219,11 @@ public class ItemsTests
 			Assert.Contains("label labelName: 精钢剑", game.Show());
 			Assert.Contains("label labelMaterialNums: 1", game.Show());
 			Assert.Equal(1, Me(game).Bag.Single(b => b.ItemId == 40001).Nums);
-			game.Do("ProductionItemInfoScript OnMaterial 0");
+			game.Do("GeneralListItemViewScript.0 OnClick", "ProductionItemInfoScript OnMaterial 0");
+			Assert.Contains("label labelName: 皮甲", game.Show());
+			Assert.DoesNotContain("labelMaterialNums", game.Show());
+			Assert.DoesNotContain("ProductionItemMateriaDetailScript", game.Show());
+			game.Do("ProductionViewScript OnActivatePackage", "IntensifyEquipUpdateScript OnSelect 0", "ProductionItemInfoScript OnMaterial 0");
 			Assert.Contains("label labelAttributes: 玄铁", game.Show());
 			game.Do("ProductionItemMateriaDetailScript OnToView");
 			Assert.Contains("HerolLevelView", game.Show());

@@ -107,7 +107,7 @@ public class MapTests
 		}
 	}
 
-	// B5: the country view shows its time left; a world region beyond the current one is locked
+	// B5: the country view shows its time left (each country with its banner); a world region beyond the current one is locked
 	[Fact]
 	public void CountryViewAndLockedRegion()
 	{
@@ -117,8 +117,8 @@ public class MapTests
 			game.Do("MainUI OnFunction 90106");
 			Assert.Contains("label labelTime: 01:00:00", game.Show());
 			Assert.Contains(game.Received<ClanRequest>(), r => r.Type == 0 && r.Clan == 1);
-			game.Do("tap ConquerMapItem2.1");
-			Assert.Contains(game.Received<ClanRequest>(), r => r.Type == 0 && r.Clan == 2);
+			game.Do("tap ConquerMapItem2.1", "tap ConquerMapItem2.2");
+			Assert.Contains(game.Received<ClanRequest>(), r => r.Type == 0 && r.Clan == 3);
 			game.Do("MainUI OnShili", "wait 1", "MapUIItem.1 OnClickMapItemUI");
 			Assert.Contains("label labelDesc: 地图尚未解锁", game.Show());
 		}

@@ -23,8 +23,13 @@ public class ProductionItemInfoScript : MonoBehaviour
 		{
 			itemDetail = value;
 			labelName.text = value != null ? value.GoodsName : "";
-			if (value != null && value.Material != null)
-				for (int i = 0; i < value.Material.MaterialList.Count; i++) SetMaterialNum(i, ProductionViewScript.Instance.GetItemNum(value.Material.MaterialList[i].MaterialId));
+			// one count a material of the item; the others hidden
+			int n = value != null && value.Material != null ? value.Material.MaterialList.Count : 0;
+			for (int i = 0; i < labelMaterialNums.Length; i++)
+			{
+				Utils.SetActive(labelMaterialNums[i].gameObject, i < n);
+				if (i < n) SetMaterialNum(i, ProductionViewScript.Instance.GetItemNum(value.Material.MaterialList[i].MaterialId));
+			}
 		}
 	}
 
@@ -78,6 +83,7 @@ public class ProductionItemInfoScript : MonoBehaviour
 	// a material's details: where it drops
 	void OnMaterial(int index)
 	{
+		if (itemDetail == null || itemDetail.Material == null || index >= itemDetail.Material.MaterialList.Count) return;
 		SceneManager.Instance.loadScene<ProductionItemMateriaDetailScript>(60021).Response = itemDetail.Material.MaterialList[index];
 	}
 

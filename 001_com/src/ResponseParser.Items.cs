@@ -17,11 +17,8 @@ public partial class ResponseParser
 			ShopViewScript v = SceneManager.Instance.getSceneViewer<ShopViewScript>(60044);
 			if (v != null) v.Goods = r.Bags;
 		});
-		On<EquipmentIntensifyResponse>(r => {
-			pm.UpdateGoods(r.BagResponse, UpdateType.UPDATE);
-			IntensifyViewScript v = SceneManager.Instance.getSceneViewer<IntensifyViewScript>(60015);
-			if (v != null) v.Refresh(r);
-		});
+		// the bag's update drives 60015's animation, which shows the rise and then the new values
+		On<EquipmentIntensifyResponse>(r => pm.UpdateGoods(r.BagResponse, UpdateType.UPDATE));
 		On<PlayerOrdnanceBagResponse>(r => WeiPai(v => v.Response = r));
 		On<OrdnanceBagResponse>(r => WeiPai(v => v.AddOrdnanceBagResponse(r)));
 		On<OrdnanceBusinessmanResponse>(r => WeiPai(v => v.UpdateOrdnanceBusinessmanResponse(r)));

@@ -172,8 +172,8 @@ namespace GameServer
 					if (!Spend(s, sg.Gold ? "gold" : "money", sg.Item.Price, sg.Gold ? "元宝不足" : "铜钱不足")) return;
 					b = Add(s, sg.Item, 1);
 					goto case 4;
-				case 4: // put on
-					if (b == null || b.GeneralID != 0 || b.Type != 1) return;
+				case 4: // put on (refused: the item as it stands, back in its cell)
+					if (b == null || b.GeneralID != 0 || b.Type != 1) { if (b != null) SendItem(s, b); return; }
 					short slot = (short)Math.Max(0, b.ItemDetail.SingleGoodsType - 1), from = b.Index;
 					BagResponse old = p.Bag.Find(x => x.GeneralID == r.General_id && x.Index == slot);
 					Remove(s, b);

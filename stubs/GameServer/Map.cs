@@ -101,11 +101,11 @@ namespace GameServer
 			SendProps(s, "money");
 		}
 
-		// 0: a country's map: the provinces each of the three countries holds
+		// 0: a country's map (ClanId from 0, as the banners 72040-72042): the provinces each of the three countries (1-3) holds
 		private void Handle(Session s, ClanRequest r)
 		{
 			if (r.Type != 0) return;
-			Send(s, new OpenWorldMapResponse { ClanId = r.Clan, ValidTime = 3600, ClanMapsMap = new Dictionary<int, List<int>> { { 1, new List<int> { 1 } }, { 2, new List<int> { 2 } }, { 3, new List<int> { 3 } } } });
+			Send(s, new OpenWorldMapResponse { ClanId = r.Clan - 1, ValidTime = 3600, ClanMapsMap = new Dictionary<int, List<int>> { { 1, new List<int> { 1 } }, { 2, new List<int> { 2 } }, { 3, new List<int> { 3 } } } });
 		}
 
 		// 1: upgrade a building for its cost in money, up to the town hall's (type 1) level

@@ -1,5 +1,5 @@
 // Not a Unity type: the engine's own frame loop that the host drives (Unity runs this internally).
-// Engine.Frame(seconds) advances Time and runs invokes, Start, Update, coroutines, LateUpdate, then pending Destroys.
+// Engine.Frame(seconds) advances Time and runs invokes, Start, Update, coroutines, animation events, LateUpdate, then pending Destroys.
 // Engine.Reset() destroys every object and clears engine state for a fresh world. Engine.Errors collects script exceptions.
 using System;
 using System.Collections;
@@ -22,6 +22,8 @@ public static class Engine
 
 	public static void Frame(float seconds)
 	{
+		// what the host's input destroyed between two frames goes first, as at the end of the frame that took that input
+		foreach (var d in doomed.ToArray()) if (d.due == double.MinValue) { doomed.Remove(d); Kill(d.o); }
 		inFrame = true;
 		Time.frameCount++;
 		Time.deltaTime = seconds * Time.timeScale;
@@ -42,6 +44,7 @@ public static class Engine
 		foreach (Coroutine r in routines.ToArray())
 			if (r.m.destroyed || !r.m.gameObject.activeInHierarchy) routines.Remove(r);
 			else if (r.frame != Time.frameCount && Time.now >= r.wait && (r.on == null || r.on.done)) Step(r);
+		Animation.Advance();
 		foreach (MonoBehaviour m in behaviours.ToArray()) if (Ready(m) && m.started) Call(m, "LateUpdate", null, false);
 		foreach (var d in doomed.ToArray()) if (d.due <= Time.now) { doomed.Remove(d); Kill(d.o); }
 		behaviours.RemoveAll(m => m.destroyed);

@@ -17,7 +17,8 @@ namespace com.think.data.cache
 		Delete = DELETE,
 		DEL = DELETE,
 		remove = DELETE,
-		Intensify = 3,
-		phases = 4
+		// MJViewScript's name for a stack used up (it counts the books again)
+		phases = DELETE,
+		Intensify = 3
 	}
 }
