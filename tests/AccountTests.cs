@@ -133,7 +133,7 @@ public class AccountTests
 		}
 	}
 
-	// A8: a gift code typed on the exchange screen is answered by the server; a second use is refused.
+	// A8: a gift code typed on the exchange screen is answered by the server and its award given; a second use is refused.
 	[Fact]
 	public void GiftCode()
 	{
@@ -142,6 +142,7 @@ public class AccountTests
 			game.EnterGame();
 			game.Do("MainUI OnFunction 61010", "SerialNumberViewScript labelSerialNumber TK888", "SerialNumberViewScript OnAccept");
 			Assert.Contains("兑换成功，获得元宝x100", game.Show());
+			Assert.Contains("label labelGold: 600", game.Show());
 			game.Wait(2);
 			game.Do("MainUI OnFunction 61010", "SerialNumberViewScript labelSerialNumber TK888", "SerialNumberViewScript OnAccept");
 			Assert.Contains("该兑换码已使用", game.Show());

@@ -38,7 +38,7 @@ public class DungeonsTests
 		}
 	}
 
-	// F2: the boss's drop shows its item; the current general is fought (the fight scene comes up); the boss's card fights a general not reached yet: refused
+	// F2: the boss's drop shows its item; the current general is fought (the fight scene comes up, its exp levels up); the boss's card fights a general not reached yet: refused
 	[Fact]
 	public void FightTheCurrentGeneral()
 	{
@@ -50,12 +50,14 @@ public class DungeonsTests
 			Assert.Contains("label labelMonsterInfo: 张梁", game.Show());
 			game.Do("MonsterInfomationViewer OnFight");
 			Assert.Equal(0, game.Server.State.Players[0].DgBeaten.GetValueOrDefault(302));
+			game.Server.State.Players[0].Props["exp"] = 990;
 			game.Do("DungeonEnemy OnSelection");
 			game.Wait(2);
 			Assert.Contains(game.Received<RpgDungeonRequest>(), r => r.Type == 2 && r.General_id == 3021);
 			Assert.Contains("targetLabel: 黄巾兵", game.Show());
 			Assert.Equal(1, game.Server.State.Players[0].DgBeaten[302]);
 			Assert.Equal(7, game.Server.State.Players[0].Props["token"]);
+			Assert.Equal(13, game.Server.State.Players[0].Props["playerLevel"]);
 		}
 	}
 
@@ -94,13 +96,14 @@ public class DungeonsTests
 		}
 	}
 
-	// F4: a cleared point offers its sweep: five sweeps spend five tokens and list their spoils
+	// F4: a cleared point offers its sweep: five sweeps spend five tokens, list their spoils and level up
 	[Fact]
 	public void ClearedPointSweeps()
 	{
 		using (Game game = Start(AllCleared(), 301, 302, 303))
 		{
 			Assert.Contains("label labelInfo: 张角", game.Show());
+			game.Server.State.Players[0].Props["exp"] = 700;
 			game.Do("DungeonThrough OnFunction 1", "DungeonAutoFightViewScript OnAutoFight 2");
 			Assert.Contains("背包快满", game.Show());
 			game.Do("DialogViewScript OnApply");
@@ -109,6 +112,7 @@ public class DungeonsTests
 			Assert.Contains("第[FFFF00]5[-]次扫荡战绩", sweep);
 			Assert.Contains("获得铜钱:400", sweep);
 			Assert.Equal(3, game.Server.State.Players[0].Props["token"]);
+			Assert.Equal(13, game.Server.State.Players[0].Props["playerLevel"]);
 		}
 	}
 
@@ -158,7 +162,8 @@ public class DungeonsTests
 		}
 	}
 
-	// F4/F5: a point inside the province unlocks its boss's hero level, announced over the map
+	// F4/F5, B1: a point inside the province unlocks its boss's hero level, announced over the map; the tracked task
+	// (通关营寨) is finished and handed in, and the tracker moves on
 	[Fact]
 	public void ClearingAPointUnlocksItsHero()
 	{
@@ -167,6 +172,9 @@ public class DungeonsTests
 			game.Do("RewardViewer OnGetReward");
 			game.Wait(4);
 			Assert.Contains("你现在可以挑战精英张梁了！", game.Show());
+			game.Do("MainUI OnTask");
+			Assert.Contains(game.Received<QuestRequest>(), r => r.Type == 1 && r.QuestID == 1002);
+			Assert.Contains("label labelTaskName: 桃园之约", game.Show());
 		}
 	}
 

@@ -26,17 +26,20 @@ public sealed class Game : IDisposable
 		}
 	}
 
-	public readonly GameServer.Server Server = new GameServer.Server();
-	readonly string prefs;
+	public readonly GameServer.Server Server;
+	readonly string prefs, port;
 	Process process;
 	Type host;
 
-	public Game(string prefsFile = null)
+	// on: another game whose server this one shares (a second player)
+	public Game(string prefsFile = null, Game on = null)
 	{
+		Server = on != null ? on.Server : new GameServer.Server();
+		port = on != null ? on.port : Server.Start(0).ToString();
 		prefs = prefsFile ?? Path.Combine(Path.GetTempPath(), "tk-prefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
 		Environment.SetEnvironmentVariable("UNITY_RESOURCES", Resources());
-		Environment.SetEnvironmentVariable("TK_SERVER_PORT", Server.Start(0).ToString());
+		Environment.SetEnvironmentVariable("TK_SERVER_PORT", port);
 		Restart();
 	}
 
@@ -85,11 +88,11 @@ public sealed class Game : IDisposable
 		Wait(1);
 	}
 
-	// Logged in with the seeded account that has a character on server 1, and entered the map scene.
-	public void EnterGame()
+	// Logged in with a seeded account that has a character on server 1, and entered the map scene.
+	public void EnterGame(string user = "test")
 	{
 		ToLogin();
-		Do("FastGameScript OnToLogin 1", "StartGameScript inputUserName test", "StartGameScript inputPassWord 123456", "StartGameScript OnLogin");
+		Do("FastGameScript OnToLogin 1", "StartGameScript inputUserName " + user, "StartGameScript inputPassWord 123456", "StartGameScript OnLogin");
 		Wait(1);
 		Do("ServerScript OnToGame");
 		Wait(2);

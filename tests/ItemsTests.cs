@@ -82,7 +82,7 @@ public class ItemsTests
 		}
 	}
 
-	// E3: a goods of the shop, its quantity panel, ten bought for gold into the bag; too dear a buy is refused
+	// E3: a goods of the shop, its quantity panel, ten bought for gold into the bag; more than the bag holds, or too dear a buy, is refused
 	[Fact]
 	public void ShopQuantity()
 	{
@@ -93,7 +93,11 @@ public class ItemsTests
 			game.Do("ShopNumBuyPanelScript BuyTenShop");
 			Assert.Contains("label labelGold: 300", game.Show());
 			Assert.Equal(10, Me(game).Bag.Single(b => b.ItemId == 30002).Nums);
-			game.Do("ShopViewScript OnMenu 2", "ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6", "ShopNumBuyPanelScript BuyHunShop");
+			game.Do("ShopViewScript OnMenu 2", "ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6", "ShopNumBuyPanelScript BuyTenShop");
+			Assert.Contains("背包已满", game.Show());
+			Assert.Equal(86000, Me(game).Props["money"]);
+			Me(game).Props["money"] = 4000;
+			game.Do("ShopViewScript OnGoods 0", "ItemDetailViewScript OnItemOp 6", "ShopNumBuyPanelScript BuyOneShop");
 			Assert.Contains("铜钱不足", game.Show());
 			Assert.DoesNotContain(Me(game).Bag, b => b.ItemId == 10003);
 		}

@@ -15,7 +15,7 @@ public class MapTests
 			string s = Entered(game);
 			Assert.Contains("label labelPlayerName: 刘玄德\n  label labelPlayerLevel: 12\n  label labelVipLevel: 1", s);
 			Assert.Contains("label labelMoney: 86000\n  label labelGold: 500", s);
-			Assert.Contains("label labelTaskName: 攻占新野", s);
+			Assert.Contains("label labelTaskName: 攻占营寨", s);
 			game.Do("MainUI OnTask", "MainUI ShowShaDi");
 			Assert.Contains("label labelMoney: 87000", game.Show());
 			Assert.Contains(game.Received<QuestRequest>(), r => r.Type == 1 && r.QuestID == 1002);

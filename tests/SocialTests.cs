@@ -88,21 +88,26 @@ public class SocialTests
 		}
 	}
 
-	// C4: a friend request arrives in the friend chat and is accepted.
+	// C4: a player follows 曹孟德, who is in the game too: the request arrives in his friend chat and is accepted.
 	[Fact]
 	public void AcceptAFriendRequest()
 	{
 		using (Game game = new Game())
 		{
+			foreach (Player p in game.Server.State.Players) p.Friends.Clear();
 			game.EnterGame();
-			game.Server.Push(new ChatResponse { ChatType = 7, User_id = 10003, Content = "孙仲谋请求加你为好友", ChatTime = 1 });
-			game.Do("MainUI OnFunction 90101");
-			Assert.Contains("labelChat: 孙仲谋请求加你为好友", game.Show());
-			game.Do("FriendChatItem OnOperation 1");
-			Assert.Contains(Me(game).Friends, f => f.User_id == 10003);
-			string screen = game.Show();
-			Assert.DoesNotContain("OnOperation", screen);
-			Assert.Contains("labelName: 孙仲谋", screen);
+			using (Game cao = new Game(on: game))
+			{
+				cao.EnterGame("cao");
+				game.Do("MainUI OnFunction 90101", "FriendScript OnAddFriend", "FriendAddView input 曹孟德", "FriendAddView OnSubmit");
+				cao.Do("MainUI OnFunction 90101");
+				Assert.Contains("labelChat: 刘玄德请求加你为好友", cao.Show());
+				cao.Do("FriendChatItem OnOperation 1");
+				Assert.Contains(game.Server.State.Players.Find(p => p.Id == 10002).Friends, f => f.User_id == 10001);
+				string screen = cao.Show();
+				Assert.DoesNotContain("OnOperation", screen);
+				Assert.Contains("labelName: 刘玄德", screen);
+			}
 		}
 	}
 

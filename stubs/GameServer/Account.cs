@@ -6,7 +6,9 @@ namespace GameServer
 {
 	public class GiftCode
 	{
-		public string Code, Award;
+		// the award: its name in the hint, the property it adds to, how much
+		public string Code, Award, Prop;
+		public int Num;
 	}
 
 	public partial class State
@@ -31,7 +33,8 @@ namespace GameServer
 			if (s.Account == null || g == null) { Hint(s, "兑换码无效"); return; }
 			if (s.Account.Codes.Contains(g.Code)) { Hint(s, "该兑换码已使用"); return; }
 			s.Account.Codes.Add(g.Code);
-			Hint(s, "兑换成功，获得" + g.Award);
+			Gain(s, g.Prop, g.Num);
+			Hint(s, "兑换成功，获得" + g.Award + "x" + g.Num);
 		}
 
 		private void Handle(Session s, ExitGameRequest r)

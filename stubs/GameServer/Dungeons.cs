@@ -114,8 +114,9 @@ namespace GameServer
 						exp = exploit = 0;
 						DgWin(s, point, k);
 					}
-					DgAdd(p, "money", money); DgAdd(p, "exp", exp); DgAdd(p, "exploit", exploit);
-					SendProps(s, "token", "money", "exp", "exploit");
+					DgAdd(p, "money", money); DgAdd(p, "exploit", exploit);
+					AddExp(p.Id, exp);
+					SendProps(s, "token", "money", "exploit");
 					if (r.Type == 5) DgTips(s, point, "获得铜钱+" + money);
 					else Send(s, new DungeonFightResponse { Id = r.General_id, Money = money, Exp = exp, Exploit = exploit, Fight_describe = "大获全胜" });
 					return;
@@ -146,6 +147,11 @@ namespace GameServer
 			if (k < DgGenerals) { Send(s, GeneralOf(p, point, k + 1)); return; }
 			Send(s, PointOf(p, point / 100, point % 100));
 			Send(s, PointOf(p, point / 100, point % 100 + 1));
+			// the tracked task that asks for this point ("通关营寨") is finished: the tracker offers to hand it in
+			QuestResponse q = p.Tasks.Count > 0 ? p.Tasks[0] : null;
+			if (q == null || q.QuestState != 1 || q.QuestDesc != "通关" + DgPointNames[point % 100 - 1]) return;
+			q.QuestState = 2;
+			Send(s, new QuestNotifyResponse { QuestID = q.QuestID, QuestType = q.QuestType, QuestName = q.QuestName, QuestState = q.QuestState });
 		}
 
 		void DgAdd(Player p, string prop, int n) { p.Props[prop] = p.Props.GetValueOrDefault(prop) + n; }

@@ -71,7 +71,7 @@ namespace GameServer
 				r.Money = reward * 100; r.Exploit = reward * 10; r.Exp = reward * 20;
 				p.Props["money"] = p.Props.GetValueOrDefault("money") + r.Money;
 				p.Props["exploit"] = p.Props.GetValueOrDefault("exploit") + r.Exploit;
-				p.Props["exp"] = p.Props.GetValueOrDefault("exp") + r.Exp;
+				AddExp(p.Id, r.Exp);
 				if (!p.Answered)
 					r.QuestionResponse = new QuestionResponse { Question_id = 1, Question = "三顾茅庐请出的是谁？", Question_icon = 1003, AnswerList = new List<Answer> {
 						new Answer { Answer_id = 1, Answer_content = "诸葛亮", Answer_icon = 1 }, new Answer { Answer_id = 2, Answer_content = "庞统", Answer_icon = 2 }, new Answer { Answer_id = 3, Answer_content = "徐庶", Answer_icon = 3 } } };
@@ -108,7 +108,7 @@ namespace GameServer
 		private void SendFight(Session s, PlayerFightResponse r)
 		{
 			Send(s, r);
-			if (r.IsSucc) SendProps(s, "money", "exploit", "exp");
+			if (r.IsSucc) SendProps(s, "money", "exploit");
 		}
 
 		// a fight again (a log line, a report)

@@ -232,7 +232,9 @@ namespace GameServer
 			if (r.Type != 1) return;
 			ShopGoods sg = State.Shop.Find(g => g.Item.ItemId == r.InstanceID);
 			if (sg == null || r.Num < 1) return;
-			if (FreeIndex(s.Player) < 0 && !s.Player.Bag.Exists(b => b.GeneralID == 0 && b.ItemId == sg.Item.ItemId && b.Type != 1)) { Hint(s, "背包已满"); return; }
+			// the cells the goods take: equipment one each, others one unless they stack onto the bag's own
+			int need = sg.Item.Type == 1 ? r.Num : s.Player.Bag.Exists(b => b.GeneralID == 0 && b.ItemId == sg.Item.ItemId) ? 0 : 1;
+			if (need > s.Player.BagOpen - Owned(s.Player, 0).Count) { Hint(s, "背包已满"); return; }
 			if (!Spend(s, sg.Gold ? "gold" : "money", (long)sg.Item.Price * r.Num, sg.Gold ? "元宝不足" : "铜钱不足")) return;
 			if (sg.Item.Type == 1) for (int i = 0; i < r.Num; i++) Add(s, sg.Item, 1);
 			else Add(s, sg.Item, r.Num);

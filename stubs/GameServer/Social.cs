@@ -53,6 +53,10 @@ namespace GameServer
 			p.Friends.Add(n);
 			Send(s, n);
 			Hint(s, "关注了" + o.Name);
+			// a follow asks the followed player, if in the game, to be friends (answered with 9 or 10)
+			Session os;
+			lock (sessions) os = sessions.Find(x => x.Player == o);
+			if (r.Type != 9 && os != null) Send(os, new ChatResponse { ChatType = 7, User_id = p.Id, Icon = p.Icon, Content = p.Name + "请求加你为好友", ChatTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
 		}
 
 		// 0 the player with their generals, 1 a general's equipment, 2 a general's ordnance
