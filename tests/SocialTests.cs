@@ -88,7 +88,7 @@ public class SocialTests
 		}
 	}
 
-	// C4: a player follows 曹孟德, who is in the game too: the request arrives in his friend chat and is accepted.
+	// C4: a player follows 曹孟德, who is in the game on the chat's world tab: the request arrives in his friend chat and is accepted.
 	[Fact]
 	public void AcceptAFriendRequest()
 	{
@@ -99,8 +99,10 @@ public class SocialTests
 			using (Game cao = new Game(on: game))
 			{
 				cao.EnterGame("cao");
+				cao.Do("MainUI OnFunction 90101", "FrameWorkViewScript SetNavipaneIndex 2", "FrameWorkViewScript SetNavipaneIndex 0");
 				game.Do("MainUI OnFunction 90101", "FriendScript OnAddFriend", "FriendAddView input 曹孟德", "FriendAddView OnSubmit");
-				cao.Do("MainUI OnFunction 90101");
+				cao.Wait(1);
+				cao.Do("FrameWorkViewScript SetNavipaneIndex 2");
 				Assert.Contains("labelChat: 刘玄德请求加你为好友", cao.Show());
 				cao.Do("FriendChatItem OnOperation 1");
 				Assert.Contains(game.Server.State.Players.Find(p => p.Id == 10002).Friends, f => f.User_id == 10001);

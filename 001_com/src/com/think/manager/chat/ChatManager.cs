@@ -83,7 +83,7 @@ namespace com.think.manager.chat
 			foreach (IChatUpdater u in updaters.ToArray())
 			{
 				byte t = u.getChatType();
-				if (t == ALL || t == response.ChatType || (t == FRIEND && isFriend) || (t == TRUMPET_SEND && response.ChatType == TRUMPET)) u.UpdateChat(response);
+				if (t == ALL || t == response.ChatType || isFriend || (t == TRUMPET_SEND && response.ChatType == TRUMPET)) u.UpdateChat(response);
 			}
 		}
 
