@@ -89,7 +89,8 @@ public class AccountTests
 	}
 
 	// A6, A7: the server list shows the servers; picking one without a character opens the create screen,
-	// where a portrait and a name make the character and the map shows its name.
+	// where a portrait and a name make the character and the map shows its name; it has a whole player's
+	// properties and lists (production, the country view, the daily activities).
 	[Fact]
 	public void PickServerAndCreateCharacter()
 	{
@@ -114,6 +115,8 @@ public class AccountTests
 			game.Wait(2);
 			Assert.Contains("label labelPlayerName: 孙仲谋", game.Show());
 			Assert.Contains(game.Received<ServerRequest>(), r => r.Type == 2 && r.Server_id == 2 && r.Icon == 1 && r.Sex == 0);
+			game.Do("MainUI OnFunction 60020", "ProductionViewScript OnActivatePackage", "MainUI OnFunction 90106", "MainUI OnFunction 61004");
+			Assert.Contains("label labelName: 征战天下", game.Show());
 		}
 	}
 
@@ -149,7 +152,8 @@ public class AccountTests
 		}
 	}
 
-	// A9: a lost connection brings the dialog; confirming it goes back to the login, where logging in works again.
+	// A9: a lost connection brings the dialog; confirming it goes back to the login, where logging in works again,
+	// with nothing left of the account before (曹孟德 has none of 刘玄德's generals)
 	[Fact]
 	public void ReconnectAfterLostConnection()
 	{
@@ -162,10 +166,12 @@ public class AccountTests
 			game.Do("DialogViewScript OnApply");
 			game.Wait(1);
 			Assert.Contains("LoginViewScript scene 50101", game.Show());
-			Login(game, "test", "123456");
+			Login(game, "cao", "123456");
 			game.Do("ServerScript OnToGame");
 			game.Wait(2);
 			Assert.Contains("MapScene scene 50110", game.Show());
+			game.Do("MainUI OnFunction 60007");
+			Assert.DoesNotContain("关羽", game.Show());
 		}
 	}
 

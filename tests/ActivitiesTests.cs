@@ -63,23 +63,38 @@ public class ActivitiesTests
 		}
 	}
 
-	// F12: sign up; in the war, bet on an open match, see the bet, then a finished match's logs and its replay
+	// a new character of newbie's on server n of the list (none: the one offered, 2服, where the King War is at its bracket)
+	static GameServer.Player NewCharacter(Game game, int n = -1)
+	{
+		game.ToLogin();
+		game.Do("FastGameScript OnToLogin 1", "StartGameScript inputUserName newbie", "StartGameScript inputPassWord 123456", "StartGameScript OnLogin", "wait 1");
+		game.Do(n < 0 ? new[] { "ServerScript OnToGame" } : new[] { "ServerScript OnToServerList", "wait 1", "ServerViewScript OnOpenList", "ServerItemInfoScript." + n + " OnSend" });
+		game.Do("CreatePlayerViewScript labelName 袁公路", "CreatePlayerViewScript OnCreatePlayer", "wait 2");
+		return game.Server.State.Players.Find(p => p.Name == "袁公路");
+	}
+
+	// F12: on 1服 the King War is at its sign-up (the HUD shows its activity hint): sign up; on 2服 it is at the bracket: a new character there bets on
+	// an open match, sees the bet, then a finished match's logs and its replay
 	[Fact]
 	public void KingWarSignUpAndBet()
 	{
 		using (Game game = new Game())
 		{
 			game.EnterGame();
+			Assert.Contains("\nActiviteItemScript\n", game.Show());
 			game.Do("MainUI OnFunction 61007");
 			Assert.Contains("label labelTip2: 周六19:00报名截止，20:00开战", game.Show());
 			game.Do("KingSignUpViewScript OnKingOperation 1");
 			Assert.Contains("label labelSignUp: 已报名", game.Show());
-			game.Server.State.King.Stage = 1;
-			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 2", "KingWarBetViewScript OnBetOperation 5", "KingWarBetViewScript OnBetOperation 9");
+		}
+		using (Game game = new Game())
+		{
+			GameServer.Player me = NewCharacter(game);
+			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 1", "KingWarBetViewScript OnBetOperation 5", "KingWarBetViewScript OnBetOperation 9");
 			Assert.Contains("label labelTargetName: 袁本初\n  label labelButtonName: 已下注", game.Show());
-			Assert.Equal(36000, Prop(game, "money"));
+			Assert.Equal(0, me.Props["money"]);
 			game.Do("KingWarRankViewScript OnOperation 4");
-			Assert.Contains("label labelKingSignUpReward: 吕奉先 VS 袁本初：押袁本初 铜钱50000", game.Show());
+			Assert.Contains("label labelKingSignUpReward: 吕奉先 VS 袁本初：押袁本初 铜钱10000", game.Show());
 			game.Do("KingWarInfoViewScript OnBack", "KingWarRankViewScript OnOperation 6");
 			game.Wait(1);
 			game.Do("KingWarRankItemScript OnFight");
@@ -92,39 +107,49 @@ public class ActivitiesTests
 		}
 	}
 
-	// F12 rule: a stake above the player's money is refused and nothing is spent
+	// F12 rules: a sign-up once the war has begun answers 已开战; a stake above the player's money is refused and
+	// nothing is spent
 	[Fact]
-	public void KingWarBetRefusedWithoutMoney()
+	public void KingWarRefusals()
 	{
 		using (Game game = new Game())
 		{
-			game.Server.State.King.Stage = 1;
 			game.EnterGame();
-			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 3", "KingWarBetViewScript OnBetOperation 9");
+			game.Do("MainUI OnFunction 61007");
+			game.Server.State.King[1].Stage = 1;
+			game.Do("KingSignUpViewScript OnKingOperation 1");
+			Assert.Contains("label labelSignUp: 已开战", game.Show());
+		}
+		using (Game game = new Game())
+		{
+			GameServer.Player me = NewCharacter(game);
+			game.Do("MainUI OnFunction 61007", "KingWarRankItemScript OnFight", "KingWarBetViewScript OnBetOperation 2", "KingWarBetViewScript OnBetOperation 9");
 			string s = game.Show();
 			Assert.Contains("铜钱不足", s);
 			Assert.Contains("label labelButtonName: 下注", s);
-			Assert.Equal(86000, Prop(game, "money"));
+			Assert.Equal(10000, me.Props["money"]);
 		}
 	}
 
-	// F12: after the war, the champion; worship once; the history of kings
+	// F12: on 4服 the war is over: the champion, whom one can view; worship once; the
+	// history of kings
 	[Fact]
 	public void KingWarChampionAndHistory()
 	{
 		using (Game game = new Game())
 		{
-			game.Server.State.King.Stage = 2;
-			game.EnterGame();
+			GameServer.Player me = NewCharacter(game, 3);
 			game.Do("MainUI OnFunction 61007");
 			Assert.Contains("label labelChampionName: 吕奉先", game.Show());
 			game.Do("KingChampionViewScript OnOperation 1");
 			string s = game.Show();
 			Assert.Contains("label labelMb1Num: 膜拜人数：13", s);
 			Assert.Contains("label labelButton: 已膜拜", s);
-			Assert.Equal(87000, Prop(game, "money"));
+			Assert.Equal(11000, me.Props["money"]);
 			game.Do("KingChampionViewScript OnOperation 3");
 			Assert.Contains("label labelHistory: 1:吕奉先", game.Show());
+			game.Do("KingHistoryViewScript OnBack", "KingChampionViewScript OnOperation 5");
+			Assert.Contains("PlayerViewer scene 60085\n  label labelPlayerName: 吕奉先", game.Show());
 		}
 	}
 

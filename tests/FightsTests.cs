@@ -98,7 +98,8 @@ public class FightsTests
 		}
 	}
 
-	// F8: after a won plunder the garrison panel offers garrison or coercion; coercion costs gold the player must have
+	// F8: after a won plunder from the treasury the garrison panel offers garrison (a cell for each general) or
+	// coercion of the rival; coercion costs gold the player must have
 	[Fact]
 	public void PlunderWinOffersGarrison()
 	{
@@ -106,13 +107,13 @@ public class FightsTests
 		{
 			game.EnterGame();
 			Me(game).Props["gold"] = 10;
-			lock (game.Server.State) game.Server.Push(game.Server.Plunder(Me(game), new Player { Id = 10002, Name = "曹孟德" }, 3));
-			game.Wait(3);
-			game.Do("FightView OnResult", "wait 4", "FightResultItem _OnBack");
-			Assert.Contains("label labelJianghun2: 30将魂", game.Show());
+			game.Do("MainUI OnFunction 60120", "GuoKuItemView.1 OnAttack", "wait 3", "FightView OnResult", "wait 4", "FightResultItem _OnBack");
+			string panel = game.Show();
+			Assert.Contains("label labelJianghun2: 30将魂", panel);
+			Assert.Contains("GeneralListItemViewScript", panel.Substring(panel.IndexOf("FightPlunder")));
 			game.Do("FightPlunder Garrison 1", "wait 1");
 			Assert.Equal(10, Me(game).Props["gold"]);
-			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 4 && r.User_id == 10002 && r.MapId == 3);
+			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 4 && r.User_id == 10002 && r.MapId == 2);
 		}
 	}
 

@@ -4,8 +4,8 @@ using Xunit;
 
 public class FrameTests
 {
-	// H1: a new character's guide: the adviser's and the player's lines on 50003, then an arrow at the bag
-	// button, which the bag button's click ends; each finished step is reported to the server, which resumes there next time.
+	// H1: a new character's guide: the story (StoryGuide), then the adviser's and the player's lines on 50003, then an
+	// arrow at the bag button, which the bag button's click ends; each finished step is reported to the server, which resumes there next time.
 	[Fact]
 	public void NewPlayerGuide()
 	{
@@ -16,6 +16,8 @@ public class FrameTests
 			game.Wait(1);
 			game.Do("ServerScript OnToGame", "CreatePlayerViewScript labelName 张翼德", "CreatePlayerViewScript OnCreatePlayer");
 			game.Wait(3);
+			Assert.Contains("GuideStoryView\n  label label: 第一章", game.Show());
+			for (int i = 0; i < 9 && game.Show().Contains("GuideStoryView"); i++) game.Do("GuideStoryView OnNext");
 			string screen = game.Show();
 			Assert.Contains("GuideSceneViewScript scene 50003", screen);
 			Assert.Contains("label label: 主公张翼德，妾身貂蝉，愿助主公成就霸业！", screen);

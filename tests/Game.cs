@@ -31,10 +31,12 @@ public sealed class Game : IDisposable
 	Process process;
 	Type host;
 
-	// on: another game whose server this one shares (a second player)
-	public Game(string prefsFile = null, Game on = null)
+	// on: another game whose server this one shares (a second player); notices: keep the seed's server notice and
+	// system message, which entering shows and which hold back every tip until the notice has passed and the message is closed
+	public Game(string prefsFile = null, Game on = null, bool notices = false)
 	{
 		Server = on != null ? on.Server : new GameServer.Server();
+		if (on == null && !notices) Server.State.Chat.RemoveAll(c => c.ChatType != 1);
 		port = on != null ? on.port : Server.Start(0).ToString();
 		prefs = prefsFile ?? Path.Combine(Path.GetTempPath(), "tk-prefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);

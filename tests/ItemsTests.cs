@@ -19,7 +19,7 @@ public class ItemsTests
 	}
 
 	// E1: the bag from the stand-in in cells; a pill can't be worn; drag the sword onto 关羽 (his attributes rise) and
-	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword
+	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword; 张飞 wears nothing
 	[Fact]
 	public void Backpack()
 	{
@@ -42,6 +42,8 @@ public class ItemsTests
 			Assert.Equal(1, Count(game.Show(), "PackageItemDataViewScript"));
 			game.Do("PackageViewScript OnSwitchPackage 1");
 			Assert.Equal(5, Count(game.Show(), "PackageItemDataViewScript"));
+			game.Do("GeneralListItemViewScript.1 OnClick");
+			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
 		}
 	}
 
@@ -186,7 +188,7 @@ public class ItemsTests
 	}
 
 	// E9: the treasury (60120) shows its resources and log; gathering the copper brings its money and a log line;
-	// plundering the grain goes to the map (50114) with its HUD and asks the server
+	// plundering the grain goes to the map (50114) with its HUD and fights the rival the log names
 	[Fact]
 	public void Treasury()
 	{
@@ -205,6 +207,8 @@ public class ItemsTests
 			Assert.DoesNotContain(game.Received<PlayerTreasuryRequest>(), r => r.Type == 2 && r.Resource_type == 2);
 			Assert.DoesNotContain("GuoKuItemView", game.Show());
 			Assert.Contains("\nMainUI\n", game.Show());
+			game.Wait(2);
+			Assert.Contains("label targetLabel: 曹孟德", game.Show());
 		}
 	}
 

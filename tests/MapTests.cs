@@ -59,16 +59,21 @@ public class MapTests
 		}
 	}
 
-	// B3: a taken province has resources waiting: tapping it collects them into the header
+	// B3: a taken province has resources waiting: tapping it collects them into the header; when the collection's
+	// cooldown ends, the HUD asks again and it has resources again
 	[Fact]
 	public void CollectAProvince()
 	{
 		using (Game game = new Game())
 		{
+			game.Server.State.CollectCD = 1;
 			game.EnterGame();
 			game.Do("MapUIItem.1 OnClickMapItemUI");
 			Assert.Contains("label labelMoney: 91000", game.Show());
 			Assert.Contains(game.Received<WorldCollectRequest>(), r => r.Type == 0 && r.MapId == 2);
+			game.Wait(10);
+			game.Do("MapUIItem.1 OnClickMapItemUI");
+			Assert.Contains("label labelMoney: 96000", game.Show());
 		}
 	}
 
@@ -89,20 +94,21 @@ public class MapTests
 		}
 	}
 
-	// B4: a province another player occupies shows its plunder info; garrisoning it pays general souls
+	// B4: a province another player occupies (曹孟德's 冀州, under 刘玄德's banner) shows its plunder info; garrisoning
+	// it against the occupant pays general souls
 	[Fact]
 	public void OccupiedProvinceAsksForPlunder()
 	{
 		using (Game game = new Game())
 		{
-			game.Server.State.Players[0].Banners[2] = "曹孟德";
-			game.EnterGame();
+			game.EnterGame("cao");
 			game.Do("MapUIItem.1 OnClickMapItemUI");
-			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 6 && r.User_id == 10001 && r.MapId == 2);
+			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 6 && r.User_id == 10002 && r.MapId == 2);
 			game.Wait(1);
 			Assert.Contains("label labelJianghun2: 30将魂", game.Show());
 			game.Do("FightPlunder Garrison 0", "wait 2");
-			Assert.Equal(70, game.Server.State.Players[0].Props["general_soul"]);
+			Assert.Contains(game.Received<NewPlunderRequest>(), r => r.Type == 3 && r.User_id == 10001 && r.MapId == 2);
+			Assert.Equal(110, game.Server.State.Players.Find(p => p.Id == 10002).Props["general_soul"]);
 			Assert.DoesNotContain("FightResultOperationScript", game.Show());
 		}
 	}
@@ -142,7 +148,8 @@ public class MapTests
 		}
 	}
 
-	// B7: the main city's buildings: upgrade the drill ground for its cost; the barracks fill the forces
+	// B7: the main city's buildings: upgrade the drill ground for its cost and build time, while it builds no other
+	// upgrade (the busy builders in the cooldown list); the barracks fill the forces
 	[Fact]
 	public void UpgradeABuilding()
 	{
@@ -151,10 +158,16 @@ public class MapTests
 			game.EnterGame();
 			game.Do("MapUIItem.0 OnClickMapItemUI", "BuildInfoViewScript OnSwitch 1");
 			Assert.Contains("label label: 3", game.Show());
+			Assert.Contains("label labels: 3分", game.Show());
 			game.Do("BuildInfoViewScript OnUpgrade", "wait 1");
 			string s = game.Show();
 			Assert.Contains("label label: 4", s);
 			Assert.Contains("label labelMoney: 78000", s);
+			game.Do("BuildInfoViewScript OnUpgrade");
+			s = game.Show();
+			Assert.Contains("label labelType: 建造\n  label labelTime: 00:02:5", s);
+			Assert.Contains("label label: 没有空闲的民夫队", s);
+			Assert.Single(game.Received<PlayerCityRequest>(), r => r.Type == 1);
 			game.Do("BuildInfoViewScript OnSwitch 3", "BuildInfoViewScript OnFunction 4001");
 			Assert.Equal(100, game.Server.State.Players[0].Props["forces"]);
 		}

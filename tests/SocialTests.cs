@@ -109,6 +109,8 @@ public class SocialTests
 				string screen = cao.Show();
 				Assert.DoesNotContain("OnOperation", screen);
 				Assert.Contains("labelName: 刘玄德", screen);
+				// he has a whole player's properties: production and his country's view open
+				cao.Do("MainUI OnFunction 60020", "ProductionViewScript OnActivatePackage", "MainUI OnFunction 90106");
 			}
 		}
 	}
@@ -136,27 +138,27 @@ public class SocialTests
 		}
 	}
 
-	// C6: a notice, a system message, a trumpet and a level-up come one after another.
+	// C6: entering shows the server's notice, then its system message (also on the chat's system tab); a trumpet and
+	// a level-up come after, one after another.
 	[Fact]
 	public void NoticesComeOneAfterAnother()
 	{
-		using (Game game = new Game())
+		using (Game game = new Game(notices: true))
 		{
 			game.EnterGame();
-			game.Server.Chat(5, null, "全服公告");
-			game.Server.Chat(2, null, "系统消息");
 			game.Server.Chat(4, game.Server.State.Players.Find(p => p.Id == 10003), "孙仲谋：喇叭");
 			game.Server.AddExp(10001, 700);
-			game.Wait(2);
-			Assert.Contains("NoticeView\n  label labelDesc: 全服公告", game.Show());
+			Assert.Contains("NoticeView\n  label labelDesc: 王者争霸报名开始，周六20:00开战", game.Show());
 			Assert.DoesNotContain("MessageViewScript", game.Show());
 			game.Wait(6);
-			Assert.Contains("MessageViewScript\n  label labelDesc: 系统消息", game.Show());
+			Assert.Contains("MessageViewScript\n  label labelDesc: 欢迎来到三国，新手七日登录送好礼", game.Show());
 			game.Do("MessageViewScript OnBack");
 			Assert.Contains("TrumpetView\n  label labelDesc: 孙仲谋：喇叭", game.Show());
 			game.Wait(5);
 			Assert.Contains("LevelUpView\n  label labelLevel: Lv.13", game.Show());
 			Assert.Contains("labelPlayerLevel: 13", game.Show());
+			game.Do("MainUI OnFunction 90101", "FrameWorkViewScript SetNavipaneIndex 1");
+			Assert.Contains("labelContent: 欢迎来到三国，新手七日登录送好礼", game.Show());
 		}
 	}
 }

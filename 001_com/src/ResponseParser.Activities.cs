@@ -38,6 +38,11 @@ public partial class ResponseParser
 		});
 		On<BetMsgResponse>(r => { KingWarBetViewScript v = sm.getSceneViewer<KingWarBetViewScript>(60112); if (v) v.Response = r; });
 		On<KingsMoBaiResponse>(r => sm.loadScene<KingChampionViewScript>(61009).SetMbInfo(r, kingTitle));
+		// an activity's hint on the HUD; level 0 = the activity is over
+		On<SkipHintResponse>(r => {
+			if (r.Level > 0) com.think.manager.activite_Server.ActiviteManager.instance.AddSkipHint(r);
+			else com.think.manager.activite_Server.ActiviteManager.instance.DelSkipHint(r.Id);
+		});
 	}
 
 	private PropleDungeonViewScript Lobby()

@@ -21,6 +21,8 @@ public partial class ResponseParser
 			}
 		});
 		On<QuestNotifyResponse>(r => TaskManager.instance.UpdateTaskNotify(r));
+		// a cooldown started or changed (one a type)
+		On<CDTimeResponse>(r => com.think.data.cache.cd.CDTimeManager.instance.UpdateCDTime(r));
 		On<WorldCollectResponse>(r => { if (Map() != null) Map().CollectResponse = r; });
 		On<WorldCollectListResponse>(r => { if (Map() != null) Map().CollectListResponses = r; });
 		On<OpenWorldMapResponse>(r => { if (Map() != null) Map().worldMapResponse = r; });

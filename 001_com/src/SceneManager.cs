@@ -1494,6 +1494,13 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
     public void Release()
     {
         com.think.manager.activite_Server.ActiviteManager.instance.clear();
+        PlayerManager.instance.Clear();
+        com.think.data.cache.general.GeneralManager.instance.Clear();
+        com.think.data.cache.package.PackageManager.instance.Clear();
+        com.think.data.cache.task.TaskManager.instance.Clear();
+        com.think.data.cache.friend.FriendManager.instance.Clear();
+        com.think.manager.chat.ChatManager.instance.Clear();
+        com.think.data.cache.cd.CDTimeManager.instance.Clear();
     }
 
     void OnApplicationPause(bool pauseStatus)

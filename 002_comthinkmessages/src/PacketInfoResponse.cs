@@ -5,10 +5,12 @@ namespace com.think.messages {
   [System.Serializable]
   public class PacketInfoResponse : Thrift.Protocol.TBase {
     private List<BagResponse> _bags;
+    private int _generalID;
 
     [System.Serializable]
     public struct Isset {
       public bool bags;
+      public bool generalID;
     }
 
     public PacketInfoResponse() {
@@ -21,6 +23,16 @@ namespace com.think.messages {
       set {
         __isset.bags = true;
         this._bags = value;
+      }
+    }
+
+    public int GeneralID {
+      get {
+        return _generalID;
+      }
+      set {
+        __isset.generalID = true;
+        this._generalID = value;
       }
     }
 
@@ -56,6 +68,13 @@ namespace com.think.messages {
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
             break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              GeneralID = iprot.ReadI32();
+            } else { 
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
           default: 
             Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             break;
@@ -82,6 +101,14 @@ namespace com.think.messages {
           }
           oprot.WriteListEnd();
         }
+        oprot.WriteFieldEnd();
+      }
+      if (__isset.generalID) {
+        field.Name = "generalID";
+        field.Type = Thrift.Protocol.TType.I32;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteI32(GeneralID);
         oprot.WriteFieldEnd();
       }
       oprot.WriteFieldStop();

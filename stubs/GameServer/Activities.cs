@@ -20,8 +20,8 @@ namespace GameServer
 		public byte Progress;
 		public string Title, Content, Reward;
 		public List<int> SignedUp = new List<int>();
-		public List<KingsFightTableResponse>[] Tables;
-		public Dictionary<int, List<KingsFightLogResponse>> Logs;
+		public List<KingsFightTableResponse>[] Tables = new List<KingsFightTableResponse>[0];
+		public Dictionary<int, List<KingsFightLogResponse>> Logs = new Dictionary<int, List<KingsFightLogResponse>>();
 		// fighter id: level, fighting capacity, base value
 		public Dictionary<int, int[]> Fighters;
 		public int[] Stakes;
@@ -47,7 +47,8 @@ namespace GameServer
 		public List<PersonsDungeonPlayersResponse> Helpers = new List<PersonsDungeonPlayersResponse>();
 		// the dungeons a team can be made for (Dungeon_id, name, rewards, Total_number)
 		public List<PersonsDungeonResponse> TeamDungeons = new List<PersonsDungeonResponse>();
-		public KingWar King = new KingWar();
+		// each game server's own King War, by server id
+		public Dictionary<int, KingWar> King = new Dictionary<int, KingWar>();
 	}
 
 	public partial class Server
@@ -160,10 +161,10 @@ namespace GameServer
 		}
 
 		// ---- F12 King War; ResType = the request type answered (0 = opening King War)
-		private KingsFightTableResponse Pair(int against, out List<KingsFightTableResponse> table)
+		private KingsFightTableResponse Pair(KingWar k, int against, out List<KingsFightTableResponse> table)
 		{
 			table = null;
-			foreach (List<KingsFightTableResponse> l in State.King.Tables)
+			foreach (List<KingsFightTableResponse> l in k.Tables)
 			{
 				table = l;
 				foreach (KingsFightTableResponse x in l) if (x.Against_id == against) return x;
@@ -171,31 +172,31 @@ namespace GameServer
 			return null;
 		}
 
-		private int Value(int fighter)
+		private int Value(KingWar k, int fighter)
 		{
-			int v = State.King.Fighters[fighter][2];
-			foreach (Dictionary<int, int[]> b in State.King.Bets.Values) foreach (int[] x in b.Values) if (x[0] == fighter) v += x[1];
+			int v = k.Fighters[fighter][2];
+			foreach (Dictionary<int, int[]> b in k.Bets.Values) foreach (int[] x in b.Values) if (x[0] == fighter) v += x[1];
 			return v;
 		}
 
 		private void Handle(Session s, KingsFightRequest r)
 		{
-			KingWar k = State.King;
+			KingWar k = State.King[s.Player.Server];
 			int me = s.Player.Id;
 			KingsFightResponse a = new KingsFightResponse { ResType = r.Type, Title = k.Title };
 			Dictionary<int, int[]> bets;
 			List<KingsFightTableResponse> table;
-			KingsFightTableResponse pair = Pair(r.Value, out table);
+			KingsFightTableResponse pair = Pair(k, r.Value, out table);
 			switch (r.Type)
 			{
 				case 0:
 				case 1:
-					if (r.Type == 1 && k.Stage != 0) { Hint(s, "报名已截止"); return; }
-					if (r.Type == 1 && !k.SignedUp.Contains(me)) k.SignedUp.Add(me);
-					if (k.Stage == 1) goto case 10;
-					if (k.Stage == 2) goto case 8;
+					if (r.Type == 1 && k.Stage == 0 && !k.SignedUp.Contains(me)) k.SignedUp.Add(me);
+					if (r.Type == 0 && k.Stage == 1) goto case 10;
+					if (r.Type == 0 && k.Stage == 2) goto case 8;
 					a.ResType = 0;
-					a.State = k.SignedUp.Contains(me) ? 1 : 0;
+					// 1 signed up; 2 the war has begun (a sign-up comes too late)
+					a.State = k.Stage != 0 ? 2 : k.SignedUp.Contains(me) ? 1 : 0;
 					a.Content = k.Content;
 					break;
 				case 2: a.Content = k.Reward; break;
@@ -221,7 +222,7 @@ namespace GameServer
 					foreach (KeyValuePair<int, Dictionary<int, int[]>> b in k.Bets)
 						foreach (KeyValuePair<int, int[]> x in b.Value)
 						{
-							KingsFightTableResponse t = Pair(b.Key, out table);
+							KingsFightTableResponse t = Pair(k, b.Key, out table);
 							string on = x.Value[0] == t.User_id ? t.User_name : t.Target_name;
 							if (r.Type == 4 && x.Key == me) lines.Add(t.User_name + " VS " + t.Target_name + "：押" + on + " 铜钱" + x.Value[1]);
 							if (r.Type == 5 && x.Value[0] == me) lines.Add(State.Players.Find(q => q.Id == x.Key)?.Name + " 押你 铜钱" + x.Value[1]);
@@ -231,7 +232,7 @@ namespace GameServer
 				case 6:
 					if (pair == null) return;
 					int[] u = k.Fighters[pair.User_id], g = k.Fighters[pair.Target_user_id];
-					Send(s, new BetMsgResponse { Against_id = pair.Against_id, User_id = pair.User_id, User_name = pair.User_name, User_level = u[0], User_fighting_capacity = u[1], Body_price = Value(pair.User_id), Target_user_id = pair.Target_user_id, Target_name = pair.Target_name, Target_level = g[0], Target_fighting_capacity = g[1], Target_body_price = Value(pair.Target_user_id), Bet_money_one = k.Stakes[0], Bet_money_two = k.Stakes[1], Bet_money_three = k.Stakes[2] });
+					Send(s, new BetMsgResponse { Against_id = pair.Against_id, User_id = pair.User_id, User_name = pair.User_name, User_level = u[0], User_fighting_capacity = u[1], Body_price = Value(k, pair.User_id), Target_user_id = pair.Target_user_id, Target_name = pair.Target_name, Target_level = g[0], Target_fighting_capacity = g[1], Target_body_price = Value(k, pair.Target_user_id), Bet_money_one = k.Stakes[0], Bet_money_two = k.Stakes[1], Bet_money_three = k.Stakes[2] });
 					return;
 				case 7:
 					if (k.Stage != 1 || pair == null || pair.IsFinish || Array.IndexOf(k.Stakes, r.Bet_money) < 0 || (r.User_id != pair.User_id && r.User_id != pair.Target_user_id)) { Hint(s, "无法下注"); return; }

@@ -132,21 +132,31 @@ namespace GameServer
 			Hint(s, "回答正确，获得元宝20");
 		}
 
-		/// A won plunder of another player's province: the result offers to garrison it (3) or coerce its owner (4).
-		public PlayerFightResponse Plunder(Player p, Player owner, int mapId)
+		// a plunder of another player: won, the result offers to garrison his last taken province (3) or coerce him (4)
+		private void Plunder(Session s, Player owner)
 		{
+			Player p = s.Player;
 			PlayerFightResponse f = Fight(p, p.Generals.Select(g => Of(g, g.Cell)).ToList(), owner.Name, Enemies(1), 1);
 			f.QuestionResponse = null;
-			if (f.IsSucc) f.PlunderGarrison = new PlunderGarrisonResponse { User_id = owner.Id, MapId = mapId, General_soul = 10, Coerce_general_soul = 30, Consume_gold = 20 };
-			return f;
+			if (f.IsSucc) f.PlunderGarrison = Offer(s, owner.Id, (int)Prop(owner, "conquerMapId") - 1);
+			SendFight(s, f);
+		}
+
+		// what garrisoning player user's province or coercing him pays; the garrison has a cell for each general on the board
+		private PlunderGarrisonResponse Offer(Session s, int user, int mapId)
+		{
+			s.Player.Props["plunder_garrison_num"] = s.Player.Generals.Count(g => g.Cell != 255);
+			SendProps(s, "plunder_garrison_num");
+			return new PlunderGarrisonResponse { User_id = user, MapId = mapId, General_soul = 10, Coerce_general_soul = 30, Consume_gold = 20 };
 		}
 
 		// after a won plunder: 3 garrison the province, 4 coerce its owner
 		private void Handle(Session s, NewPlunderRequest r)
 		{
+			string b;
 			if (r.Type == 3 || r.Type == 4) Garrison(s, r);
-			// 6: the plunder info of a taken province another player occupies: garrison it or coerce its owner
-			else if (r.Type == 6 && s.Player.Banners.ContainsKey(r.MapId)) Send(s, new PlunderGarrisonResponse { User_id = r.User_id, MapId = r.MapId, General_soul = 10, Coerce_general_soul = 30, Consume_gold = 20 });
+			// 6: the plunder info of a taken province another player occupies: garrison it or coerce the occupant
+			else if (r.Type == 6 && s.Player.Banners.TryGetValue(r.MapId, out b)) Send(s, Offer(s, State.Players.Find(x => x.Name == b).Id, r.MapId));
 		}
 
 		private void Garrison(Session s, NewPlunderRequest r)

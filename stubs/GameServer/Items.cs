@@ -51,7 +51,7 @@ namespace GameServer
 		private void EnterItems(Session s, Player p)
 		{
 			Send(s, new PacketInfoResponse { Bags = Owned(p, 0) });
-			foreach (GeneralResponse g in p.Generals) if (Owned(p, g.General_id).Count > 0) Send(s, new PacketInfoResponse { Bags = Owned(p, g.General_id) });
+			foreach (GeneralResponse g in p.Generals) if (Owned(p, g.General_id).Count > 0) Send(s, new PacketInfoResponse { GeneralID = g.General_id, Bags = Owned(p, g.General_id) });
 			Unlocked(s, p);
 		}
 
@@ -152,8 +152,8 @@ namespace GameServer
 			{
 				case 0:
 				case 1:
-					List<BagResponse> l = Owned(p, r.Type == 1 ? 0 : r.General_id);
-					if (r.Type == 1 || l.Count > 0) Send(s, new PacketInfoResponse { Bags = l });
+					int owner = r.Type == 1 ? 0 : r.General_id;
+					Send(s, new PacketInfoResponse { GeneralID = owner, Bags = Owned(p, owner) });
 					return;
 				case 2: // take off
 					if (b == null || b.GeneralID == 0) return;
@@ -370,11 +370,16 @@ namespace GameServer
 			Send(s, b);
 		}
 
-		// the treasury: 0 its resources and log, 1 plunder Resource_type (the map picks the target), 2 gather it
+		// the treasury: 0 its resources and log, 1 plunder the rival its log names, 2 gather Resource_type
 		private void Handle(Session s, PlayerTreasuryRequest r)
 		{
 			Player p = s.Player;
 			TreasuryResourceResponse t = p.Treasury.Find(x => x.Resource_type == r.Resource_type);
+			if (r.Type == 1)
+			{
+				Player rival = State.Players.Find(x => x != p && p.TreasuryLog.Exists(l => l.StartsWith(x.Name)));
+				if (rival == null) Hint(s, "没有可掠夺的对手"); else Plunder(s, rival);
+			}
 			if (r.Type == 2 && t != null && t.Is_receive == 1)
 			{
 				if (t.Resource_type == 1) Gain(s, "money", t.Resource_num);

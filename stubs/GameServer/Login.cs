@@ -1,5 +1,6 @@
 // Plain stand-in for the game's server: log-in, accounts, the server list, entering a server or creating a
 // character, and what the client is sent on entering the game.
+using System.Collections.Generic;
 using com.think.messages;
 using com.think.data.protocol;
 
@@ -91,6 +92,8 @@ namespace GameServer
 			foreach (GeneralResponse g in p.Generals) Send(s, g);
 			EnterItems(s, p);
 			if (State.Morrow != null) Send(s, State.Morrow);
+			// the HUD's activity hint (Id: the screen it opens): the King War while its sign-up runs
+			if (State.King.GetValueOrDefault(p.Server)?.Stage == 0) Send(s, new SkipHintResponse { Id = 61007, Level = 1 });
 			if (p.Guide != 0) Send(s, new OprationNotifyResponse { Opration_id = p.Guide }, ProtocolManager.RESP_GUIDE);
 			// the first open task is the one the main screen tracks (state 2 = ready to hand in)
 			QuestResponse q = p.Tasks.Count > 0 ? p.Tasks[0] : null;

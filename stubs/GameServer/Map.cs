@@ -1,5 +1,5 @@
 // Plain stand-in for the game's server: the player's properties and city pushed on entering, the task tracker,
-// collecting the provinces' resources, the country map and the city's buildings.
+// collecting the provinces' resources, the country map and the city's buildings, and the cooldowns of building and collecting.
 using System;
 using System.Collections.Generic;
 using com.think.messages;
@@ -14,6 +14,14 @@ namespace GameServer
 		public List<int> Collected = new List<int>();
 		// conquer provinces (MapID) another player occupies: his banner
 		public Dictionary<int, string> Banners = new Dictionary<int, string>();
+		// cooldowns (CDTimeResponse.Type: 5 building, 255 collection): when each ends
+		public Dictionary<int, DateTime> CDs = new Dictionary<int, DateTime>();
+	}
+
+	public partial class State
+	{
+		// seconds until collected provinces have resources again
+		public int CollectCD = 300;
 	}
 
 	public partial class Server
@@ -42,7 +50,23 @@ namespace GameServer
 		private void EnterMap(Session s, Player p)
 		{
 			Send(s, Props(p));
+			foreach (ConstructResponse c in p.Cities) c.CdTime = 60 * c.Level;
 			Send(s, new PlayerCityResponse { ConstructResponseList = p.Cities });
+			foreach (int type in p.CDs.Keys) SendCD(s, type);
+		}
+
+		// seconds left of a cooldown (0: none, or over)
+		private int CD(Player p, int type)
+		{
+			DateTime end;
+			return p.CDs.TryGetValue(type, out end) ? Math.Max(0, (int)Math.Ceiling((end - DateTime.UtcNow).TotalSeconds)) : 0;
+		}
+
+		// tells the client a cooldown's time left, after starting it for that many seconds if given
+		private void SendCD(Session s, int type, int seconds = -1)
+		{
+			if (seconds >= 0) s.Player.CDs[type] = DateTime.UtcNow.AddSeconds(seconds);
+			Send(s, new CDTimeResponse { Type = type, CdTime = CD(s.Player, type) });
 		}
 
 		private long Prop(Player p, string name)
@@ -84,11 +108,13 @@ namespace GameServer
 		private void Handle(Session s, WorldCollectRequest r)
 		{
 			Player p = s.Player;
+			if (p.CDs.ContainsKey(255) && CD(p, 255) == 0) { p.CDs.Remove(255); p.Collected.Clear(); }
 			List<WorldCollectResponse> taken = Taken(p), ready = taken.FindAll(x => x.Banner_name == null && !p.Collected.Contains(x.MapID));
 			if (r.Type == 3)
 			{
 				Send(s, new WorldCollectListResponse { CollectType = 1, WorldCollectList = ready });
 				Send(s, new WorldCollectListResponse { CollectType = 0, WorldCollectList = taken.FindAll(x => !ready.Contains(x)) });
+				if (CD(p, 255) > 0) SendCD(s, 255);
 				return;
 			}
 			if (r.Type == 0) ready = ready.FindAll(x => x.MapID == r.MapId);
@@ -99,6 +125,7 @@ namespace GameServer
 			if (r.Type == 0) Send(s, ready[0]);
 			else Send(s, new WorldCollectListResponse { CollectType = 0, WorldCollectList = ready });
 			SendProps(s, "money");
+			SendCD(s, 255, State.CollectCD);
 		}
 
 		// 0: a country's map (ClanId from 0, as the banners 72040-72042): the provinces each of the three countries (1-3) holds
@@ -108,7 +135,7 @@ namespace GameServer
 			Send(s, new OpenWorldMapResponse { ClanId = r.Clan - 1, ValidTime = 3600, ClanMapsMap = new Dictionary<int, List<int>> { { 1, new List<int> { 1 } }, { 2, new List<int> { 2 } }, { 3, new List<int> { 3 } } } });
 		}
 
-		// 1: upgrade a building for its cost in money, up to the town hall's (type 1) level
+		// 1: upgrade a building for its cost in money, up to the town hall's (type 1) level; it builds for its CdTime (cooldown 5)
 		private void Handle(Session s, PlayerCityRequest r)
 		{
 			Player p = s.Player;
@@ -116,9 +143,12 @@ namespace GameServer
 			if (r.Type != 1 || c == null) return;
 			if (c.ConstructType != 1 && c.Level >= p.Cities.Find(x => x.ConstructType == 1).Level) { Hint(s, "官府等级不足"); return; }
 			if (Prop(p, "money") < c.NeedMoney) { Hint(s, "铜钱不足"); return; }
+			if (CD(p, 5) > 0) { Hint(s, "没有空闲的民夫队"); return; }
 			p.Props["money"] = Prop(p, "money") - c.NeedMoney;
+			SendCD(s, 5, c.CdTime);
 			c.Level++;
 			c.NeedMoney *= 2;
+			c.CdTime = 60 * c.Level;
 			SendProps(s, "money");
 			Send(s, c);
 		}

@@ -13,12 +13,12 @@ namespace GameServer
 
 	public partial class Server
 	{
-		// on entering: the follow list, the black list and the chat so far
+		// on entering: the follow list, the black list and the chat so far (the world, system messages, notices)
 		private void EnterSocial(Session s, Player p)
 		{
 			foreach (FriendResponse f in p.Friends) Send(s, f);
 			foreach (FriendResponse f in p.Blacks) Send(s, f, ProtocolManager.RESP_BLACK);
-			foreach (ChatResponse c in State.Chat) if (c.ChatType == 1) Send(s, c);
+			foreach (ChatResponse c in State.Chat) if (c.ChatType == 1 || c.ChatType == 2 || c.ChatType == 5) Send(s, c);
 		}
 
 		// channels players speak on: 1 the world, 9 the trumpet (heard on channel 4)

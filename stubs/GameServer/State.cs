@@ -41,7 +41,7 @@ namespace GameServer
 		public List<ChatResponse> Chat = new List<ChatResponse>();
 		// first-recharge awards; nothing is ever paid here
 		public List<PayAwardResponse> PayAwards = new List<PayAwardResponse>();
-		// what a new character starts with
+		// what a new character starts with (Id: the lowest id it takes, clear of those the seed's teams, King Wars and lists name)
 		public Player NewPlayer = new Player();
 
 		static readonly JsonSerializerOptions opts = new JsonSerializerOptions { IncludeFields = true, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull };
@@ -64,7 +64,6 @@ namespace GameServer
 		public Player Create(Account a, int server, string name, int sex, int icon)
 		{
 			Player p = JsonSerializer.Deserialize<Player>(JsonSerializer.Serialize(NewPlayer, opts), opts);
-			p.Id = 10001;
 			foreach (Player x in Players) if (x.Id >= p.Id) p.Id = x.Id + 1;
 			p.Account = a.Name; p.Server = server; p.Name = name; p.Sex = sex; p.Icon = icon;
 			Players.Add(p);

@@ -25,19 +25,10 @@ namespace com.think.data.cache.cd
 			return list.Count == 0 || list.Exists(i => i.Response.CdTime <= 0);
 		}
 
-		/// 全部CD
-		public void SetCDTimeList(List<CDTimeResponse> list)
+		/// 进行中的CD
+		public List<CDTimeResponse> GetCDTimeList()
 		{
-			items.Clear();
-			List<IUpdateItem> updates = new List<IUpdateItem>();
-			foreach (CDTimeResponse r in list)
-			{
-				CDTimeItem item = new CDTimeItem(r);
-				items.Add(item);
-				updates.Add(item);
-			}
-			Start();
-			NotifyList(updates);
+			return items.FindAll(i => i.Response.CdTime > 0).ConvertAll(i => i.Response);
 		}
 
 		/// 一个CD(按类型替换)

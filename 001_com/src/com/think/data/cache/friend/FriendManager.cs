@@ -33,15 +33,6 @@ namespace com.think.data.cache.friend
 			return friends.TryGetValue(0, out list) ? list.Find(f => f.User_id == user_id) : null;
 		}
 
-		public void SetFriendList(byte type, List<FriendResponse> list)
-		{
-			friends[type] = list;
-			foreach (IFriendUpdater u in updaters.ToArray())
-			{
-				if (u.getFriendType() == type) u.UpdateFriendList(list);
-			}
-		}
-
 		/// 新增、变化或删除一个玩家
 		public void UpdateFriend(byte type, FriendResponse friend, UpdateType updateType)
 		{

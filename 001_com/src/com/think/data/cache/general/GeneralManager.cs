@@ -68,20 +68,6 @@ namespace com.think.data.cache.general
 			return general.Potential == null ? 0 : general.Potential[(int)type];
 		}
 
-		/// 武将列表(登录时)
-		public void SetGeneralList(List<GeneralResponse> list)
-		{
-			generals.Clear();
-			List<IUpdateItem> items = new List<IUpdateItem>();
-			foreach (GeneralResponse g in list)
-			{
-				GeneralItem item = new GeneralItem(g);
-				generals.Add(item);
-				items.Add(item);
-			}
-			NotifyList(items);
-		}
-
 		/// 武将数据变化或新增武将
 		public void UpdateGeneral(GeneralResponse newRes)
 		{
@@ -113,15 +99,6 @@ namespace com.think.data.cache.general
 		{
 			GeneralItem item = Find(general_id);
 			if (item != null) item.Response.Cell = (byte)cell;
-		}
-
-		/// 武将属性提升的提示(属性名列表)
-		public void UpdateGeneralAttribute(int general_id, List<string> propertyName)
-		{
-			GeneralAttribItem item = new GeneralAttribItem();
-			item.GeneralId = general_id;
-			item.propertyName = propertyName;
-			Notify(item, UpdateType.UPDATE);
 		}
 
 		public void Clear()
