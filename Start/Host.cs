@@ -154,7 +154,7 @@ public static class Host
 		if (w.Length == 0) return "";
 		if (w[0] == "show") return Show();
 		if (w[0] == "drag" && w.Length > 2) return Drag(Find(w[1]), Find(w[2]));
-		if (w[0] == "wait") { Wait(F(w[1])); return ""; }
+		if (w[0] == "wait" && w.Length > 1) { Wait(F(w[1])); return ""; }
 		if (w[0] == "pinch" && w.Length > 1) return Touch<PinchRecognizer>(new PinchGesture { Delta = F(w[1]) });
 		if (w[0] == "swipe" && w.Length > 2) return Touch<DragRecognizer>(new DragGesture { State = GestureRecognitionState.InProgress, DeltaMove = new Vector2(F(w[1]), F(w[2])) }, new DragGesture { State = GestureRecognitionState.Ended });
 		if (w[0] == "tap" && w.Length > 1)
@@ -169,7 +169,8 @@ public static class Host
 		BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		FieldInfo field = m.GetType().GetField(w[1], all);
 		object c = field != null ? field.GetValue(m) : null;
-		if (c is GameObject[] && w.Length > 2) c = ((GameObject[])c)[int.Parse(w[2])];
+		int n;
+		if (c is GameObject[] && w.Length > 2) c = int.TryParse(w[2], out n) ? ((GameObject[])c).ElementAtOrDefault(n) : null;
 		if (c is GameObject)
 		{
 			// a child object that takes its own clicks (UIEventListener)
@@ -190,6 +191,7 @@ public static class Host
 		UIButtonEventScript button = m.GetComponentsInChildren<UIButtonEventScript>().FirstOrDefault(x => x.receiver == m.gameObject
 			&& x.functionName == w[1] && x.gameObject.activeInHierarchy && (w.Length < 3 ? x.keyEvent == 0 : x.keyEvent.ToString() == w[2]));
 		if (button != null) button.gameObject.SendMessage("OnClick");
+		else if (w.Length > 2 && !bool.TryParse(w[2], out b) && !int.TryParse(w[2], out n)) return w[2] + " is neither true, false nor a number\n";
 		else if (w.Length > 2) m.gameObject.SendMessage(w[1], bool.TryParse(w[2], out b) ? (object)b : int.Parse(w[2]));
 		else m.gameObject.SendMessage(w[1]);
 		return "";

@@ -59,11 +59,12 @@ public class AudioManager : MonoBehaviour
 	public void PlaySound(int clipIndex, bool loop) {
 		if(GameCache.playAduio) {
 			if(mIsPlayAudio && cachedAudioClipIndex != clipIndex) {
+				StopSound();
 				cachedAudioClipIndex = clipIndex;
 				cachedAudioLoop = loop;
-				StopSound();
 				return;
 			} else if(!mIsPlayAudio) {
+				cachedAudioClipIndex = clipIndex;
 				AudioClip audioClip = Resources.Load(audioPathes[clipIndex]) as AudioClip;
 				if(audioClip != null) {
 					PlaySound(audioClip, loop);
@@ -110,7 +111,7 @@ public class AudioManager : MonoBehaviour
 			audio.pitch = pitch;
 			audio.loop = loop;
 			audio.clip = clip;
-			audio.volume = 0;
+			audio.volume = volume;
 			audio.enabled = true;
 			audio.Play();
 			mIsPlayAudio = true;
@@ -119,6 +120,7 @@ public class AudioManager : MonoBehaviour
 	
 	public void StopSound()
 	{
+		cachedAudioClipIndex = -1;
 		TweenVolume tw = gameObject.GetComponent<TweenVolume>();
 		if(tw != null) {
 			DestroyImmediate(tw);	

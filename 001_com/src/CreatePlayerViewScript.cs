@@ -49,7 +49,7 @@ public class CreatePlayerViewScript : SceneViewer {
     }
     
     private void UpdateShaiZhi () {
-        count = (count+1)%4 + 1;
+        count = count%4 + 1;
         spriteSz.spriteName = "TouZi_0" + count;
         GetPlayerName();
     }

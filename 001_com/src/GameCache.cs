@@ -247,7 +247,7 @@ public class GameCache
 		}
 
 		set {
-			if (_hadRole != value) {
+			if (HadRole != value) {
 				_hadRole = value;
 				PlayerPrefs.SetInt(KEY_CREATE_ROLE_TAG, _hadRole == false ? 0 : 1);
 				PlayerPrefs.Save();

@@ -22,6 +22,8 @@ public class GuideDialogView : GuideComponentView
 
 	public bool IsSameLast { get; set; }
 
+	private Material mMaterial;
+
 	public string Message {
 		set {
 			label.text = value;		
@@ -50,9 +52,9 @@ public class GuideDialogView : GuideComponentView
 			Texture t = Resources.Load("guide/"+(iconId-20000)) as Texture;
 			if(t == null)
 				t = Resources.Load("guide/"+iconId) as Texture;
-			Material m = new Material (Resources.Load ("guide/Materials/20000") as Material);
-			texture.material = m;
-			m.mainTexture = t;
+			mMaterial = new Material (Resources.Load ("guide/Materials/20000") as Material);
+			texture.material = mMaterial;
+			mMaterial.mainTexture = t;
 		}
 	}
 	
@@ -89,6 +91,13 @@ public class GuideDialogView : GuideComponentView
 	{
 		Utils.SetActive (infomationTransform.gameObject, true);
 		buttonNext.enabled = true;
+	}
+
+	void OnDestroy ()
+	{
+		if (mMaterial != null) {
+			Destroy (mMaterial);
+		}
 	}
 
 }

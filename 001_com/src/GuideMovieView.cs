@@ -11,6 +11,7 @@ public class GuideMovieView : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("HadLoad") != 0){
 			Application.LoadLevel(LoadName);
+			return;
 		}else{
 			PlayerPrefs.SetInt("HadLoad", 1);
 		}

@@ -197,6 +197,10 @@ public class GuideStoryView : GuideComponentView
             if (c == '[')
             {
                 int end = (message.IndexOf(']', charIndex)) + 1;
+                if (end == 0)
+                {
+                    end = charIndex + 1;
+                }
                 for (int i = charIndex + 1; i < end; i++)
                 {
                     sb.Append(chars[i]);

@@ -34,7 +34,7 @@ public class ServerItemInfoScript : MonoBehaviour {
             else{
                 SceneManager.Instance.loadScene(50113);
             }
-            mParnt.OnBack();
+            if(mParnt != null){mParnt.OnBack();}
         }
     }
 }

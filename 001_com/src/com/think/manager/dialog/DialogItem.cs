@@ -85,7 +85,7 @@ namespace com.think.manager.dialog
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return requestType ^ (confirmType << 8) ^ ((int)dialogType << 16) ^ (content == null ? 0 : content.GetHashCode());
         }
 
         public override string ToString()
