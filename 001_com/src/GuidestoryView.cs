@@ -229,13 +229,14 @@ public class GuideStoryView : GuideComponentView
     }
 
     public UITexture texture;
+    private Material mMaterial;
 
     void setImageId(int imageId)
     {
         Texture t = Utils.LoadTextureAsResource("guide/" + imageId);
-        Material m = new Material(Shader.Find("Unlit/Transparent"));
-        m.mainTexture = t;
-        texture.material = m;
+        mMaterial = new Material(Shader.Find("Unlit/Transparent"));
+        mMaterial.mainTexture = t;
+        texture.material = mMaterial;
         if (t.width == 1024)
         {
             texture.transform.localScale = new Vector3(1280, 800, 1);
@@ -249,6 +250,14 @@ public class GuideStoryView : GuideComponentView
     protected override void prepareNext()
     {
         isShowAllWord = true;
+    }
+
+    void OnDestroy()
+    {
+        if (mMaterial != null)
+        {
+            Destroy(mMaterial);
+        }
     }
 
     protected override void OnNext()
