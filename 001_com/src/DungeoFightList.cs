@@ -40,6 +40,10 @@ public class DungeoFightList : MonoBehaviour
 	private int enemyIndex;
 	private Vector3 enemyPosition;
 	private Vector4 enemyCenter;
+	private Vector3[] sliderScale;
+	private Vector3 itemPosition;
+	private Vector3 listPosition;
+	private Vector3 playerPosition;
 
 	private string oldPointBackgroundName;
 	private int stepsForward;
@@ -84,6 +88,10 @@ public class DungeoFightList : MonoBehaviour
         
         enemyPosition = panelEnemy.transform.localPosition;
         enemyCenter = panelEnemy.clipRange;
+        sliderScale = new Vector3[] { spriteSlider[0].transform.localScale, spriteSlider[1].transform.localScale };
+        itemPosition = tranItem.localPosition;
+        listPosition = tranList.localPosition;
+        playerPosition = tranPlayer.localPosition;
     }
 
     void Start()
@@ -116,6 +124,10 @@ public class DungeoFightList : MonoBehaviour
             pos.x = initSlider[1];
             spriteSlider[1].transform.localPosition = pos;
         }
+
+        tranItem.localPosition = itemPosition;
+        tranList.localPosition = listPosition;
+        tranPlayer.localPosition = playerPosition;
     }
     
     private void InitList()
@@ -181,10 +193,10 @@ public class DungeoFightList : MonoBehaviour
 
 		// 调整进度条
 
-		Vector3 ss = spriteSlider[0].transform.localScale;
+		Vector3 ss = sliderScale[0];
 		ss.x += (POINT_COUNT - 3) * vWidth;
 		spriteSlider[0].transform.localScale = ss;
-		ss = spriteSlider[1].transform.localScale;
+		ss = sliderScale[1];
 		ss.x += (POINT_COUNT - 3) * vWidth;  
 		spriteSlider[1].transform.localScale = ss;
 
@@ -315,7 +327,7 @@ public class DungeoFightList : MonoBehaviour
 
         // 更新途径背景
         Material backgroundMaterial = new Material(Shader.Find("Unlit/Transparent Colored"));
-		if (oldPointBackgroundName != null && !oldPointBackgroundName.Equals(PointGeneral.PointBackgroundName[pointTag]))
+		if (oldPointBackgroundName != null)
         {
             backgroundMaterial.mainTexture = null;
             Destroy(textBack[1].material);
@@ -355,7 +367,7 @@ public class DungeoFightList : MonoBehaviour
     /// </summary>
     private void UnLockMove()
     {
-        isMove = false;
+        IsMove = false;
     }
     #endregion
 

@@ -20,6 +20,7 @@ public class FightGeneralItem : MonoBehaviour
     private string generalIcon;
     private string generalName;
     private string oldPointBackgroundName;
+    private Material generalIconMaterial;
     //图片隐藏
     public GameObject dungeonItems;
 
@@ -64,7 +65,8 @@ public class FightGeneralItem : MonoBehaviour
 			{
 				Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
 				mat.mainTexture = Utils.LoadTextureAsResource("Look/" + generalIcon);//图片名字
-				textureDungeonIcon.material = mat;
+				if (generalIconMaterial != null) Destroy(generalIconMaterial);
+				textureDungeonIcon.material = generalIconMaterial = mat;
 				Utils.SetActive(dungeonItems, true);
 			}
 		}
@@ -186,7 +188,6 @@ public class FightGeneralItem : MonoBehaviour
 		sliderValue = 0;
 		isLock = true;
 		fightNum = 0;
-		sliderGneral.sliderValue = 0;
 		maxCount = 0;
 
 		if (dungeonItems != null)
@@ -201,6 +202,7 @@ public class FightGeneralItem : MonoBehaviour
 
 		if (sliderGneral != null)
 		{
+			sliderGneral.sliderValue = 0;
 			Utils.SetActive(sliderGneral.gameObject, false);
 		}
 
@@ -237,7 +239,7 @@ public class FightGeneralItem : MonoBehaviour
 	void SetBackgroundColor(string imageId, bool isLock)
 	{
 		Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
-		if (oldPointBackgroundName != null && !oldPointBackgroundName.Equals(imageId))
+		if (oldPointBackgroundName != null)
 		{
 			mat.mainTexture = null;
 			Destroy(textureBackground.material);

@@ -232,7 +232,7 @@ public class FightGeneralList : MonoBehaviour
 
     public bool IsLastGeneralLevel()
     {
-        if (generalList != null && generalList.DungeonGeneralResponseList != null && currentGeneralItemIndex >= generalList.DungeonGeneralResponseList.Count)
+        if (AllModeList != null && currentGeneralItemIndex >= AllModeList.Count)
         {
             return true;
         }

@@ -169,7 +169,10 @@ public class HerolLevelView : DungeonGeneralListViewScript {
 			if(dungeon.GeneralId == response.General_id){
                 bool isModeResponseNUll = dungeon.ModeResponse == null;
 				dungeon.ModeResponse = response.DungeonGeneralModelResponse;
-                dungeon.HasFight = response.DungeonGeneralModelResponse.IsCanFight;
+                if (response.DungeonGeneralModelResponse != null)
+                {
+                    dungeon.HasFight = response.DungeonGeneralModelResponse.IsCanFight;
+                }
 				isAdd = true;
                 if (isModeResponseNUll)
                 {

@@ -26,12 +26,10 @@ public class MonsterInfomationViewer : SceneViewer {
 		int itemsNum = 0;
 		for (int i=0,imax=aBox.AwardBoxRensponseList.Count;i<imax;i++) {
 			List<AwardBoxRensponse> awardBoxList=aBox.AwardBoxRensponseList;
-			for(int j=0;j<awardBoxList.Count;j++){
-				ResourceListResponse rList=awardBoxList[j].ResourceList;
-				for(int k=0;k<rList.ListResponse.Count;k++){
-					Utils.getInst(griditem.gameObject,prfabsItem).GetComponent<DungeonItem>().rResponse=rList.ListResponse[k];
-					itemsNum++;
-				}
+			ResourceListResponse rList=awardBoxList[i].ResourceList;
+			for(int k=0;k<rList.ListResponse.Count;k++){
+				Utils.getInst(griditem.gameObject,prfabsItem).GetComponent<DungeonItem>().rResponse=rList.ListResponse[k];
+				itemsNum++;
 			}
 		}
 		if (itemsNum == 0) {
