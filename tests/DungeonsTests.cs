@@ -61,6 +61,21 @@ public class DungeonsTests
 		}
 	}
 
+	// F2: a point's list naming two boxes: the boss's details list each box's rewards once
+	[Fact]
+	public void DetailsListEachBoxOnce()
+	{
+		using (Game game = Start(AllCleared(), 301, 302, 303))
+		{
+			ResourceListResponse res = new ResourceListResponse { ListResponse = new List<ResourceResponse> { new ResourceResponse { Type = 2, Resource = "铜钱", Num = 1000 } } };
+			List<DungeonGeneralResponse> generals = Enumerable.Range(1, 4).Select(k => new DungeonGeneralResponse { General_id = 3010 + k, DungeonGeneralModelResponse = new DungeonGeneralModelResponse { General_id = 3010 + k, GeneralName = "张角", IsCanFight = k == 1, IsCurrentDungeonGeneral = k == 1 } }).ToList();
+			List<AwardBoxRensponse> boxes = new List<AwardBoxRensponse> { new AwardBoxRensponse { Award_id = 301, ResourceList = res }, new AwardBoxRensponse { Award_id = 302, ResourceList = res } };
+			game.Server.Push(new DungeonGeneralListResponse { DungeonID = 3, DungeonMapID = 301, DungeonName = "山道", DungeonGeneralResponseList = generals, AwardBoxList = new AwardBoxListRensponse { AwardBoxRensponseList = boxes } });
+			game.Do("wait 1", "DungeonEnemy OnDetail");
+			Assert.Equal(2, game.Show().Split("labelNum: +1000").Length - 1);
+		}
+	}
+
 	// without tokens the map refuses to fight
 	[Fact]
 	public void NoFightWithoutTokens()
@@ -178,7 +193,7 @@ public class DungeonsTests
 		}
 	}
 
-	// F5: the hero dungeon lists the bosses of cleared points, fights one, sweeps, resets and shows its drops
+	// F5: the hero dungeon lists the bosses of cleared points, fights one, sweeps, resets (a boss sent without its details keeps its place) and shows its drops
 	[Fact]
 	public void HeroDungeon()
 	{
@@ -198,6 +213,7 @@ public class DungeonsTests
 			game.Wait(2);
 			Assert.Empty(game.Server.State.Players[0].DgHero);
 			Assert.Equal(480, game.Server.State.Players[0].Props["gold"]);
+			game.Server.Push(new BossDungeonGeneralResponse { General_id = 3014 });
 			game.Do("HerolLevelView OnInfomation");
 			Assert.Contains("label labelContent: 掉落：将魂、装备", game.Show());
 		}
