@@ -116,6 +116,24 @@ public class DungeonsTests
 		}
 	}
 
+	// F4: more sweeps than tokens: the reduced count, once confirmed, sweeps as one run that a second tap can't restart
+	[Fact]
+	public void SweepReducedToTheTokens()
+	{
+		using (Game game = new Game())
+		{
+			GameServer.Player p = game.Server.State.Players[0];
+			p.DgBeaten = AllCleared(); p.DgClaimed = new List<int> { 301, 302, 303 }; p.Props["token"] = 9;
+			game.EnterGame();
+			game.Do("MainUI OnFunction 60220", "wait 4", "DungeonThrough OnFunction 1", "DungeonAutoFightViewScript OnAutoFight 3", "DialogViewScript OnApply");
+			Assert.Contains("你拥有军令只能扫荡9次", game.Show());
+			game.Do("DialogViewScript OnApply", "wait 0.5", "DungeonAutoFightViewScript OnAutoFight 1");
+			game.Wait(5);
+			Assert.Contains("第[FFFF00]9[-]次扫荡战绩", game.Show());
+			Assert.Equal(0, p.Props["token"]);
+		}
+	}
+
 	// F9: a cleared point's box shows its rewards and is claimed into the properties once
 	[Fact]
 	public void PointBoxIsClaimed()

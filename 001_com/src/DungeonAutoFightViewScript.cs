@@ -81,7 +81,7 @@ public class DungeonAutoFightViewScript : SceneViewer
 	{
 		if (fightNum > token) {
 			fightNum=token;
-			DialogManager.instance.OpenDialog("你拥有军令只能扫荡"+fightNum+"次，确认继续？",gameObject,"SendAutoFihgt","CancelAutoFihgt");
+			DialogManager.instance.OpenDialog("你拥有军令只能扫荡"+fightNum+"次，确认继续？",gameObject,"CanAutoFight","CancelAutoFihgt",token);
 		} else {
 			isStartFight=true;
 			Invoke ("UpdateFightTip", 0.1f);

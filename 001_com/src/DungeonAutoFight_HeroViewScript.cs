@@ -107,7 +107,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 				SendAutoFihgt();
 			}else{
 				fightNum=token;
-				DialogManager.instance.OpenDialog("您的军令不足以扫荡全部精英副本，确认继续？",gameObject,"SendAutoFihgt","CancelAutoFihgt");
+				DialogManager.instance.OpenDialog("您的军令不足以扫荡全部精英副本，确认继续？",gameObject,"CanAutoFight","CancelAutoFihgt",enemyList.Count);
 				HerolLevelView hlv=SceneManager.Instance.getSceneViewer<HerolLevelView>(60022);
 				if(hlv!=null){
 					hlv.OpenButButtonLight();

@@ -161,7 +161,6 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
             if (labelTokenTip != null)
             {
                 Utils.SetActive(labelTokenTip.gameObject, cur < max);
-                labelTokenTip.gameObject.SetActive(true);
             }
         }
     }
@@ -187,7 +186,7 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
     {
         if (!IsFinshEnemyAnimation)
         {
-            return true;
+            return false;
         }
         if(Convert.ToInt32(PlayerManager.instance.GetProperty(Property.token))==0)
         {
@@ -225,7 +224,7 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
                 }
             }
             bool has=false;
-            for (int i = enemyList.Count - 1; i > 0; i--)
+            for (int i = enemyList.Count - 1; i >= 0; i--)
             {
                 if (enemyList[i].ModeResponse != null && enemyList[i].ModeResponse.IsCurrentDungeonGeneral &&enemyList[i].ModeResponse.GeneralDesc != "0")
                 {

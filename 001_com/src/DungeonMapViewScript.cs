@@ -322,7 +322,10 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 		else if (tempGeneralId != -1)
 		{
 			IsMapBox = false;
-			dFight.SusseEnemyId = tempGeneralId;
+			if (dFight != null)
+			{
+				dFight.SusseEnemyId = tempGeneralId;
+			}
 			tempGeneralId = -1;
 		}
 	}

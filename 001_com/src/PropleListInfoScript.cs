@@ -65,7 +65,10 @@ public class PropleListInfoScript : MonoBehaviour
 		}
 		else
         {
-            if (is_Activity == true)
+            labelName.text = "?等待加入";
+            labelLv.text = "......";
+            Utils.SetActive(labelDuiZhang.gameObject, false);
+            if (is_Activity == true || PlayerManager.instance.Player_UserId != captainId)
             {
                 Utils.SetActive(objButton, false);
             }

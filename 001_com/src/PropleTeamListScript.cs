@@ -99,9 +99,9 @@ public class PropleTeamListScript : MonoBehaviour
                 if (iCurrentId == user_id)
                 {
                     Utils.SetActive(objButtonInvite, Is_Activity);
+                    Utils.SetActive(objFight, iCount > 1);
                     if (iCount > 1)
                     {
-                        Utils.SetActive(objFight, true);
                         if (isAutoFight == true && iCount == 3)
                         {
                             RequestFactory.SendPersonsDungeonRequest(7, response.Dungeon_instance_id, response.Dungeon_id);
