@@ -148,6 +148,22 @@ public class FightsTests
 		}
 	}
 
+	// F7: with the skills skipped, a skill whose harm list names a unit not on the board still hits the rest and the fight ends
+	[Fact]
+	public void SkippedSkillWithAHarmTargetNotOnTheBoard()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			PlayerFightResponse f;
+			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "黄巾", Server.Enemies(1), 1);
+			f.FightActionList.Where(a => a.SkillID > 0).ToList().ForEach(a => a.HarmTargetList.Add(new HarmTargetResponse { TargetObjectID = 99 }));
+			game.Server.Push(f);
+			game.Do("wait 2", "FightView OnOnclickSpeed", "FightView OnOnclickSpeed", "FightView OnSkipSkill", "wait 15");
+			Assert.Contains("FightResultOperationScript scene 60013", game.Show());
+		}
+	}
+
 	// F8: a lost hero-dungeon fight offers generals; fighting again with one puts it on the player's side
 	[Fact]
 	public void FightAgainWithABorrowedGeneral()

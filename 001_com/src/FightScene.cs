@@ -133,6 +133,7 @@ public class FightScene : MonoBehaviour {
 		Time.timeScale = 1f;
 		isEndFight = true;
 		CancelInvoke("SetActiveFightResultButton");
+		CancelInvoke("EndFight");
 		Utils.SetActive(objAdviser.gameObject,false);
 		releaseSkill();
 		if (response.IsSucc){
@@ -551,7 +552,8 @@ public class FightScene : MonoBehaviour {
 				{
 					foreach(SoliderGroup s in targets)
 					{
-						s.beginTargetSkill(0.5f*MParnt.speedRate);
+						if(s != null)
+							s.beginTargetSkill(0.5f*MParnt.speedRate);
 					}
 				}
 			}
