@@ -164,6 +164,25 @@ public class FightsTests
 		}
 	}
 
+	// F7: a hit that leaves a group of three soldiers 40% of its hp leaves one soldier standing in each of nine groups
+	[Fact]
+	public void AHitKillsTheSoldiersItsHarmTakes()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			PlayerFightResponse f;
+			var them = Enumerable.Range(0, 9).Select(i => new Fighter { Id = 9001 + i, Name = "黄巾兵", Icon = 1102, Slot = (byte)i, Soldier = 2, Power = 1, Hp = 1000, MaxHp = 1000 }).ToList();
+			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "黄巾", them, 1);
+			f.IsSucc = false;
+			f.FightActionList = them.Select(t => new FightActionResponse { AttackerObjectID = 1, TargetObjectID = t.Id, HarmTargetList = new System.Collections.Generic.List<HarmTargetResponse> { new HarmTargetResponse { TargetObjectID = t.Id, DamageHp = -600 } } }).ToList();
+			game.Server.Push(f);
+			game.Do("wait 2", "FightView OnOnclickSpeed", "FightView OnOnclickSpeed", "wait 20");
+			Assert.Contains("FightResultOperationScript scene 60013", game.Show());
+			Assert.Equal(9, game.Show().Split('\n').Count(l => l == "SigleSoliderItem"));
+		}
+	}
+
 	// F8: a lost hero-dungeon fight offers generals; fighting again with one puts it on the player's side
 	[Fact]
 	public void FightAgainWithABorrowedGeneral()

@@ -17,7 +17,7 @@ public static class Extensions {
     }
 
     /// Color颜色值扩展方法
-    public static void SetColor(this Color c, float r, float g, float b, float a) {
+    public static void SetColor(ref this Color c, float r, float g, float b, float a) {
         c = new Color(r / 255, g / 255, b / 255, a / 255);
     }
 

@@ -51,8 +51,8 @@ public class FightStrategyAttributeScript : MonoBehaviour {
 				
 				labelAttribute[value].color = temp > 0 ? (IsFoundationAttribute ? Color_.GetColor(167, 255, 129) : Color_.GetColor(0, 255, 0)) : (IsFoundationAttribute ? Color_.GetColor(255, 102, 0) : Color_.GetColor(255, 49, 49));
 				
+				value ++;
 			}
-			value ++;
 		}
 	}
 	/// <summary>

@@ -23,7 +23,7 @@ public class GeneralCore : MonoBehaviour {
 			return response;
 		}
 		set{
-			if(!isInit || (response != null && response.General_id == value.General_id) || !IsFlopCard) {
+			if(!isInit || (response != null && value != null && response.General_id == value.General_id) || !IsFlopCard) {
 				response = value;
 				Init();
 			}else{

@@ -68,9 +68,9 @@ public class RewardViewer : SceneViewer
 
             tform.localScale = new Vector3(279, 586, 1);
 
-            Quaternion q = tform.localRotation;
-            q.y = 180;
-            tform.localRotation = q;
+            Vector3 angles = tform.localEulerAngles;
+            angles.y = 180;
+            tform.localEulerAngles = angles;
 
             textureLook.pivot = UIWidget.Pivot.Bottom;
         }

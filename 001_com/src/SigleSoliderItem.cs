@@ -71,29 +71,33 @@ public class SigleSoliderItem : MonoBehaviour {
         for(int i =0;i<len;i++)
         {
             SkinnedMeshRenderer render = renders[i];
-            if (render.materials.Length > 0)
+            Material[] materials = render.materials;
+            if (materials.Length > materialsIndexes[i])
             {
-                Material oldMat = render.materials[0];
+                Material oldMat = materials[materialsIndexes[i]];
                 if(oldMat.mainTexture == null)
                 {
-                    render.materials[materialsIndexes[i]] = new Material(oldMat);
-                    render.materials[materialsIndexes[i]].mainTexture = texture;
+                    materials[materialsIndexes[i]] = new Material(oldMat);
+                    materials[materialsIndexes[i]].mainTexture = texture;
+                    render.materials = materials;
                 }
             }
         }
         
         if (soliderSupplement != null)
         {
-           len = soliderSupplement.materials.Length;
+           Material[] materials = soliderSupplement.materials;
+           len = materials.Length;
             for (int i = 0; i < len; i++)
             {
-                Material oldMat = soliderSupplement.materials[i];
+                Material oldMat = materials[i];
                 if (oldMat.mainTexture == null)
                 {
-                    soliderSupplement.materials[i] = new Material(oldMat);
-                    soliderSupplement.materials[i].mainTexture = texture;
+                    materials[i] = new Material(oldMat);
+                    materials[i].mainTexture = texture;
                 }
             }
+            soliderSupplement.materials = materials;
         }
     }
 }

@@ -31,7 +31,9 @@ public class SkillDeclaration : MonoBehaviour {
 
 		Texture texture0 = Utils.LoadTextureAsResource("guide/"+ roleId);
 		
-		Material material = new Material(Shader.Find("Unlit/Transparent Colored"));
+		if(material != null)
+			Destroy(material);
+		material = new Material(Shader.Find("Unlit/Transparent Colored"));
 		material.mainTexture = texture0;
 		
 		textureRole.material = material;
@@ -40,6 +42,13 @@ public class SkillDeclaration : MonoBehaviour {
 		spriteSkillName.spriteName = System.Convert.ToString(skillNameId);
 		
 		activeTween .OnStart();
+	}
+	
+	private Material material;
+	
+	private void OnDestroy(){
+		if(material != null)
+			Destroy(material);
 	}
 	
 	private void EndAdviserSkill(){

@@ -562,6 +562,7 @@ public class SoliderGroup : MonoBehaviour
                     animation.tick = 0.1f;
                     animation.duration = 0.5f;
                     animation.OnStart();
+                    list.RemoveAt(rand);
                 }
             }
             list.Clear();
@@ -619,13 +620,13 @@ public class SoliderGroup : MonoBehaviour
         if (mText != null)
         {
             Utils.SetActive(mText.gameObject, false);
-            Destroy(mText);
+            Destroy(mText.gameObject);
             mText = null;
         }
         if (sHead != null)
         {
             Utils.SetActive(sHead.gameObject, false);
-            Destroy(sHead);
+            Destroy(sHead.gameObject);
             sHead = null;
         }
     }
@@ -1001,7 +1002,7 @@ public class SoliderGroup : MonoBehaviour
             	Destroy(listHuiCheng[i].gameObject);
         	}
             
-            listHuiCheng.Clear();
+            listHuiCheng = null;
         }
     }
 

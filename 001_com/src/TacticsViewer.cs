@@ -53,6 +53,7 @@ public class TacticsViewer : MonoBehaviour {
 				Utils.SetActive(this.defender.gameObject, true);
 				this.defender.Kind = (byte)(response.Attack_type - 1 ); //服务器数据相差了1
 			} else {
+				Utils.SetActive(this.spriteArrow.gameObject, false);
 				Utils.SetActive(this.defender.gameObject, false);
 			}
 			

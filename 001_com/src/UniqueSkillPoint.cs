@@ -68,6 +68,7 @@ public class UniqueSkillPoint : MonoBehaviour
         set
         {
             response = value;
+            description = null;
             this.Init();
 
             this.isInst = false;

@@ -10,7 +10,7 @@ namespace com.think.data.prefab
 
 		public void checkActive()
 		{
-			foreach (UniqueSkillPoint p in GetComponentsInChildren<UniqueSkillPoint>())
+			foreach (UniqueSkillPoint p in GetComponentsInChildren<UniqueSkillPoint>(true))
 			{
 				Utils.SetActive(p.gameObject, true);
 			}
