@@ -20,7 +20,7 @@ public class FightStrategyAttributeScript : MonoBehaviour {
 	//守备队伍 或者 进攻队伍
 	public FightQueueScript mParntFight;
 	
-	//属性改变的个数
+	//显示的属性改变的个数
 	public int value;
 	
 	//控制标签的个数
