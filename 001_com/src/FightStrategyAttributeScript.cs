@@ -20,7 +20,7 @@ public class FightStrategyAttributeScript : MonoBehaviour {
 	//守备队伍 或者 进攻队伍
 	public FightQueueScript mParntFight;
 	
-	//属性改变的个数
+	//显示的属性改变的个数
 	public int value;
 	
 	//控制标签的个数
@@ -51,8 +51,8 @@ public class FightStrategyAttributeScript : MonoBehaviour {
 				
 				labelAttribute[value].color = temp > 0 ? (IsFoundationAttribute ? Color_.GetColor(167, 255, 129) : Color_.GetColor(0, 255, 0)) : (IsFoundationAttribute ? Color_.GetColor(255, 102, 0) : Color_.GetColor(255, 49, 49));
 				
+				value ++;
 			}
-			value ++;
 		}
 	}
 	/// <summary>
