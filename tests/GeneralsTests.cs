@@ -42,6 +42,29 @@ public class GeneralsTests
 		}
 	}
 
+	// D1: at level 12 (between the rule's first two levels) a picked elite general (赵云, the only one the stand-in can pick)
+	// shines alone before the other cards turn
+	[Fact]
+	public void ElitePickShines()
+	{
+		using (Game game = new Game())
+		{
+			game.EnterGame();
+			Me(game).Offers.AddRange(game.Server.State.Pool.Where(g => g.General_type >= 2 && g.General_id > 2));
+			game.Do("MainUI OnFunction 60017");
+			game.Wait(2);
+			Do(game, "GeneralRecruitViewScript GeneralsOperation 2");
+			game.Wait(2);
+			Me(game).Offers.RemoveAll(g => g.General_type < 5);
+			game.Do("GeneralRecruitItemScript.0 OnClick");
+			game.Wait(0.5f);
+			Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(game.Show(), "GeneralRecruitItemScript\n  label labelName: ").Count);
+			Assert.Contains("label labelName: 赵云", game.Show());
+			game.Wait(2);
+			Assert.Equal(5, System.Text.RegularExpressions.Regex.Matches(game.Show(), "GeneralRecruitItemScript\n  label labelName: ").Count);
+		}
+	}
+
 	// D1: the picked general dismissed for souls
 	[Fact]
 	public void DismissThePickedGeneralForSouls()

@@ -19,7 +19,8 @@ public class ItemsTests
 	}
 
 	// E1: the bag from the stand-in in cells; a pill can't be worn; drag the sword onto 关羽 (his attributes rise) and
-	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword; 张飞 wears nothing
+	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword; 张飞 wears nothing,
+	// nor after an update of 关羽's sword
 	[Fact]
 	public void Backpack()
 	{
@@ -43,6 +44,9 @@ public class ItemsTests
 			game.Do("PackageViewScript OnSwitchPackage 1");
 			Assert.Equal(5, Count(game.Show(), "PackageItemDataViewScript"));
 			game.Do("GeneralListItemViewScript.1 OnClick");
+			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
+			game.Server.Push(Me(game).Bag.Single(b => b.GeneralID == 1));
+			game.Wait(0.5f);
 			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
 		}
 	}

@@ -138,6 +138,19 @@ public class SocialTests
 		}
 	}
 
+	// C5: the ordnance tab first, then back to the details: the general's equipment is asked for and shows
+	[Fact]
+	public void ViewAnotherPlayerOrdnanceFirst()
+	{
+		using (Game game = new Game())
+		{
+			WorldChat(game);
+			game.Do("ChatItemView OnActivate", "ChatMenuView OnFunction 5", "FrameWorkViewScript SetNavipaneIndex 1",
+				"GeneralListItemViewScript OnActivate true", "FrameWorkViewScript SetNavipaneIndex 0");
+			Assert.Contains("GeneralPackageItem", game.Show());
+		}
+	}
+
 	// C6: entering shows the server's notice, then its system message (also on the chat's system tab); a trumpet and
 	// a level-up come after, one after another.
 	[Fact]

@@ -57,7 +57,7 @@ public class FirstVipItem : MonoBehaviour
             {
                 string[] items = fors[i].Split('|');
 
-                if (items.Length > 1)
+                if (items.Length > 2)
                 {
                     mSprAwardIcons[i].spriteName = items[0];
                     mLblAwardNums[i].text = items[1];

@@ -489,7 +489,7 @@ public PlayerRecruitGeneralResponse Response {
 		
 		List<int> limit = null;
 		int range = levelKeys.Count-1;
-		if(playerLevel < levelKeys[0]){
+		if(playerLevel <= levelKeys[0]){
 			limit = recruiteGeneralTypeMap[levelKeys[0]];
 			if(star_lvl_type >= limit[0] && star_lvl >= limit[1]){
 					return true;
@@ -501,7 +501,7 @@ public PlayerRecruitGeneralResponse Response {
 			}
 		}
 		range--;
-		for(int i = range -1 ; i > 0 ; i--){
+		for(int i = range ; i >= 0 ; i--){
 			limit = recruiteGeneralTypeMap[levelKeys[i]];
 			if(playerLevel > levelKeys[i] && playerLevel <= levelKeys[i+1]){
 				if(star_lvl_type >=limit[0] && star_lvl >= limit[1]){

@@ -212,7 +212,10 @@ public class IntensifyViewScript : SceneViewer,com.think.data.cache.package.IPac
             currentEquip = response.BagResponse;
         }
         
-        checkIntensifyValid(currentEquip);
+        if (currentEquip != null)
+        {
+            checkIntensifyValid(currentEquip);
+        }
         equipUpdate.RefreshSingle(response.BagResponse);
     }
 
@@ -267,7 +270,7 @@ public class IntensifyViewScript : SceneViewer,com.think.data.cache.package.IPac
                 InvokeX(() => {
                     AddTweenRotation(textIntensifyAnimation[textIndex].gameObject, intensifyAnimationAngle[angleIndex]);
                 }
-                , intensifyAnimationduration);
+                , intensifyAnimationduration * j);
             }
         }
     }

@@ -62,10 +62,10 @@ public class InvestitureGeneralItemScript : MonoBehaviour {
         if (IResponse != null)
         {
             Utils.DelGeneralSpriteIcon(Convert.ToString(IResponse.Next_icon));
-            if (tempGeneralIcon != null)
-            {
-                Utils.DelGeneralSpriteIcon(tempGeneralIcon);
-            }
+        }
+        if (tempGeneralIcon != null)
+        {
+            Utils.DelGeneralSpriteIcon(tempGeneralIcon);
         }
     }
 }

@@ -202,6 +202,8 @@ public class ItemDetailViewScript : SceneViewer {
             NewPackageBag.OperationBagItem(keyEvent, this.Response);
             OnBack();
         }
-        this.OnBack();
+        if (PackageViewer == null && this.ShopView == null && NewPackageBag == null) {
+            this.OnBack();
+        }
     }
 }

@@ -29,7 +29,7 @@ public class MatrixItemViewScript : MonoBehaviour
 		get { return viewer; }
 		set
 		{
-			if (viewer != null && value == null && viewer.transform.parent == transform)
+			if (viewer != null && value != viewer && viewer.transform.parent == transform)
 			{
 				Destroy(viewer.gameObject);
 			}

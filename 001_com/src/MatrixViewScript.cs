@@ -642,7 +642,7 @@ public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerP
 			
 			if ( this.GetMatrixPlayers() > 1 ) {
 				
-				matrix[ general.Cell ].GeneralListItemViewer = null;
+				ClearMaxtrixItem( matrix[ general.Cell ] );
 				
 				GeneralManager.instance.updateGeneralCell( general.General_id, 255 );
 				

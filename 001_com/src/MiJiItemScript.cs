@@ -63,7 +63,7 @@ public class MiJiItemScript : MonoBehaviour {
     }
 
     void InitView() {
-        if (count < spriteItems.Length) {
+        if (count < itemNums.Length) {
             bool bl = (through_dungeon <= mjItem.miji_use_lv[count] && itemNums[count] == 0);
             Utils.SetActive(spriteItems[count].gameObject, true);
             Utils.SetActive(spriteBackgrounds[count].gameObject, bl);

@@ -495,7 +495,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 				if(gi.Response.GeneralID == 0){
 					PackageItemCellViewScript pics = packageCells[gi.Response.Index];
 					pics.Response = gi.Response;
-				}else{
+				}else if(currentGeneral != null && gi.Response.GeneralID == currentGeneral.General_id){
 					PackageItemCellViewScript pics = bodyCells[gi.Response.Index];
 					pics.Response = gi.Response;
 				}

@@ -44,4 +44,12 @@ public class PlayerListItem : MonoBehaviour
             ParentView.selectPlayer(response);
         }
     }
+
+    void OnDestroy()
+    {
+        if (response != null)
+        {
+            Destroy(textureLook.material);
+        }
+    }
 }

@@ -182,7 +182,7 @@ public class PlayerViewer : SceneViewer
                 }
 
                 generalDetail.Response = (currentGeneral == null ? null : currentGeneral.General);
-                if (currentGeneral != null && currentGeneral.PlayerOrdnanceBag == null)
+                if (currentGeneral != null && currentGeneral.General.EquipmentOnBody == null)
                 {
                     if (response.User_id != 0)
                     {

@@ -299,6 +299,7 @@ public class ProductionViewScript : SceneViewer, com.think.data.cache.package.IP
 		if (lvName.gameObject.activeSelf)
 		{
 			str = lvName.text + (int.Parse(lv2.text) - int.Parse(lv1.text)).ToString();
+			attributeLists.Add(str);
 		}
 		//第一个属性
 		if (arrtir1Name.gameObject.activeSelf)

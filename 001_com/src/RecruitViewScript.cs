@@ -167,6 +167,7 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
 
         deleteGameObj.Clear();
         oL.Clear();
+        mRecruitItemDic.Clear();
 
         type = Convert.ToByte(index + 1);
         base.Invoke("SendRequest", 0.1f);

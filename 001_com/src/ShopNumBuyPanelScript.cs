@@ -108,7 +108,7 @@ public class ShopNumBuyPanelScript : SceneViewer
     {
         if (mShopItem.ShopNumBuy != null)
         {
-            if (mShopItem.shopUseTpye == ShopUseTpye.Buy)
+            if (mShopItem.shopUseTpye != ShopUseTpye.Use)
             {
                 mShopItem.ShopNumBuy(99);
             }

@@ -22,7 +22,7 @@ public class UpgradeStars : MonoBehaviour {
 
     public void SetLevel(int m_level, bool m_middle = false)
     {
-        if ((m_level > 20) && (m_level < 0))
+        if ((m_level > 20) || (m_level < 0))
         {
             Debug.Log("error level!");
             return;
