@@ -213,7 +213,8 @@ public class ActivitiesTests
 		}
 	}
 
-	// G3: the activity quests; the finished one is claimed and leaves the list; an unfinished one can't be claimed
+	// G3: the activity quests; the finished one is claimed and leaves the list; an unfinished one can't be claimed;
+	// the list is shown again after the bag has hidden it
 	[Fact]
 	public void WonderfulActivityQuests()
 	{
@@ -224,7 +225,7 @@ public class ActivitiesTests
 			string s = game.Show();
 			Assert.Contains("label labelActivityTitle: 桃园之约\n  label labelActivityInfo: 累计登录3天\n  label labelActivityReward: 元宝+50", s);
 			Assert.Contains("label labelActivityName: 名将云集", s);
-			game.Do("WonderfulActivityViewScript OnAcceptReward");
+			game.Do("MainUI OnFunction 60007", "MainUI OnFunction 61030", "WonderfulActivityViewScript OnAcceptReward");
 			s = game.Show();
 			Assert.Contains("label labelActivityTitle: 名将云集", s);
 			Assert.DoesNotContain("桃园之约", s);

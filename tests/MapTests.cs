@@ -173,6 +173,22 @@ public class MapTests
 		}
 	}
 
+	// B7: a building the server adds after entering (the general's mansion) is kept and shows in the main city
+	[Fact]
+	public void NewBuildingArrives()
+	{
+		using (Game game = new Game())
+		{
+			GameServer.Player me = game.Server.State.Players[0];
+			ConstructResponse mansion = me.Cities.Find(c => c.ConstructType == 5);
+			me.Cities.Remove(mansion);
+			game.EnterGame();
+			game.Server.Push(mansion);
+			game.Do("MapUIItem.0 OnClickMapItemUI", "BuildInfoViewScript OnSwitch 4");
+			Assert.Contains("label labelUpgradeName: 升级将军府", game.Show());
+		}
+	}
+
 	// rules: a building can't pass the town hall, nor be upgraded without the money (no request is sent)
 	[Fact]
 	public void UpgradeLimits()

@@ -85,7 +85,7 @@ public class CloudItem : MonoBehaviour {
         t.to = 0f;
         t.duration = duration;
 
-        Invoke("Delete", duration);
+        Invoke("Remove", duration);
     }
 
     private void Remove() {

@@ -47,6 +47,7 @@ public class DialyViewItem : MonoBehaviour , IUpdater, ICDUpdater
     void OnDestroy()
     {
         ((IManager)CDTimeManager.instance).unregist(this);
+        if (response != null) Destroy(texture.material);
     }
     void OnActive()
     {

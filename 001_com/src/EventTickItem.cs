@@ -22,9 +22,9 @@ public class EventTickItem : MonoBehaviour
     void Awake()
     {
         string[] iconArray = EventManager.instance.GetDiceIcon;
-        resourseNum = iconArray.Length;
         if (iconArray != null)
         {
+            resourseNum = iconArray.Length;
             for (int i = iconArray.Length - sprite_items.Count, j = 0; j < i; j++)
             {
                 UISprite sprite_clone = (Instantiate(sprite_items[0].gameObject) as GameObject).GetComponent<UISprite>();

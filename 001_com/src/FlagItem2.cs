@@ -24,9 +24,8 @@ public class FlagItem2 : MonoBehaviour {
 				UIFollowTarget follow= mapui.AddComponent<UIFollowTarget>();
 					
 				follow.target=lookAtPoint;
-				
-				uiItem.MapName=response.Banner_name;
 			}
+			uiItem.MapName=response.Banner_name;
 			if(!Utils.IsActive(uiItem.gameObject)){
 				Utils.SetActive(uiItem.gameObject, true);
 			}

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class IconMask : MonoBehaviour {
 	public UISprite[] sprites;
-	private Vector3[] vData;
-	private Vector3[] sData;
+	private Vector3[] vData = new Vector3[5];
+	private Vector3[] sData = new Vector3[5];
 	public GameObject mMask;
 
 	public float sceneW = 1280;

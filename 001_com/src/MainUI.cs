@@ -154,6 +154,10 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
         PlayerManager.instance.Unregist(Property.game_year, this);
         PlayerManager.instance.Unregist(Property.population, this);
         PlayerManager.instance.Unregist(Property.area, this);
+        PlayerManager.instance.Unregist(Property.moneyReserved, this);
+        PlayerManager.instance.Unregist(Property.goldReserved, this);
+        PlayerManager.instance.Unregist(Property.expReserved, this);
+        PlayerManager.instance.Unregist(Property.nationalityId, this);
         SceneManager.Instance.SecondUpdater.Unregist(this);
         ChatManager.instance.unregist(this);
         ActiviteManager.instance.unregist(this);
@@ -340,6 +344,7 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
     {
         if (lastUpdateDateTime++ >= updateDateTime)
         {
+            lastUpdateDateTime = 0;
             lastUpdateIndex++;
 
             if (lastUpdateIndex > 3)

@@ -186,6 +186,7 @@ public class MapController : MonoBehaviour {
 			MapItem2 item_ = getCenterScreenMapItem();
 			if(item_ != null && !item_.isWorld()){
 				ConquerMapItem2 cmi = item_ as ConquerMapItem2;
+				currentMapItem = cmi;
 				cachedConquerMapItem = cmi;
 				
 				tweenFov(cmi.fov, "EndTweenFovCTP");

@@ -35,7 +35,7 @@ public class QuestionView : MonoBehaviour {
 				answerItem.ParentViewer = ParentViewer ;
 				answerItem .QuestionId = response.Question_id ;
 				
-				answerItem .IsLast = (i == length -1);
+				answerItem .IsLast = (i == length -1 || i == 2);
 				answerItem .Response = response.AnswerList[i];
 			}
 			

@@ -34,7 +34,8 @@ public partial class ResponseParser
 		On<PlayerCityResponse>(r => GameCache.playerCities = r);
 		On<ConstructResponse>(r => {
 			List<ConstructResponse> l = GameCache.playerCities.ConstructResponseList;
-			l[l.FindIndex(c => c.ConstructType == r.ConstructType)] = r;
+			int i = l.FindIndex(c => c.ConstructType == r.ConstructType);
+			if (i < 0) l.Add(r); else l[i] = r;
 			if (BuildInfoViewScript.Exit) BuildInfoViewScript.Instance.Response = r;
 		});
 	}

@@ -38,6 +38,7 @@ public abstract class SceneViewer : MonoBehaviour
 	public GameObject background;
 
 	private bool isCallOnBack = false;
+	private bool isStarted = false;
 
 	private Camera mCamera;
 	public Camera CurrentCamera
@@ -79,6 +80,7 @@ public abstract class SceneViewer : MonoBehaviour
 	{
 		Logger.Log("SceneView:::::::Start::::::::::::::::::::::::"+gameObject+" / " + Time.time);
 		_OnStart();
+		isStarted = true;
 		
 		MyTool.SendLog(gameObject.name);
 	}
@@ -181,7 +183,10 @@ public abstract class SceneViewer : MonoBehaviour
 
 	protected virtual void _OnEable()
 	{
-
+		if(isStarted)
+		{
+			registUpdateListener();
+		}
 	}
 
 	protected virtual void _OnDisable()

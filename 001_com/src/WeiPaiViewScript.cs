@@ -275,7 +275,7 @@ public class WeiPaiViewScript : SceneViewer, PlayerPropertyUpdater {
 			setButtonState(true);
 			yiJianResponse=value;
 			if(value!=null){
-				if(addOrdnances.Count==0&&value.PlayerOrdnanceBag.Count>0){
+				if(!IsInvoking("callAddOrandnce")&&value.PlayerOrdnanceBag.Count>0){
 					InvokeRepeating("callAddOrandnce",0.1f,0.1f);
 				}
 				foreach(OrdnanceBagResponse item in value.PlayerOrdnanceBag){
@@ -313,7 +313,7 @@ public class WeiPaiViewScript : SceneViewer, PlayerPropertyUpdater {
 				DeletePlayerOrdnanceResponse resp=list.ListOrdnance[0];
 				if(resp.IsPickup){
 					setButtonState(true);
-					if(removeOrdnances.Count==0&&list.ListOrdnance.Count>0){
+					if(!IsInvoking("callAddOrandnce")&&list.ListOrdnance.Count>0){
 						InvokeRepeating("callAddOrandnce",0.1f,0.1f);
 					}
 					foreach(DeletePlayerOrdnanceResponse resp0 in list.ListOrdnance){

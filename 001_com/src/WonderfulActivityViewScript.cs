@@ -243,6 +243,8 @@ public class WonderfulActivityViewScript : SceneViewer,IUpdater,ITaskUpdater
 		s.Response=response;
 		s.IsFirst=activityList.Count==0;
 		activityList.Add(s);
+		mAnchor.SetActive(true);
+		mAnchor2.SetActive(false);
 		return s;
 	}
 	

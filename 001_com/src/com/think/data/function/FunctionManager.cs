@@ -79,12 +79,11 @@ namespace com.think.data.function
         {
             List<FunctionItem> list = getFunctions((byte)4);
             FunctionItem item = getLastFunction();
-            foreach (FunctionItem o in list)
+            foreach (FunctionItem o in list.ToArray())
             {
                 if (o.Event == item.Event || o.Event == 90001)
                 {
                     list.Remove(o);
-                    break;
                 }
             }
             return list;

@@ -61,7 +61,7 @@ namespace com.think.game.map
             mapItem.map_height = int.Parse(jsonData[Tag.map_height].ToString());
 
             int count = 0;
-            JsonData jSprites = jsonData[Tag.SPRITE_TITLE];
+            JsonData jSprites = jsonData.Keys.Contains(Tag.SPRITE_TITLE) ? jsonData[Tag.SPRITE_TITLE] : null;
             if (null != jSprites)
             {
                 mapItem.background_atlas_name = jsonData[Tag.background_atlas_name].ToString();
@@ -96,7 +96,7 @@ namespace com.think.game.map
                 jSprites.Clear();
                 jSprites = null;
             }
-            JsonData jCities = jsonData[Tag.CITY_TITLE];
+            JsonData jCities = jsonData.Keys.Contains(Tag.CITY_TITLE) ? jsonData[Tag.CITY_TITLE] : null;
             if (null != jCities)
             {
                 count = jCities.Count;
@@ -121,7 +121,7 @@ namespace com.think.game.map
                 jCities.Clear();
                 jCities = null;
             }
-            JsonData jPointGs = jsonData[Tag.POINTGROUP_TITLE];
+            JsonData jPointGs = jsonData.Keys.Contains(Tag.POINTGROUP_TITLE) ? jsonData[Tag.POINTGROUP_TITLE] : null;
             if (null != jPointGs)
             {
                 count = jPointGs.Count;
