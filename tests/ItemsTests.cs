@@ -20,7 +20,7 @@ public class ItemsTests
 
 	// E1: the bag from the stand-in in cells; a pill can't be worn; drag the sword onto 关羽 (his attributes rise) and
 	// his armour back into the bag; open two locked cells for gold; sort; the weapons tab shows only 关羽's sword; 张飞 wears nothing,
-	// nor after an update of 关羽's sword
+	// nor after an update of 关羽's sword; dismissing 张飞 takes him off the page
 	[Fact]
 	public void Backpack()
 	{
@@ -48,6 +48,9 @@ public class ItemsTests
 			game.Server.Push(Me(game).Bag.Single(b => b.GeneralID == 1));
 			game.Wait(0.5f);
 			Assert.Equal(4, Count(game.Show(), "PackageItemDataViewScript"));
+			game.Server.Push(new RecruitGeneralResponse { IsSuccess = true, IsRecruit = false, General_id = 2 });
+			game.Do("wait 3");
+			Assert.DoesNotContain("GeneralListItemViewScript\n  label labelName: 张飞", game.Show());
 		}
 	}
 

@@ -30,6 +30,7 @@ public class NewGeneralAttribute : GeneralCore {
 	
 	protected override void Init() {
 		base.Init();
+		if ( Response == null ) return;
 		
 		if ( labelBZ ) {
 			this.setLabelValue(labelBZ, Response.Category );

@@ -932,13 +932,14 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
             {
                 if (cachedAudioClipIndex != clipIndex)
                 {
+                    StopSound();
                     cachedAudioClipIndex = clipIndex;
                     cachedAudioLoop = loop;
-                    StopSound();
                 }
             }
             else
             {
+                cachedAudioClipIndex = clipIndex;
                 AudioClip clip = Resources.Load(audio_names[clipIndex]) as AudioClip;
                 if (clip != null)
                 {
@@ -997,7 +998,7 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
             source.pitch = pitch;
             source.loop = loop;
             source.clip = clip;
-            source.volume = 0f;
+            source.volume = volume;
             source.enabled = true;
             source.Play();
             mIsPlayAudio = true;
@@ -1009,6 +1010,7 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
 	 */
     public void StopSound()
     {
+        cachedAudioClipIndex = -1;
         TweenVolume tween = gameObject.GetComponent<TweenVolume>();
         if (tween != null)
         {

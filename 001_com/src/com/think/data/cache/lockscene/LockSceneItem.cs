@@ -9,7 +9,7 @@ namespace com.think.data.cache.lockscene
 
 		public string Text { get; set; }
 
-		/// 最短显示时间(秒)
+		/// 锁屏时间(秒): 到时即关, 不等回应
 		public float MinTime { get; set; }
 
 		/// 解锁所等待的回应
