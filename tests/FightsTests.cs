@@ -19,6 +19,13 @@ public class FightsTests
 
 	static Player Me(Game game) { return game.Server.State.Players[0]; }
 
+	// after entering, the stand-in's fight of the first general against these enemies, to change before it is pushed
+	static PlayerFightResponse Fight(Game game, string enemy, System.Collections.Generic.List<Fighter> them)
+	{
+		game.EnterGame();
+		lock (game.Server.State) return game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), enemy, them, 1);
+	}
+
 	// F11: generals dragged onto the cells are placed, moved and taken off by the server; a fight runs the
 	// checkpoints until the side is gone; each fight is a log line, and a line plays its fight again
 	[Fact]
@@ -137,9 +144,7 @@ public class FightsTests
 	{
 		using (Game game = new Game())
 		{
-			game.EnterGame();
-			PlayerFightResponse f;
-			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "吕布", Server.Enemies(9), 1);
+			PlayerFightResponse f = Fight(game, "吕布", Server.Enemies(9));
 			f.BorrowGeneralList = new System.Collections.Generic.List<BorrowGeneralResponse> { new BorrowGeneralResponse { General_id = 3, General_icon = 1003, General_speak = "子龙愿往" } };
 			game.Server.Push(f);
 			game.Wait(3);
@@ -154,9 +159,7 @@ public class FightsTests
 	{
 		using (Game game = new Game())
 		{
-			game.EnterGame();
-			PlayerFightResponse f;
-			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "黄巾", Server.Enemies(1), 1);
+			PlayerFightResponse f = Fight(game, "黄巾", Server.Enemies(1));
 			f.FightActionList.Where(a => a.SkillID > 0).ToList().ForEach(a => a.HarmTargetList.Add(new HarmTargetResponse { TargetObjectID = 99 }));
 			game.Server.Push(f);
 			game.Do("wait 2", "FightView OnOnclickSpeed", "FightView OnOnclickSpeed", "FightView OnSkipSkill", "wait 15");
@@ -170,10 +173,8 @@ public class FightsTests
 	{
 		using (Game game = new Game())
 		{
-			game.EnterGame();
-			PlayerFightResponse f;
 			var them = Enumerable.Range(0, 9).Select(i => new Fighter { Id = 9001 + i, Name = "黄巾兵", Icon = 1102, Slot = (byte)i, Soldier = 2, Power = 1, Hp = 1000, MaxHp = 1000 }).ToList();
-			lock (game.Server.State) f = game.Server.Fight(Me(game), Me(game).Generals.Take(1).Select(g => Server.Of(g, 4)).ToList(), "黄巾", them, 1);
+			PlayerFightResponse f = Fight(game, "黄巾", them);
 			f.IsSucc = false;
 			f.FightActionList = them.Select(t => new FightActionResponse { AttackerObjectID = 1, TargetObjectID = t.Id, HarmTargetList = new System.Collections.Generic.List<HarmTargetResponse> { new HarmTargetResponse { TargetObjectID = t.Id, DamageHp = -600 } } }).ToList();
 			game.Server.Push(f);
