@@ -65,6 +65,7 @@ public class ServerListInfoScript : MonoBehaviour {
         go.transform.localPosition = new Vector3 (x, y, go.transform.localPosition.z);
         
         ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
+        noticeItem.mParnt = GetComponentInParent<ServerViewScript>();
         noticeItem.Response = response;
         
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using com.think;
 using com.think.manager.solider;
@@ -33,11 +34,17 @@ public class SigleSoliderItem : MonoBehaviour {
 
     private bool mIsEnemy;
 
+    private List<Material> mMaterials = new List<Material>();
+
     private void Awake() {
         
         if (animator == null) {
             animator = GetComponent<Animator>();
         }
+    }
+
+    private void OnDestroy() {
+        foreach (Material mat in mMaterials) Destroy(mat);
     }
 
     public bool IsEnemy {
@@ -79,6 +86,7 @@ public class SigleSoliderItem : MonoBehaviour {
                 {
                     materials[materialsIndexes[i]] = new Material(oldMat);
                     materials[materialsIndexes[i]].mainTexture = texture;
+                    mMaterials.Add(materials[materialsIndexes[i]]);
                     render.materials = materials;
                 }
             }
@@ -95,6 +103,7 @@ public class SigleSoliderItem : MonoBehaviour {
                 {
                     materials[i] = new Material(oldMat);
                     materials[i].mainTexture = texture;
+                    mMaterials.Add(materials[i]);
                 }
             }
             soliderSupplement.materials = materials;
