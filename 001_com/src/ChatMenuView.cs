@@ -48,7 +48,7 @@ public class ChatMenuView : SceneViewer
             case 2:
                 break;
             case 1:
-                RequestFactory.SendFriendsRequest((byte)1, response.User_id, null, null);
+                RequestFactory.SendFriendsRequest(1, response.User_id, null, null);
                 break;
             case 3:
                 break;

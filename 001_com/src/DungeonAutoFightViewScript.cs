@@ -157,7 +157,7 @@ public class DungeonAutoFightViewScript : SceneViewer
 		//获得物品
 		if(df.__isset.itemName){
 			sb.Append("获得物品:");
-			sb.Append(Utils.replace(colorsItem[(int)df.Trait],fKey,df.ItemName));
+			sb.Append(Utils.replace(colorsItem[df.Trait],fKey,df.ItemName));
 			sb.Append (dL2);
 		}
 		//获得对应金钱

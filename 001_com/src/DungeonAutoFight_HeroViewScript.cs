@@ -51,7 +51,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 
 		PacketInfoResponse pir=PackageManager.instance.piPack;
 		if(pir==null || pir.Bags.Count==0){
-			RequestFactory.GetPackageOperation ((byte)1,(byte)0,(byte)0, 0,0);
+			RequestFactory.GetPackageOperation (1,0,0, 0,0);
 		}
 	}
 
@@ -134,7 +134,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 				bagCurrent=PackageManager.instance.piPack.Bags.Count;
 			}
 			if(bagCurrent<PackageManager.PlayerBagUnLoackMaxNum || isAutoSellItem){			//包包已满  自动出售是否有响意
-				RequestFactory.GetBossDungeonRequest ((byte)5, DungeonId, CurrentDungeonMapId, enemyList[0].ModeResponse.General_id, false, 0,isAutoSellItem);
+				RequestFactory.GetBossDungeonRequest (5, DungeonId, CurrentDungeonMapId, enemyList[0].ModeResponse.General_id, false, 0,isAutoSellItem);
 			}else{
 				DialogManager.instance.OpenDialog("背包已满，继续扫荡将自动出售所获得物品，确认继续？",gameObject , "SendAutoFihgt2","CancelAutoFihgt");
 				return;
@@ -149,7 +149,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 		//出售物品 相应
 		boxAutoSell.isChecked=true;
 		isAutoSellItem=true;
-		RequestFactory.GetBossDungeonRequest ((byte)5, DungeonId, CurrentDungeonMapId, enemyList[0].ModeResponse.General_id, false, 0,isAutoSellItem);
+		RequestFactory.GetBossDungeonRequest (5, DungeonId, CurrentDungeonMapId, enemyList[0].ModeResponse.General_id, false, 0,isAutoSellItem);
 	}
 
 	
