@@ -64,8 +64,7 @@ public class DungeonAutoFight_HeroViewScript : DungeonAutoFightViewScript
 	public List<DungeonNormalItemScript> EnemyList { 
 		set {
 			enemyList = new List<DungeonNormalItemScript>();
-			List<DungeonNormalItemScript> _list=value;
-			foreach(DungeonNormalItemScript dnis in _list){
+			foreach(DungeonNormalItemScript dnis in value){
 				if(dnis.ModeResponse!=null && dnis.ModeResponse.IsCanFight)enemyList.Add(dnis);
 			}
 			if(enemyList.Count>0)SetEnemyListInfo();

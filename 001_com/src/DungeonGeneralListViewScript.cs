@@ -289,7 +289,7 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
 		IsFinshEnemyAnimation = true;
 		foreach (DungeonNormalItemScript item in enemyList)
 		{
-            UIDragPanelContents next = item.gameObject.AddComponent<UIDragPanelContents>();
+            item.gameObject.AddComponent<UIDragPanelContents>();
 		}
 	}
 	#endregion

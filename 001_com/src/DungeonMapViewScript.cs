@@ -291,19 +291,17 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 			Utils.SetActive(pointList.objRewardBox.gameObject, false);
 		}
 
-		UIHintListResponse dialog = response;
 		bool isTips = false;
-		if (pointList.RewardBox != null && pointList.RewardBox.Resource != null && pointList.RewardBox.DungeonMapID == dialog.Award_id)
+		if (pointList.RewardBox != null && pointList.RewardBox.Resource != null && pointList.RewardBox.DungeonMapID == response.Award_id)
 		{
-			var rr = pointList.RewardBox.Resource;
-			DialogManager.instance.SSS(DialogType.SSS, rr);//固定样式显示
+			DialogManager.instance.SSS(DialogType.SSS, pointList.RewardBox.Resource);//固定样式显示
 			Invoke("endTipToConquer", 2.2f);
 			isTips = true;
 		}
 
 		if (!isTips)
 		{
-			__listHit = dialog.UiHintList;
+			__listHit = response.UiHintList;
 			InvokeRepeating("AddViewHitTips", 0.2f, (0.5f + 0.1f));
 		}
 	}
@@ -370,8 +368,7 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 			isThrough = isThrough && (gResponseList.AwardBoxList == null || gResponseList.AwardBoxList.AwardBoxRensponseList.Count == 0);
 			if (isThrough)
 			{
-				DungeonGeneralListResponse dglr = gResponseList;
-				OnThrough(dglr.DungeonGeneralResponseList[dglr.DungeonGeneralResponseList.Count - 1].DungeonGeneralModelResponse, 0);
+				OnThrough(gResponseList.DungeonGeneralResponseList[gResponseList.DungeonGeneralResponseList.Count - 1].DungeonGeneralModelResponse, 0);
 			}
 			else
 			{

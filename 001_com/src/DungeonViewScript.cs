@@ -179,7 +179,6 @@ public class DungeonViewScript : SceneViewer
     }
     protected override void SetViewTips(UIHintListResponse response)
     {
-		UIHintListResponse _data = response ;
 		bool isCompl = false;
         foreach(DungeonInfoScript dungeon in dungeonList)
         {
@@ -210,7 +209,7 @@ public class DungeonViewScript : SceneViewer
         }
 		if(!isCompl)
 		{
-			__listHit = _data.UiHintList;
+			__listHit = response.UiHintList;
 			InvokeRepeating ("AddViewHitTips", 0.2f, 0.6f);
 		}
     }
