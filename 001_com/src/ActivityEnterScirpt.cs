@@ -31,11 +31,11 @@ public class ActivityEnterScirpt : SceneViewer
 	/// 初始化
 	/// </summary>
 	private void Init(){
-		List<FunctionItem> resp=FunctionManager.instance.getFunctions(7);
+		List<FunctionItem> items=FunctionManager.instance.getFunctions(7);
 		int i=0;
-		foreach(FunctionItem resp0 in resp){
+		foreach(FunctionItem item in items){
 			if(i < activityBtns.Length)
-				SetButton(activityBtns[i++], resp0);
+				SetButton(activityBtns[i++], item);
 		}
 	}	
 	/// <summary>

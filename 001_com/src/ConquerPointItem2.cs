@@ -24,8 +24,8 @@ public class ConquerPointItem2 : MonoBehaviour {
 	
 	private void Init(){
 		
-		int petModelId= Data.pointType;
-		GameObject dungeonObj= GameObject.Instantiate(com.think.data.prefab.PrefabComponentManager.instance.GetPrefabComponent(petModelId)) as GameObject;
+		int pointModelId= Data.pointType;
+		GameObject dungeonObj= GameObject.Instantiate(com.think.data.prefab.PrefabComponentManager.instance.GetPrefabComponent(pointModelId)) as GameObject;
 		dungeonObj.transform.parent= transform ;
 		dungeonObj.transform.localPosition= Vector3.zero;
 		dungeonObj.transform.localRotation= Quaternion.identity;

@@ -31,7 +31,7 @@ public class DialySceneView : SceneViewer
     {
         set
         {
-            bool f = false;
+            bool awardUpdated = false;
             if (response == null)
             {
                 response = value;
@@ -57,7 +57,7 @@ public class DialySceneView : SceneViewer
                 {
                     if (adr.__isset.ActiveAwardResponse)
                     {
-                        bool bb = false;
+                        bool showLight = false;
                         if (response.__isset.activeAwardList)
                         {
                             for (int i = 0, imax = response.ActiveAwardList.Count; i < imax; i++)
@@ -65,12 +65,12 @@ public class DialySceneView : SceneViewer
                                 if (response.ActiveAwardList[i].Id == adr.ActiveAwardResponse.Id)
                                 {
                                     response.ActiveAwardList[i] = adr.ActiveAwardResponse;
-                                    f = true;
+                                    awardUpdated = true;
                                     break;
                                 }
                             }
                         }
-                        CreateLightByBox(bb);
+                        CreateLightByBox(showLight);
                     }
 
                 }
@@ -81,7 +81,7 @@ public class DialySceneView : SceneViewer
             {
                 InitDialyList();
             }
-            if (response.__isset.activeAwardList || f == true)
+            if (response.__isset.activeAwardList || awardUpdated == true)
             {
                 InitDialyAward();
 
@@ -106,7 +106,7 @@ public class DialySceneView : SceneViewer
         if (len > 0)
         {
             float v = list[len - 1].Required_active;
-            float[] FIRST_TEN = new float[] { 0.222f, 0.545f, 0.856f };
+            float[] boxSliderValues = new float[] { 0.222f, 0.545f, 0.856f };
             int target = -1;
             bool createLight = false;
             for (int i = 0, imax = transBox.Length; i < imax && i < len; i++)
@@ -135,11 +135,11 @@ public class DialySceneView : SceneViewer
                 int b = 0;
                 if (target > 0)
                 {
-                    a = FIRST_TEN[target - 1];
+                    a = boxSliderValues[target - 1];
                     b = list[target - 1].Required_active;
                 }
                 sliderActivity.sliderValue = a
-                    + (FIRST_TEN[target] - a)
+                    + (boxSliderValues[target] - a)
                     * (response.Active_degree - b)
                     / (list[target].Required_active - b);
 
@@ -191,13 +191,13 @@ public class DialySceneView : SceneViewer
 
     }
     int lightId;
-    void CreateLightByBox(bool clearLight)
+    void CreateLightByBox(bool showLight)
     {
-        spriteLingJiang.spriteName = clearLight ? "10288" : "10296";
+        spriteLingJiang.spriteName = showLight ? "10288" : "10296";
         Vector3 v = spriteLingJiang.transform.localPosition;
         v.z = -0.04f;
         spriteLingJiang.transform.localPosition = v;
-        if (clearLight && lightId == 0)
+        if (showLight && lightId == 0)
         {
             lightId = (int)(Utils.getCurrentTime() & 0xFFFFFF);
             
@@ -209,7 +209,7 @@ public class DialySceneView : SceneViewer
                 0f, 1f);
             
         }
-        else if (!clearLight && lightId != 0)
+        else if (!showLight && lightId != 0)
         {
             SceneManager.closeHightLight(lightId);
             lightId = 0;

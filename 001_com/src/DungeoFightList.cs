@@ -430,12 +430,12 @@ public class DungeoFightList : MonoBehaviour
         }
     }
 
-	private void AddXMove(GameObject oTarget, float vWidth, float duration, string callBackName)
+	private void AddXMove(GameObject oTarget, float offsetX, float duration, string callBackName)
 	{
 		Vector3 pos = oTarget.transform.localPosition;
 		TweenPosition tw = oTarget.AddComponent<TweenPosition>();
 		tw.from = pos;
-		pos.x += vWidth;
+		pos.x += offsetX;
         tw.to = pos;
 		tw.duration = duration;
 		tw.eventReceiver = this.gameObject;
@@ -496,14 +496,14 @@ public class DungeoFightList : MonoBehaviour
     {
         set
         {
-            DungeonGeneralModelResponse response = value;
+            DungeonGeneralModelResponse generalResponse = value;
             if (this.response != null)
             {
                 for(int i = 0, length = enemys.Count; i < length; i ++)
                 {
-                    if (enemys[i].dResponse.General_id == response.General_id)
+                    if (enemys[i].dResponse.General_id == generalResponse.General_id)
                     {
-                        enemys[i].dResponse = response;
+                        enemys[i].dResponse = generalResponse;
                         break;
                     }
                 }

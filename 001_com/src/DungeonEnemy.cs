@@ -68,17 +68,17 @@ public class DungeonEnemy : MonoBehaviour
     }
     #endregion
 
-    internal void SetData(DungeonGeneralModelResponse dm, int p)
+    internal void SetData(DungeonGeneralModelResponse dm, int eventId)
     {
         dResponse = dm;
         if (labelName != null) labelName.text = dm.GeneralName;
         
-        switch (p)
+        switch (eventId)
         {
             case 1:
             case 2:
                 // 劝降
-                int v = 20852-p;
+                int v = 20852-eventId;
                 if (spriteIcon != null)
                 {
                     Utils.SetActive(spriteIcon.gameObject, true);
@@ -86,9 +86,9 @@ public class DungeonEnemy : MonoBehaviour
                 }
                 break;
             default:
-                if (p > 100 && textureIcon != null)
+                if (eventId > 100 && textureIcon != null)
                 {
-                    UnityEngine.Object objHero = Resources.Load("Look/" + p);
+                    UnityEngine.Object objHero = Resources.Load("Look/" + eventId);
                     if (objHero != null)
                     {
                         Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
@@ -99,7 +99,7 @@ public class DungeonEnemy : MonoBehaviour
                 break;
         }
 
-        pointEvent = p;
+        pointEvent = eventId;
     }
 
     private AwardBoxRensponse awardResponse;

@@ -351,13 +351,13 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 
 			gResponseList = value;
 
-			List<DungeonGeneralResponse> lisp = gResponseList.DungeonGeneralResponseList;
+			List<DungeonGeneralResponse> generalList = gResponseList.DungeonGeneralResponseList;
 
 			//关卡通过喜讯
 			bool isThrough = true;
-			for (int i = 0, j = lisp.Count; i < j; i++)
+			for (int i = 0, j = generalList.Count; i < j; i++)
 			{
-				DungeonGeneralResponse item = lisp[i];
+				DungeonGeneralResponse item = generalList[i];
 
 				if (item.DungeonGeneralModelResponse == null || item.DungeonGeneralModelResponse.IsCurrentDungeonGeneral)
 				{

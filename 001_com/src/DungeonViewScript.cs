@@ -87,10 +87,10 @@ public class DungeonViewScript : SceneViewer
 	private void setDungeom(DungeonModelResponse dm){
 		GameObject dungeonGo = Utils.getInst (fatherObj, dm.DungeonType == 3 ? dungeonReward : dungeon);
 		dungeonGo.transform.localPosition = new Vector3(dm.Where_x , dm.Where_y, 0f);
-		DungeonInfoScript dungeonList = dungeonGo.GetComponentInChildren<DungeonInfoScript>();
-		dungeonList.DM = dm;
-		dungeonList.Receiver = this.gameObject;
-		this.dungeonList.Add(dungeonList);
+		DungeonInfoScript dungeonInfo = dungeonGo.GetComponentInChildren<DungeonInfoScript>();
+		dungeonInfo.DM = dm;
+		dungeonInfo.Receiver = this.gameObject;
+		this.dungeonList.Add(dungeonInfo);
 	}
 
 
