@@ -280,12 +280,12 @@ public class DungeonGeneralListViewScript :SceneViewer,PlayerPropertyUpdater
 			Vector3 v = panelEnemyLisy.transform.localPosition;
 			v.x = -cx * maxId;
 			
-			SpringPanel.Begin(panelEnemyLisy.gameObject,v,15f).onFinished=new SpringPanel.OnFinished(MyDelegateFunc);
+			SpringPanel.Begin(panelEnemyLisy.gameObject,v,15f).onFinished=new SpringPanel.OnFinished(OnGeneralMoveFinished);
 		}else{
-			MyDelegateFunc();
+			OnGeneralMoveFinished();
 		}
 	}
-	public void MyDelegateFunc(){//彈性動畫結束代理
+	public void OnGeneralMoveFinished(){//彈性動畫結束代理
 		IsFinshEnemyAnimation = true;
 		foreach (DungeonNormalItemScript item in enemyList)
 		{
