@@ -291,19 +291,17 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 			Utils.SetActive(pointList.objRewardBox.gameObject, false);
 		}
 
-		UIHintListResponse dialog = response;
 		bool isTips = false;
-		if (pointList.RewardBox != null && pointList.RewardBox.Resource != null && pointList.RewardBox.DungeonMapID == dialog.Award_id)
+		if (pointList.RewardBox != null && pointList.RewardBox.Resource != null && pointList.RewardBox.DungeonMapID == response.Award_id)
 		{
-			var rr = pointList.RewardBox.Resource;
-			DialogManager.instance.SSS(DialogType.SSS, rr);//固定样式显示
+			DialogManager.instance.SSS(DialogType.SSS, pointList.RewardBox.Resource);//固定样式显示
 			Invoke("endTipToConquer", 2.2f);
 			isTips = true;
 		}
 
 		if (!isTips)
 		{
-			__listHit = dialog.UiHintList;
+			__listHit = response.UiHintList;
 			InvokeRepeating("AddViewHitTips", 0.2f, (0.5f + 0.1f));
 		}
 	}
@@ -353,13 +351,13 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 
 			gResponseList = value;
 
-			List<DungeonGeneralResponse> lisp = gResponseList.DungeonGeneralResponseList;
+			List<DungeonGeneralResponse> generalList = gResponseList.DungeonGeneralResponseList;
 
 			//关卡通过喜讯
 			bool isThrough = true;
-			for (int i = 0, j = lisp.Count; i < j; i++)
+			for (int i = 0, j = generalList.Count; i < j; i++)
 			{
-				DungeonGeneralResponse item = lisp[i];
+				DungeonGeneralResponse item = generalList[i];
 
 				if (item.DungeonGeneralModelResponse == null || item.DungeonGeneralModelResponse.IsCurrentDungeonGeneral)
 				{
@@ -370,8 +368,7 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 			isThrough = isThrough && (gResponseList.AwardBoxList == null || gResponseList.AwardBoxList.AwardBoxRensponseList.Count == 0);
 			if (isThrough)
 			{
-				DungeonGeneralListResponse dglr = gResponseList;
-				OnThrough(dglr.DungeonGeneralResponseList[dglr.DungeonGeneralResponseList.Count - 1].DungeonGeneralModelResponse, 0);
+				OnThrough(gResponseList.DungeonGeneralResponseList[gResponseList.DungeonGeneralResponseList.Count - 1].DungeonGeneralModelResponse, 0);
 			}
 			else
 			{

@@ -87,10 +87,10 @@ public class DungeonViewScript : SceneViewer
 	private void setDungeom(DungeonModelResponse dm){
 		GameObject dungeonGo = Utils.getInst (fatherObj, dm.DungeonType == 3 ? dungeonReward : dungeon);
 		dungeonGo.transform.localPosition = new Vector3(dm.Where_x , dm.Where_y, 0f);
-		DungeonInfoScript dungeonList = dungeonGo.GetComponentInChildren<DungeonInfoScript>();
-		dungeonList.DM = dm;
-		dungeonList.Receiver = this.gameObject;
-		this.dungeonList.Add(dungeonList);
+		DungeonInfoScript dungeonInfo = dungeonGo.GetComponentInChildren<DungeonInfoScript>();
+		dungeonInfo.DM = dm;
+		dungeonInfo.Receiver = this.gameObject;
+		this.dungeonList.Add(dungeonInfo);
 	}
 
 
@@ -179,7 +179,6 @@ public class DungeonViewScript : SceneViewer
     }
     protected override void SetViewTips(UIHintListResponse response)
     {
-		UIHintListResponse _data = response ;
 		bool isCompl = false;
         foreach(DungeonInfoScript dungeon in dungeonList)
         {
@@ -210,7 +209,7 @@ public class DungeonViewScript : SceneViewer
         }
 		if(!isCompl)
 		{
-			__listHit = _data.UiHintList;
+			__listHit = response.UiHintList;
 			InvokeRepeating ("AddViewHitTips", 0.2f, 0.6f);
 		}
     }
