@@ -130,32 +130,32 @@ public class ExitViewScript : SceneViewer
 							break;
 						}
 					}
-					int num = item.adviserQianDaoCount - qianDaoCount;
-					List<ExitAdviserTipTextConfigItem> list2 = exitConfig.adviserTipTextConfigs;
+					int daysLeft = item.adviserQianDaoCount - qianDaoCount;
+					List<ExitAdviserTipTextConfigItem> textConfigs = exitConfig.adviserTipTextConfigs;
 					string templete = null;
-					for( int i=0, len=list2.Count; i<len; i++ )
+					for( int i=0, len=textConfigs.Count; i<len; i++ )
 					{
-						if( list2[i].days == num )
+						if( textConfigs[i].days == daysLeft )
 						{
-							templete = list2[i].templete;
+							templete = textConfigs[i].templete;
 							break;
 						}
 					}
 					if( templete == null )
 					{
-						templete = list2[list2.Count - 1].templete;
+						templete = textConfigs[textConfigs.Count - 1].templete;
 					}
 					templete = templete.Replace("&", item.adviserName);
 					if( templete.IndexOf('%') != -1 )
 					{
-						templete = templete.Replace("%", Convert.ToString(num));
+						templete = templete.Replace("%", Convert.ToString(daysLeft));
 					}
 					labelDesc.text = templete;
 					labelAdviserName.text = item.adviserName;
 					
 					Material mat = new Material(Shader.Find("Unlit/Transparent Colored"));
-					Texture2D tt=Utils.LoadTextureAsResource("guide/" + item.adviserImage) as Texture2D;
-					mat.mainTexture=tt;
+					Texture2D adviserTexture=Utils.LoadTextureAsResource("guide/" + item.adviserImage) as Texture2D;
+					mat.mainTexture=adviserTexture;
 					textureAdviser.material = mat;
 				}
 			}
@@ -189,8 +189,8 @@ public class ExitViewScript : SceneViewer
 			int vipLevel = Convert.ToInt32(PlayerManager.instance.GetProperty(Property.vipLvl));
 			for (int i = 0, len = exitAwardVipLvArr.Length; i < len; i++)
 			{
-				int item = int.Parse(exitAwardVipLvArr[i]);
-				if (vipLevel < item)
+				int awardVipLv = int.Parse(exitAwardVipLvArr[i]);
+				if (vipLevel < awardVipLv)
 				{
 					break;
 				}
