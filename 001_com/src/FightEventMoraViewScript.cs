@@ -64,7 +64,7 @@ public class FightEventMoraViewScript : SceneViewer
             maxMoveCount = Utils.GetRand(12, 21);
             vMove = spriteAutoSelection.transform.localPosition;
             isAutoMore = true;
-            Invoke("OnUpdateMoreSelection", destly);
+            Invoke("OnUpdateMoreSelection", selectionDelay);
         }
     }
 
@@ -89,7 +89,7 @@ public class FightEventMoraViewScript : SceneViewer
         }
     }
 
-    float destly = 0.05f;
+    float selectionDelay = 0.05f;
 
 
     Vector3 vMove = Vector3.zero;
@@ -98,10 +98,10 @@ public class FightEventMoraViewScript : SceneViewer
     {
         if (moveCount++ < maxMoveCount)
         {
-            destly += 0.01f;
+            selectionDelay += 0.01f;
             vMove.x = 151 * ((moveCount % 3) - 1);
             spriteAutoSelection.transform.localPosition = vMove;
-            Invoke("OnUpdateMoreSelection", destly);
+            Invoke("OnUpdateMoreSelection", selectionDelay);
         }
         else
         {
@@ -142,23 +142,23 @@ public class FightEventMoraViewScript : SceneViewer
 
     void Mora()
     {
-        tempMoreIndex = moreKeyIndex;
-        switch (tempMoreIndex)
+        playerMoraIndex = moreKeyIndex;
+        switch (playerMoraIndex)
         {
             case 1:
-                tempMoreIndex2 = sussIndex == 0 ? 3 : 2;
+                monsterMoraIndex = sussIndex == 0 ? 3 : 2;
                 break;
             case 2:
-                tempMoreIndex2 = sussIndex == 0 ? 1 : 3;
+                monsterMoraIndex = sussIndex == 0 ? 1 : 3;
                 break;
             case 3:
-                tempMoreIndex2 = sussIndex == 0 ? 2 : 1;
+                monsterMoraIndex = sussIndex == 0 ? 2 : 1;
                 break;
         }
 
         if (sussIndex == 2)
         {
-            tempMoreIndex2 = tempMoreIndex;
+            monsterMoraIndex = playerMoraIndex;
         }
 
         CancelInvoke("ResetMoreStart");
@@ -200,8 +200,8 @@ public class FightEventMoraViewScript : SceneViewer
         }
     }
 
-    int tempMoreIndex = -1;
-    int tempMoreIndex2 = -1;
+    int playerMoraIndex = -1;
+    int monsterMoraIndex = -1;
 
     string[] moreName = new string[] { "10644", "10645", "10646" };
 
@@ -209,8 +209,8 @@ public class FightEventMoraViewScript : SceneViewer
     {
         pMore[0].enabled = pMore[1].enabled = rMore[0].enabled = rMore[1].enabled = false;
 
-        spriteMore[0].spriteName = moreName[tempMoreIndex - 1];
-        spriteMore[1].spriteName = moreName[tempMoreIndex2 - 1];
+        spriteMore[0].spriteName = moreName[playerMoraIndex - 1];
+        spriteMore[1].spriteName = moreName[monsterMoraIndex - 1];
         spriteMoreResult.spriteName = string.Empty + (10647 + sussIndex);
         Utils.SetActive(spriteMoreResult.gameObject, true);
         tSMoreResult.Play(true);
@@ -271,7 +271,7 @@ public class FightEventMoraViewScript : SceneViewer
         Utils.SetActive(labelMoreTime.gameObject, true);
         isAutoMore = false;
         Utils.SetActive(spriteAutoSelection.gameObject, false);
-        destly = 0.05f;
+        selectionDelay = 0.05f;
         moveCount = 0;
         sussIndex = -1;
         OnUpdateMoreTime();
