@@ -12,7 +12,7 @@ public class FightResultOperationScript : SceneViewer
 
 
 
-    private readonly string[] tps = new string[] { "fight/10117", "fight/10117", "fight/10117", "fight/10117", "fight/10117", "fight/10122", "fight/10122", "fight/10122", "fight/10122", "fight/10122", "fight/10119" };
+    private readonly string[] flagTexturePaths = new string[] { "fight/10117", "fight/10117", "fight/10117", "fight/10117", "fight/10117", "fight/10122", "fight/10122", "fight/10122", "fight/10122", "fight/10122", "fight/10119" };
 
     private PlayerFightResponse response;
 
@@ -86,7 +86,7 @@ public class FightResultOperationScript : SceneViewer
             if (this.textureFlag != null)
             {
                 Material m = new Material(Shader.Find("Unlit/Transparent Colored"));
-                m.mainTexture = Utils.LoadTextureAsResource(tps[(int)response.Result_type]);
+                m.mainTexture = Utils.LoadTextureAsResource(flagTexturePaths[response.Result_type]);
                 textureFlag.material = m;
             }
 

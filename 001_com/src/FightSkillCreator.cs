@@ -58,12 +58,12 @@ public class FightSkillCreator : MonoBehaviour {
 			mTranTarget = target.transform;
 			break;
 		case 3:
-			int iiiii = (target.GroupIndex / 3) * 3 + 1;
-			mTranTarget = target.isEnemy ? mTransEnemy[iiiii] : mTransMe[iiiii];
+			int rowMiddleIndex = (target.GroupIndex / 3) * 3 + 1;
+			mTranTarget = target.isEnemy ? mTransEnemy[rowMiddleIndex] : mTransMe[rowMiddleIndex];
 			break;
 		case 4:
-			int iiiii2 = (target.GroupIndex % 3);
-			mTranTarget = target.isEnemy ? mTransEnemy[iiiii2] : mTransMe[iiiii2];
+			int columnFirstIndex = (target.GroupIndex % 3);
+			mTranTarget = target.isEnemy ? mTransEnemy[columnFirstIndex] : mTransMe[columnFirstIndex];
 			break;
 		}
 

@@ -94,11 +94,11 @@ public class FirstVipViewScript2 : SceneViewer
         }
     }
 
-    private void switchPage(int pageIndex, bool p)
+    private void switchPage(int pageIndex, bool animate)
     {
         currentVipIndex = pageIndex;
 
-        if (!p)
+        if (!animate)
         {
             Vector4 vector = panel.clipRange;
             // 移动panel
