@@ -234,7 +234,7 @@ public class FightScene : MonoBehaviour {
 					fss[a].moveEndPosition = mTrans[b];
 					fss[a].moveStartPosition = moveStartTrans[b];
 				}
-				FightFriendDataResponse sData = (FightFriendDataResponse)map[b];
+				FightFriendDataResponse sData = map[b];
 				fss[a].IsLeader = sData.Role_instance_id == response.Leader_id;
 				short sId = sData.Category;
 				short imageId = sData.Image;
@@ -253,7 +253,7 @@ public class FightScene : MonoBehaviour {
 				fss[a].FightQueue = this;
 				fss[a].GroupIndex = b;
 				fss[a].isEnemy = isEnemy;
-				FightFriendDataResponse sData = (FightFriendDataResponse)map[b];
+				FightFriendDataResponse sData = map[b];
 				fss[a].Information = sData;
 				a++;
 			}
