@@ -410,7 +410,7 @@ public class FightGeneralItem : MonoBehaviour
 		{
 			GuideManager.instance.setFunctionState(60022201, 3, 1.5f, true);
 			SceneManager.Instance.AddTips("军令不足，无法进入战斗");
-			DungeonMapViewScript dmv = SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(60220);
+			DungeonMapViewScript dmv = SceneManager.Instance.getSceneViewer<DungeonMapViewScript>(UIDefinition.DUNGEON_MAP);
 			if (dmv)
 			{
 				SceneManager.Instance.createHighLight(dmv.SceneId, dmv.buttonJunLing.transform, 1, 0, 3f, 1f);

@@ -129,7 +129,7 @@ public class FightRequesGeneralHelpScript : MonoBehaviour {
 		if(GameCache.saveDugeon != null){
 			GameCache.saveDugeon.Borrow_general_id = boorowGenerals[selectioGeneralIndex].General_id;
 			RequestWrapper wrapper = new RequestWrapper();
-			wrapper.requestType = 42;
+			wrapper.requestType = com.think.data.protocol.ProtocolManager.REQ_BOSS_DUNGEON;
 			wrapper.request = GameCache.saveDugeon;
 			QueueCache.instance.sendRequest(wrapper);
 			GameCache.saveDugeon = null;

@@ -16,7 +16,7 @@ public class FriendChatItem : MonoBehaviour
             response = value;
             labelChat.text = response.Content;
             labelChatTime.text = Utils.GetDataByLong(response.ChatTime);
-            if (response.ChatType == 7)
+            if (response.ChatType == ChatManager.FRIEND_APPLY)
             {
                 Utils.SetActive(objButtons, true);
             }
@@ -35,13 +35,13 @@ public class FriendChatItem : MonoBehaviour
         }
 
         Utils.SetActive(objButtons, false);
-        response.ChatType = (byte)6;
+        response.ChatType = ChatManager.FRIEND;
         System.Collections.Generic.List<ChatResponse> lists = ChatManager.instance.getItemByUserId(response.User_id);
         foreach (ChatResponse cr in lists)
         {
             if (cr.ChatTime == response.ChatTime)
             {
-                cr.ChatType = (byte)6;
+                cr.ChatType = ChatManager.FRIEND;
                 break;
             }
         }
