@@ -23,12 +23,12 @@ public class KingWarFightLogViewScript : SceneViewer
             if (response != null && response.Count > 0)
             {
                 Object logInfo = PrefabComponentManager.instance.GetPrefabComponent(Param.KINGWAR_PLAYER_FIGHTLOG);
-                foreach (KingsFightLogResponse response2 in response)
+                foreach (KingsFightLogResponse logResponse in response)
                 {
                     KingItemFightLogScript script = Utils.getInst(grid.gameObject, logInfo).GetComponent<KingItemFightLogScript>();
                     if (script)
                     {
-                        script.Response = response2;
+                        script.Response = logResponse;
                     }
                     listInfos.Add(script);
                 }

@@ -18,7 +18,7 @@ public class KingWarInfoViewScript : SceneViewer
     private string str_no_sign_up_tip = "亲~~你没有报名哦，下次记得来哟~";
     private string str_no_Bet_tip = "亲~~你没有下注哦~";
     private string str_no_Bodytip = "亲~~还没人下注你哦~";
-    private string IsHasKingSingUpRewardTips = null;
+    private string kingSignUpRewardTips = null;
     List<MonoBehaviour> listInfos = null;
     protected override void _OnAwake()
     {
@@ -58,7 +58,7 @@ public class KingWarInfoViewScript : SceneViewer
                 case 2:
                     if (value.__isset.content)
                     {
-                        IsHasKingSingUpRewardTips = value.Content;
+                        kingSignUpRewardTips = value.Content;
                     }
                     break;
                 //战场日志
@@ -89,9 +89,9 @@ public class KingWarInfoViewScript : SceneViewer
                 {
                     //报名信息
                     case 2:
-                        if (IsHasKingSingUpRewardTips != null)
+                        if (kingSignUpRewardTips != null)
                         {
-                            labelKingSignUpReward.text = IsHasKingSingUpRewardTips;
+                            labelKingSignUpReward.text = kingSignUpRewardTips;
                             AddKingSignUpTipsMove();
                         }
                         else
@@ -217,13 +217,13 @@ public class KingWarInfoViewScript : SceneViewer
             switch (keyEvent)
             {
                 case 2:
-                    if (IsHasKingSingUpRewardTips == null)
+                    if (kingSignUpRewardTips == null)
                     {
                         RequestFactory.SendKingsFightRequest(2, 0, 0, 0);
                     }
                     else
                     {
-                        labelKingSignUpReward.text = IsHasKingSingUpRewardTips;
+                        labelKingSignUpReward.text = kingSignUpRewardTips;
                         Utils.SetActive(labelKingSignUpReward.gameObject,true);
                     }
                     break;

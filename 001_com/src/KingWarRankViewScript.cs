@@ -7,7 +7,7 @@ public class KingWarRankViewScript : SceneViewer
     public UILabel labelTitle;
     public UILabel labelRank;
     public UILabel labelTip;
-    KingWarRankListScript kR;
+    KingWarRankListScript rankList;
     KingsFightResponse response;
     public KingsFightResponse Response
     {
@@ -15,26 +15,26 @@ public class KingWarRankViewScript : SceneViewer
         {
             response = value;
             int listId = -1;
-            if (kR == null)
+            if (rankList == null)
             {
                 listId = Param.KINGWAR_RANK_ITEM_16 + response.Fight_propress - 3;
             }
-            else if (kR.Fight_propress == response.Fight_propress)
+            else if (rankList.Fight_propress == response.Fight_propress)
             {
-                kR.FightTableList = response.KingsFightList;
+                rankList.FightTableList = response.KingsFightList;
             }
-            else if (kR.Fight_propress != response.Fight_propress)
+            else if (rankList.Fight_propress != response.Fight_propress)
             {
-                DestroyImmediate(kR.gameObject);
-                kR = null;
+                DestroyImmediate(rankList.gameObject);
+                rankList = null;
                 listId = Param.KINGWAR_RANK_ITEM_16 + response.Fight_propress - 3;
             }
             labelTitle.text = response.Title;
             if (listId != -1)
             {
-                kR = Utils.getInst(gameObject, PrefabComponentManager.instance.GetPrefabComponent(listId)).GetComponent<KingWarRankListScript>();
-                kR.FightTableList = response.KingsFightList;
-                kR.Fight_propress = response.Fight_propress;
+                rankList = Utils.getInst(gameObject, PrefabComponentManager.instance.GetPrefabComponent(listId)).GetComponent<KingWarRankListScript>();
+                rankList.FightTableList = response.KingsFightList;
+                rankList.Fight_propress = response.Fight_propress;
             }
             if (response.State != 2)
             {
@@ -60,12 +60,12 @@ public class KingWarRankViewScript : SceneViewer
         }
         else if (keyEvent == 6)//地天切换
         {
-            onerationKeyEvent = (onerationKeyEvent + 1) % 2;
-            labelRank.text = onerationKeyEvent == 0 ?"查看地榜":"查看天榜";
+            rankBoardIndex = (rankBoardIndex + 1) % 2;
+            labelRank.text = rankBoardIndex == 0 ?"查看地榜":"查看天榜";
             //10地 11天
-            RequestFactory.SendKingsFightRequest((byte)(10 + onerationKeyEvent), 0, 0, 0);
+            RequestFactory.SendKingsFightRequest((byte)(10 + rankBoardIndex), 0, 0, 0);
         }
     }
     //天地默认点击地榜
-    private int onerationKeyEvent = 0;
+    private int rankBoardIndex = 0;
 }
