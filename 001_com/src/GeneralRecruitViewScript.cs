@@ -88,7 +88,7 @@ public class GeneralRecruitViewScript : SceneViewer,PlayerPropertyUpdater {
 	public UILabel labelViewTip;
 	/*交替显示的两条提示文本*/
 	private string viewTips1;
-	private bool tipCount = false;
+	private bool showSecondTip = false;
 	
 	private GeneralRecruitItemScript activiteGeneral;
 	
@@ -180,7 +180,7 @@ public class GeneralRecruitViewScript : SceneViewer,PlayerPropertyUpdater {
 	}
 
 
-	private void OnActivate (bool index)
+	private void OnActivate (bool isChecked)
 	{
 		if(mCheckYuShi.isChecked){
 			RefrashUseType =1;
@@ -293,9 +293,9 @@ private void GeneralOperation (int keyEvent)
 		shuffleCount = 0;
 		viewLock = true;
 		
-		Vector3 para = generalList[2].gameObject.transform.localPosition;
-		para.z = 0f;
-		generalList[2].gameObject.transform.localPosition = para;
+		Vector3 point = generalList[2].gameObject.transform.localPosition;
+		point.z = 0f;
+		generalList[2].gameObject.transform.localPosition = point;
 		if(AutoSelectioGeneral)
 			CurrentGeneralIndex = Utils.GetRand(0,generalList.Count-1);
 		generalList[2].FunctionId = 60017214;
@@ -367,15 +367,15 @@ public PlayerRecruitGeneralResponse Response {
 					}
 				}
 				if(currGeneralIndex!= CurrentGeneralIndex){
-					GameObject obj0 = generalList[currGeneralIndex].gameObject;
-					GameObject obj1 = generalList[CurrentGeneralIndex].gameObject;
-					Vector3 savePoint0 = obj0.transform.localPosition;
-					Vector3 savePoint1 = obj1.transform.localPosition;
-					obj0.transform.localPosition = savePoint1;
-					obj1.transform.localPosition = savePoint0;
+					GameObject aimObj = generalList[currGeneralIndex].gameObject;
+					GameObject currentObj = generalList[CurrentGeneralIndex].gameObject;
+					Vector3 aimPoint = aimObj.transform.localPosition;
+					Vector3 currentPoint = currentObj.transform.localPosition;
+					aimObj.transform.localPosition = currentPoint;
+					currentObj.transform.localPosition = aimPoint;
 					
-					generalList[currGeneralIndex] = obj1.GetComponent<GeneralRecruitItemScript>();
-					generalList[CurrentGeneralIndex] = obj0.GetComponent<GeneralRecruitItemScript>();
+					generalList[currGeneralIndex] = currentObj.GetComponent<GeneralRecruitItemScript>();
+					generalList[CurrentGeneralIndex] = aimObj.GetComponent<GeneralRecruitItemScript>();
 				}
 				viewLock = false;
 				//进行特效显示
@@ -565,8 +565,8 @@ public PlayerRecruitGeneralResponse Response {
 	/// Sets the view tips.
 	/// </summary>
 	private void SetViewTips(){
-		labelViewTip.text = tipCount ? viewTips1 : viewTips;
-		tipCount = !tipCount;
+		labelViewTip.text = showSecondTip ? viewTips1 : viewTips;
+		showSecondTip = !showSecondTip;
 	}
 	
 
@@ -731,9 +731,9 @@ public PlayerRecruitGeneralResponse Response {
 	/// <param name="data">Data.</param>
 	private int GetRand(int data , int maxDate){
 		
-		int generalType = Utils.GetRand(0,maxDate);
-		if(generalType != data){
-			return generalType;
+		int index = Utils.GetRand(0,maxDate);
+		if(index != data){
+			return index;
 		}else{
 			return GetRand(data,maxDate);
 		}
