@@ -127,10 +127,10 @@ public class GeneralDetail : MonoBehaviour
         // 查看武将属性
         GeneralResponse general = IsSelf ? GeneralManager.instance.GetGeneralById( response.General_id) : response;
 
-        GeneralAttributeViewScript ba = SceneManager.Instance.loadScene<GeneralAttributeViewScript>(60038);
-        if (ba)
+        GeneralAttributeViewScript attributeView = SceneManager.Instance.loadScene<GeneralAttributeViewScript>(60038);
+        if (attributeView)
         {
-            ba.Response = general;
+            attributeView.Response = general;
         }
 	}
 }

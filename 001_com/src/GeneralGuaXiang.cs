@@ -79,10 +79,10 @@ public class GeneralGuaXiang : MonoBehaviour
     void OnGeneralAttribute()
     {
         // 查看武将属性
-        GeneralAttributeViewScript ba = SceneManager.Instance.loadScene<GeneralAttributeViewScript>(60038);
-        if (ba)
+        GeneralAttributeViewScript attributeView = SceneManager.Instance.loadScene<GeneralAttributeViewScript>(60038);
+        if (attributeView)
         {
-            ba.Response = response.General;
+            attributeView.Response = response.General;
         }
 	}
 }

@@ -61,14 +61,14 @@ public class KnowledgeItemScript : MonoBehaviour
 
     void addLevelUpEffect()
     {      
-        GameObject trans = Instantiate(labelLevelUp.gameObject) as GameObject;
+        GameObject effect = Instantiate(labelLevelUp.gameObject) as GameObject;
 
-        trans.transform.parent = labelLevelUp.transform.parent;
+        effect.transform.parent = labelLevelUp.transform.parent;
 
-        trans.transform.localScale = new Vector3(21f, 21f, 1f);
-        Utils.SetActive(trans, true);
+        effect.transform.localScale = new Vector3(21f, 21f, 1f);
+        Utils.SetActive(effect, true);
 
-        var position = trans.AddComponent<TweenPosition>();
+        var position = effect.AddComponent<TweenPosition>();
         position.from = new Vector3(0, 0, -0.5f);
         position.to = new Vector3(0, 20f, -0.5f);
         position.duration = 0.3f;
