@@ -16,8 +16,7 @@ public class IconMask : MonoBehaviour {
 	{
 		set
 		{
-			Transform	trans = value;
-			vData[0] = trans.localPosition;
+			vData[0] = value.localPosition;
 			sData[1].x = sData[2].x = sceneW;
 			vData[1].y = vData[0].y + sData[0].y / 2;
 
