@@ -140,14 +140,14 @@ public class Pve3FightGeneralItem : DraggableItem, IDroppable
                 RequestFactory.sendBloodyBattleRequest(
                     (short)BloodyBattleOp.BloodyBattleOp_EmbattleFighter,
                     response.InstanceId,
-                    (byte)cell.index);
+                    cell.index);
             } else {
                 Pve3FightGeneralItem general = col.GetComponent<Pve3FightGeneralItem>();
                 if (general != null) {
                     RequestFactory.sendBloodyBattleRequest(
                         (short)BloodyBattleOp.BloodyBattleOp_EmbattleFighter,
                         response.InstanceId,
-                        (byte)general.Cell.index);
+                        general.Cell.index);
                 } else {
                     Back();
                 }
@@ -163,7 +163,7 @@ public class Pve3FightGeneralItem : DraggableItem, IDroppable
             RequestFactory.sendBloodyBattleRequest(
                 (short)BloodyBattleOp.BloodyBattleOp_EmbattleFighter,
                 item.Response.General_instance_id,
-                (byte)Cell.index);
+                Cell.index);
         }
     }
 

@@ -297,7 +297,7 @@ public abstract class SceneViewer : MonoBehaviour
 									viewer = gameObject.GetComponent<ComponentViewer>();
 								}
 							}else{
-								gameObject = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path) as UnityEngine.Object);
+								gameObject = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path));
 								SceneManager.Instance.CachedComponents.Add(ComponentIds[i], gameObject);
 								viewer = gameObject.GetComponent<ComponentViewer>();
 							}
@@ -308,7 +308,7 @@ public abstract class SceneViewer : MonoBehaviour
 								viewer.IsKeep = true;
 							}
 						}else{
-							GameObject obj = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path) as UnityEngine.Object);
+							GameObject obj = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path));
 							viewer = obj.GetComponent<ComponentViewer>();
 						}
 

@@ -19,7 +19,7 @@ public class ServerItemInfoScript : MonoBehaviour {
         labelServerName.text = response.Server_name;
         BoxCollider boxCollider = NGUITools.AddWidgetCollider(labelServerName.gameObject);
         boxCollider.enabled = false;
-        labelServerState.text = serverStater[(int)response.State];
+        labelServerState.text = serverStater[response.State];
         labelServerState.color = Color_.GetServerState(response.State);
 		Utils.SetActive(spriteTuiJian.gameObject,response.IsNewServer);
     }
