@@ -749,8 +749,7 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
     {
         if (sceneIds.Contains(id))
         {
-            int iem = sceneIds.Count - 1;
-            for (int q = iem; q >= 0; q--)
+            for (int q = sceneIds.Count - 1; q >= 0; q--)
             {
                 if (id == sceneIds[q])
                 {

@@ -28,9 +28,8 @@ public class ServerListInfoScript : MonoBehaviour {
     void Init() {
         if (Utils.IsActive(gameObject)) {
 
-            float ty = labelCurrentServer.gameObject.transform.localPosition.y;
+            float y = labelCurrentServer.gameObject.transform.localPosition.y;
            
-            float y = ty;
             if (response.HasLoginServerResponseList.Count > 0) {
                 NGUITools.SetActive (labelCurrentServer.gameObject, true);
                 y -= (labelH+value);
