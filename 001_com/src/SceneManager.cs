@@ -1198,9 +1198,9 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
         }
         else if (hightLightType == 2)
         {
-            GameObject go2 = Utils.getInst(t.gameObject, PrefabComponentManager.instance.GetPrefabComponent(7003));
-            go2.transform.localScale *= scale;
-            tmpLight = go2.GetComponent<GuideHightLightCircle>();
+            GameObject go = Utils.getInst(t.gameObject, PrefabComponentManager.instance.GetPrefabComponent(7003));
+            go.transform.localScale *= scale;
+            tmpLight = go.GetComponent<GuideHightLightCircle>();
             if (duration > 0)
             {
                 tmpLight.close(duration, hightLightId, gameObject);
@@ -1209,9 +1209,9 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
         }
         else if (hightLightType == 3)
         {
-            GameObject go2 = Utils.getInst(t.gameObject, PrefabComponentManager.instance.GetPrefabComponent(7117));
-            go2.transform.localScale *= scale * 0.6f;
-            tmpLight = go2.GetComponent<GuideHightLightCircle>();
+            GameObject go = Utils.getInst(t.gameObject, PrefabComponentManager.instance.GetPrefabComponent(7117));
+            go.transform.localScale *= scale * 0.6f;
+            tmpLight = go.GetComponent<GuideHightLightCircle>();
             if (duration > 0)
             {
                 tmpLight.close(duration, hightLightId, gameObject);

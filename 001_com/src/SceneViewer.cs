@@ -69,8 +69,8 @@ public abstract class SceneViewer : MonoBehaviour
 	{
 		Logger.Info("SceneView:::::::Awake:::"+gameObject+" / " + Time.time);
 		_OnAwake();
-		ResolutionAdapter scale = GetComponent<ResolutionAdapter>();
-		if (scale == null)
+		ResolutionAdapter adapter = GetComponent<ResolutionAdapter>();
+		if (adapter == null)
 		{
 			gameObject.AddComponent<ResolutionAdapter>();
 		}
@@ -409,9 +409,9 @@ public abstract class SceneViewer : MonoBehaviour
 			}else
 			{
 				CameraMaskControl.SetFocus(null);
-				foreach(UICamera go in cameras)
+				foreach(UICamera cam in cameras)
 				{
-					go.eventReceiverMask.value = (int)(Math.Pow(2, go.gameObject.layer));	
+					cam.eventReceiverMask.value = (int)(Math.Pow(2, cam.gameObject.layer));	
 				}
 			}
 		}
@@ -614,8 +614,8 @@ public abstract class SceneViewer : MonoBehaviour
 		if (__listHit==null){
 			this.__listHit=response.UiHintList;
 		}else{
-			foreach(com.think.messages.UIHintResponse mean in response.UiHintList){
-				__listHit.Add(mean);
+			foreach(com.think.messages.UIHintResponse hint in response.UiHintList){
+				__listHit.Add(hint);
 			}
 		}
 		AddViewHitTips();
