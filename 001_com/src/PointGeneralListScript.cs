@@ -23,7 +23,7 @@ public class PointGeneralListScript : MonoBehaviour
     public UISprite spritePlayerIcon;
 
     private bool isGeneralLock;
-    private float updateData;
+    private float sliderStep;
     private int count;
 
     public bool HasInit { get; set; }
@@ -39,7 +39,7 @@ public class PointGeneralListScript : MonoBehaviour
             }
             else
             {
-                updateData = (value - this.sliderFightSchedule.sliderValue) / maxCount;
+                sliderStep = (value - this.sliderFightSchedule.sliderValue) / maxCount;
                 InvokeRepeating("UpdateGeneralData", 0, 0.01f);
             }
         }
@@ -58,7 +58,7 @@ public class PointGeneralListScript : MonoBehaviour
     }
     private void UpdateGeneralData()
     {
-        sliderFightSchedule.sliderValue += updateData;
+        sliderFightSchedule.sliderValue += sliderStep;
         this.objFightSchedule.transform.localPosition = new Vector3(this.sliderFightSchedule.sliderValue * 1150, 0, 0);
         if (count++ >= maxCount)
         {

@@ -253,7 +253,7 @@ public class PointListScript: MonoBehaviour
 	
 	internal void UpdateMapDungeonMode( DungeonModelResponse resp )
 	{
-		bool bx = false;
+		bool hasFirePoint = false;
 		foreach( PointItemScript pis in pointLists )
 		{
 			if( pis.Response.DungeonMapID == resp.DungeonMapID )
@@ -269,7 +269,7 @@ public class PointListScript: MonoBehaviour
 			{		
 				objFire.transform.parent = pis.transform;
 				objFire.transform.localPosition = Vector3.zero;
-				bx = true;
+				hasFirePoint = true;
 			}
 		}
 		if( RewardBox != null && RewardBox.DungeonMapID == resp.DungeonMapID)
@@ -281,7 +281,7 @@ public class PointListScript: MonoBehaviour
 			}
 		}
 
-		if( !bx )
+		if( !hasFirePoint )
 		{
 			Utils.SetActive( objFire, false );
 		}

@@ -12,11 +12,11 @@ public class PointRewardScript : MonoBehaviour
 		set
 		{
 			var response = value;
-			UnityEngine.Object go = Resources.Load("pve/prefab/DungeonReward");
+			UnityEngine.Object prefab = Resources.Load("pve/prefab/DungeonReward");
             foreach (ResourceResponse rrp in response.ListResponse)
             {
-                GameObject gogo = Utils.getInst(grid.gameObject, go);
-                DungeonReward dr = gogo.GetComponent<DungeonReward>();
+                GameObject rewardObj = Utils.getInst(grid.gameObject, prefab);
+                DungeonReward dr = rewardObj.GetComponent<DungeonReward>();
                 dr.Response = rrp;
             }
 			
