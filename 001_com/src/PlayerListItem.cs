@@ -30,8 +30,8 @@ public class PlayerListItem : MonoBehaviour
 	{
 		Material background = new Material(Shader.Find("Unlit/Transparent Colored")); 
 		
-		Texture2D text = Utils.LoadTextureAsResource("Login/Player-" + response.Icon) as Texture2D;
-		background.mainTexture = text;
+		Texture2D texture = Utils.LoadTextureAsResource("Login/Player-" + response.Icon) as Texture2D;
+		background.mainTexture = texture;
 		textureLook.material = background;
 		labelName.text = response.UserName;
 		labelLevel.text = "LV" + response.Level;

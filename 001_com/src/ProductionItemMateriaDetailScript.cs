@@ -23,11 +23,11 @@ public class ProductionItemMateriaDetailScript : SceneViewer
 	{
 		spriteIcon.spriteName = System.Convert.ToString(response.Icon);
 		labelAttributes[0].text = response.Name;
-		string[] tablePriceArray = response.Description.Split(new char[] { '#' });
-		labelAttributes[1].text = tablePriceArray[0];
-		if (tablePriceArray.Length > 1)
+		string[] descriptionParts = response.Description.Split(new char[] { '#' });
+		labelAttributes[1].text = descriptionParts[0];
+		if (descriptionParts.Length > 1)
 		{
-			labelAttributes[2].text = tablePriceArray[1];
+			labelAttributes[2].text = descriptionParts[1];
 		}
 	}
 

@@ -195,10 +195,10 @@ public class ProductionViewScript : SceneViewer, com.think.data.cache.package.IP
 
 	public void UpdateCostTip()
 	{
-		int m_num = (int)com.think.data.cache.player.PlayerManager.instance.GetProperty(com.think.data.cache.player.Property.wash_free_num);
-		if (m_num > 0)
+		int freeWashNum = (int)com.think.data.cache.player.PlayerManager.instance.GetProperty(com.think.data.cache.player.Property.wash_free_num);
+		if (freeWashNum > 0)
 		{
-			labelCostTip.text = "亲，今日你还剩" + m_num + "次免费洗炼";
+			labelCostTip.text = "亲，今日你还剩" + freeWashNum + "次免费洗炼";
 		}
 		else if (string.Compare(labelCostTip.text, "本次洗练花费1个洗练石") != 0)
 		{

@@ -67,13 +67,13 @@ public class PropleTeamListScript : MonoBehaviour
             }
             else 
             {
-                PropleListInfoScript tempProple = null;
+                PropleListInfoScript emptySlot = null;
                 bool isExist = false;
                 foreach (PropleListInfoScript item in listInfo)
                 {
-                    if (item.Response == null && tempProple == null)
+                    if (item.Response == null && emptySlot == null)
                     {
-                        tempProple = item;
+                        emptySlot = item;
                     }
                     if (item.Response != null && item.Response.User_id == value.User_id)
                     {
@@ -82,10 +82,10 @@ public class PropleTeamListScript : MonoBehaviour
                         break;
                     }
                 }
-                if (isExist == false && tempProple != null)
+                if (isExist == false && emptySlot != null)
                 {
-                    tempProple.MParnt_Prople = this;
-                    tempProple.SetPropleListInfo(value, user_id, Is_Activity, response.Dungeon_instance_id, response.Dungeon_id);
+                    emptySlot.MParnt_Prople = this;
+                    emptySlot.SetPropleListInfo(value, user_id, Is_Activity, response.Dungeon_instance_id, response.Dungeon_id);
                 }
 
                 int iCount = 0;

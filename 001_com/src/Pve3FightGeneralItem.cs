@@ -63,8 +63,8 @@ public class Pve3FightGeneralItem : DraggableItem, IDroppable
     {
         PrefabComponentManager.ComponentConfigItem cfg = PrefabComponentManager.instance.GetPrefabComponentConfig(40304);
         GameObject go = Utils.getInst(gameObject, Resources.Load(cfg.Path));
-        Pve3Hp comp = go.GetComponent<Pve3Hp>();
-        comp.startHpAnim(hp, Cell.Group.IsEnemy, gameObject, "EndHpAnim");
+        Pve3Hp hpAnim = go.GetComponent<Pve3Hp>();
+        hpAnim.startHpAnim(hp, Cell.Group.IsEnemy, gameObject, "EndHpAnim");
     }
 
     private void EndHpAnim()

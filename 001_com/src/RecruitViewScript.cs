@@ -75,13 +75,13 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
                     rl.viewer = this;
                     rl.Generals = item;
 
-                    UICheckbox[] comps = go.GetComponentsInChildren<UICheckbox>();
-                    foreach (UICheckbox item1 in comps)
+                    UICheckbox[] checkboxes = go.GetComponentsInChildren<UICheckbox>();
+                    foreach (UICheckbox checkbox in checkboxes)
                     {
-                        item1.radioButtonRoot = this.transform;
+                        checkbox.radioButtonRoot = this.transform;
                     }
 
-                    oL.Add(go);
+                    recruitListObjs.Add(go);
                 }//end forearch
 
                 this.Invoke("XX", 0f);
@@ -107,11 +107,11 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
         mRecruitItemDic[id].IsHasRecruit = true;
     }
 
-    List<GameObject> oL = new List<GameObject>();
+    List<GameObject> recruitListObjs = new List<GameObject>();
 
     private void XX()
     {
-        foreach (GameObject item in oL)
+        foreach (GameObject item in recruitListObjs)
         {
             BoxCollider box = NGUITools.AddWidgetCollider(item);
             Vector3 boxCenter = box.center;
@@ -166,7 +166,7 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
         }
 
         deleteGameObj.Clear();
-        oL.Clear();
+        recruitListObjs.Clear();
         mRecruitItemDic.Clear();
 
         type = Convert.ToByte(index + 1);

@@ -63,9 +63,9 @@ public class ServerListInfoScript : MonoBehaviour {
         GameObject go = Utils.getInst (gameObject, prefabServerListItem); 
         go.transform.localPosition = new Vector3 (x, y, go.transform.localPosition.z);
         
-        ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
-        noticeItem.mParnt = GetComponentInParent<ServerViewScript>();
-        noticeItem.Response = response;
+        ServerItemInfoScript serverItem = go.GetComponent<ServerItemInfoScript>();
+        serverItem.mParnt = GetComponentInParent<ServerViewScript>();
+        serverItem.Response = response;
         
     }
 }
