@@ -69,8 +69,8 @@ public abstract class SceneViewer : MonoBehaviour
 	{
 		Logger.Info("SceneView:::::::Awake:::"+gameObject+" / " + Time.time);
 		_OnAwake();
-		ResolutionAdapter scale = GetComponent<ResolutionAdapter>();
-		if (scale == null)
+		ResolutionAdapter adapter = GetComponent<ResolutionAdapter>();
+		if (adapter == null)
 		{
 			gameObject.AddComponent<ResolutionAdapter>();
 		}
@@ -297,7 +297,7 @@ public abstract class SceneViewer : MonoBehaviour
 									viewer = gameObject.GetComponent<ComponentViewer>();
 								}
 							}else{
-								gameObject = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path) as UnityEngine.Object);
+								gameObject = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path));
 								SceneManager.Instance.CachedComponents.Add(ComponentIds[i], gameObject);
 								viewer = gameObject.GetComponent<ComponentViewer>();
 							}
@@ -308,7 +308,7 @@ public abstract class SceneViewer : MonoBehaviour
 								viewer.IsKeep = true;
 							}
 						}else{
-							GameObject obj = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path) as UnityEngine.Object);
+							GameObject obj = Utils.getInst(ComponentParents[i].gameObject, Resources.Load(item.Path));
 							viewer = obj.GetComponent<ComponentViewer>();
 						}
 
@@ -409,9 +409,9 @@ public abstract class SceneViewer : MonoBehaviour
 			}else
 			{
 				CameraMaskControl.SetFocus(null);
-				foreach(UICamera go in cameras)
+				foreach(UICamera cam in cameras)
 				{
-					go.eventReceiverMask.value = (int)(Math.Pow(2, go.gameObject.layer));	
+					cam.eventReceiverMask.value = (int)(Math.Pow(2, cam.gameObject.layer));	
 				}
 			}
 		}
@@ -614,8 +614,8 @@ public abstract class SceneViewer : MonoBehaviour
 		if (__listHit==null){
 			this.__listHit=response.UiHintList;
 		}else{
-			foreach(com.think.messages.UIHintResponse mean in response.UiHintList){
-				__listHit.Add(mean);
+			foreach(com.think.messages.UIHintResponse hint in response.UiHintList){
+				__listHit.Add(hint);
 			}
 		}
 		AddViewHitTips();

@@ -28,9 +28,8 @@ public class ServerListInfoScript : MonoBehaviour {
     void Init() {
         if (Utils.IsActive(gameObject)) {
 
-            float ty = labelCurrentServer.gameObject.transform.localPosition.y;
+            float y = labelCurrentServer.gameObject.transform.localPosition.y;
            
-            float y = ty;
             if (response.HasLoginServerResponseList.Count > 0) {
                 NGUITools.SetActive (labelCurrentServer.gameObject, true);
                 y -= (labelH+value);
@@ -64,9 +63,9 @@ public class ServerListInfoScript : MonoBehaviour {
         GameObject go = Utils.getInst (gameObject, prefabServerListItem); 
         go.transform.localPosition = new Vector3 (x, y, go.transform.localPosition.z);
         
-        ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
-        noticeItem.mParnt = GetComponentInParent<ServerViewScript>();
-        noticeItem.Response = response;
+        ServerItemInfoScript serverItem = go.GetComponent<ServerItemInfoScript>();
+        serverItem.mParnt = GetComponentInParent<ServerViewScript>();
+        serverItem.Response = response;
         
     }
 }
