@@ -156,7 +156,7 @@ public class UniqueSkillPoint : MonoBehaviour
         }
 
         PrefabComponentManager.ComponentConfigItem config = PrefabComponentManager.instance.GetPrefabComponentConfig(id);
-        this.particleRoot = Utils.getInst(this.gameObject, Resources.Load(config.Path)) as GameObject;
+        this.particleRoot = Utils.getInst(this.gameObject, Resources.Load(config.Path));
     }
 
     void destroyParticle()

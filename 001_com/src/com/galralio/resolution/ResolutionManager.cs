@@ -79,7 +79,7 @@ namespace com.galralio.resolution
 			
 			float  fullHeight= (float)height / width;
 			
-			float 可视宽度 = (float)可视高度/1280;
+			float 可视宽度 = 可视高度/1280;
 			
 			//基于宽度放大比
 			float 基于宽度的放大比 = 游戏长宽比/实际长宽比;
