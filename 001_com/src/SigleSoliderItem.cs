@@ -60,18 +60,18 @@ public class SigleSoliderItem : MonoBehaviour {
     }
 
     public void changeImage() {
-        int op = 0;
+        int imageId = 0;
         char[] array = ImageName.ToCharArray();
         int first = Convert.ToInt32(string.Empty + array[0]);
-        op+=first*10000;
+        imageId+=first*10000;
         int second = Convert.ToInt32(string.Empty+array[4]);
-        op+=second;
+        imageId+=second;
         int third = Convert.ToInt32(string.Empty+array[2]);
 
         int len = renders.Length;
 
         String path = "Prefabs/component/fight/Fbx/";
-        String textureName = op+"_BODY";
+        String textureName = imageId+"_BODY";
         if (third > 0) textureName = textureName + "_0" + (third + 1);
         path += textureName;
         Texture texture = SoliderManager.instance.loadSoliderTexture(path);

@@ -39,7 +39,7 @@ public class SoliderGroup : MonoBehaviour
     public float dodgeXOffset = 2f;
     public float dodgeYOffset = 2f;
     public int dodgeBackFrameMax = 10;
-    private string[] sns = new string[]{"10049","10050","10052","10048"};
+    private string[] damageTypeSpriteNames = new string[]{"10049","10050","10052","10048"};
     public float disableHpTime = 3f;
     private bool isInScene;
     private FightFriendDataResponse information;
@@ -428,7 +428,7 @@ public class SoliderGroup : MonoBehaviour
     {
         if (attackEffect > 0)
         {
-            sHead.spriteDamageType.spriteName = sns[attackEffect - 1];
+            sHead.spriteDamageType.spriteName = damageTypeSpriteNames[attackEffect - 1];
             Utils.SetActive(sHead.spriteDamageType.gameObject,true);
         }
     }
@@ -583,7 +583,7 @@ public class SoliderGroup : MonoBehaviour
         else
         {
             List<SigleSoliderItem> list = new List<SigleSoliderItem>();
-            List<SigleSoliderItem> list1 = new List<SigleSoliderItem>();
+            List<SigleSoliderItem> inactiveSoliders = new List<SigleSoliderItem>();
             foreach (SigleSoliderItem i in soliders)
             {
                 if (Utils.IsActive(i.gameObject))
@@ -592,7 +592,7 @@ public class SoliderGroup : MonoBehaviour
                 }
                 else
                 {
-                    list1.Add(i);
+                    inactiveSoliders.Add(i);
                 }
             }
             int addNum = (int)(soldierNum - list.Count);
@@ -600,13 +600,13 @@ public class SoliderGroup : MonoBehaviour
             {
                 for (int k = 0; k < addNum; k++)
                 {
-                    int rand = this.rand.Next() % list1.Count;
-                    Utils.SetActive(list1[rand].gameObject, true);
-                    list1.RemoveAt(rand);
+                    int rand = this.rand.Next() % inactiveSoliders.Count;
+                    Utils.SetActive(inactiveSoliders[rand].gameObject, true);
+                    inactiveSoliders.RemoveAt(rand);
                 }
             }
             list.Clear();
-            list1.Clear();
+            inactiveSoliders.Clear();
         }
     }
 

@@ -74,12 +74,12 @@ public class SoliderHead : MonoBehaviour
 
                 if (removeBufferIdList.Count > 0)
                 {
-                    foreach (int removeMbugId in removeBufferIdList)
+                    foreach (int removeBufferId in removeBufferIdList)
                     {
-                        GameObject go = mBuffers[removeMbugId];
+                        GameObject go = mBuffers[removeBufferId];
                         Utils.SetActive(go, false);
                         Destroy(go);
-                        mBuffers.Remove(removeMbugId);
+                        mBuffers.Remove(removeBufferId);
                     }
                 }
 
@@ -226,9 +226,9 @@ public class SoliderHead : MonoBehaviour
     public void SetFightHp(string hp, Color color)
     {
         Transform tl = labelHp.transform;
-        GameObject clickItem = Instantiate(labelHp.gameObject) as GameObject;
-        clickItem.transform.parent = labelHp.transform.parent;
-        UILabel itemLabel = clickItem.GetComponent<UILabel>();
+        GameObject hpCopy = Instantiate(labelHp.gameObject) as GameObject;
+        hpCopy.transform.parent = labelHp.transform.parent;
+        UILabel itemLabel = hpCopy.GetComponent<UILabel>();
         if (itemLabel != null)
         {
             itemLabel.text = hp;
