@@ -29,12 +29,12 @@ public class SkillDeclaration : MonoBehaviour {
 	/// </summary>
 	public void OnStart(int roleId , int skillNameId){
 
-		Texture texture0 = Utils.LoadTextureAsResource("guide/"+ roleId);
+		Texture roleTexture = Utils.LoadTextureAsResource("guide/"+ roleId);
 		
 		if(material != null)
 			Destroy(material);
 		material = new Material(Shader.Find("Unlit/Transparent Colored"));
-		material.mainTexture = texture0;
+		material.mainTexture = roleTexture;
 		
 		textureRole.material = material;
 		

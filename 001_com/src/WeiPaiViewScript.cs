@@ -292,8 +292,8 @@ public class WeiPaiViewScript : SceneViewer, PlayerPropertyUpdater {
 	/// </summary>
 	private void OnPressZhaoHuan()
 	{
-		WeiPaiItemInfo_G_Script[] tables = table.GetComponentsInChildren<WeiPaiItemInfo_G_Script>();
-		if(tables != null && tables.Length >= 16)
+		WeiPaiItemInfo_G_Script[] bagItems = table.GetComponentsInChildren<WeiPaiItemInfo_G_Script>();
+		if(bagItems != null && bagItems.Length >= 16)
 		{
 			SceneManager.Instance.AddTips("空间已满，无法召唤");
 			return;

@@ -42,9 +42,9 @@ public class WeiPaiViewScript1 : SceneViewer,PlayerPropertyUpdater {
 	/// 初始化
 	/// </summary>
 	private void Init(){
-		Object prefabs0=PrefabComponentManager.instance.GetPrefabComponent(Param.WEIPAI_ITEM_DUIHUAN);
+		Object itemPrefab=PrefabComponentManager.instance.GetPrefabComponent(Param.WEIPAI_ITEM_DUIHUAN);
 		foreach(ExchangeOrdnanceResponse resp in response.ListOrdnance){
-			GameObject item=Utils.getInst(grid.gameObject,prefabs0);
+			GameObject item=Utils.getInst(grid.gameObject,itemPrefab);
 			WeiPaiDuiHuanScript itemScript=item.GetComponent<WeiPaiDuiHuanScript>();
 			itemScript.Response=resp;
 		}

@@ -70,8 +70,8 @@ namespace com.think.scene.dungeonMap
                 //分割标识
                 char[] splitPatern = { ',' };
 
-				string pio = jd[Tag.diceIcon].ToString();
-				eventResourseList = pio.Trim().Split(splitPatern);
+				string diceIcons = jd[Tag.diceIcon].ToString();
+				eventResourseList = diceIcons.Trim().Split(splitPatern);
 
 				JsonData jdic = jd[Tag.eventItem];
                 for (int i = 0, j = jdic.Count; i < j; i++)
