@@ -117,10 +117,10 @@ public class UpgradeStars : MonoBehaviour {
         if (m_level < 1 || m_level > 20)
         { Debug.Log("error!m_level:"+m_level); return; }
 
-        int m_starIndex = ((m_level % 5) == 0) ? 5 : (m_level % 5);
-        if (m_starIndex!=0&& prefabAniamtion != null)
+        int starIndex = ((m_level % 5) == 0) ? 5 : (m_level % 5);
+        if (starIndex!=0&& prefabAniamtion != null)
         {
-            Utils.getInst(itemsList[m_starIndex - 1].gameObject, prefabAniamtion);
+            Utils.getInst(itemsList[starIndex - 1].gameObject, prefabAniamtion);
         }
     }
 }
