@@ -8,7 +8,7 @@ using com.think.data.protocol;
 
 /// <summary>
 /// Sits on the SceneManager object: each frame takes the responses the socket's thread queued and hands each
-/// to its receiver, by message type. A job adds its hand-over with On&lt;T&gt;(...) in Awake.
+/// to its receiver, by message type. A hand-over is added with On&lt;T&gt;(...) in Awake.
 /// </summary>
 public partial class ResponseParser : MonoBehaviour
 {
@@ -35,7 +35,7 @@ public partial class ResponseParser : MonoBehaviour
 		RegisterActivities();
 	}
 
-	// each job group's hand-overs, in ResponseParser.<Group>.cs
+	// each group's hand-overs, in ResponseParser.<Group>.cs
 	partial void RegisterAccount();
 	partial void RegisterMap();
 	partial void RegisterSocial();

@@ -3,7 +3,7 @@ using System;
 namespace com.think.url
 {
 	/// <summary>
-	/// The login server's address, a setting: this machine (127.0.0.1) and the port of the server stand-in,
+	/// The login server's address, a setting: this machine (127.0.0.1) and the port of the server,
 	/// 9090 unless the environment variable TK_SERVER_PORT or LoginServerPort says otherwise.
 	/// </summary>
 	public class URLSelector
