@@ -17,13 +17,13 @@ public class CDListViewScript : MonoBehaviour, ICDUpdater
 
 	void OnEnable()
 	{
-		((IManager)CDTimeManager.instance).regist(this);
+		CDTimeManager.instance.regist(this);
 		UpdateItemList(null);
 	}
 
 	void OnDisable()
 	{
-		((IManager)CDTimeManager.instance).unregist(this);
+		CDTimeManager.instance.unregist(this);
 	}
 
 	public void UpdateItem(IUpdateItem item, UpdateType type)
