@@ -12,7 +12,7 @@ public partial class ResponseParser
 		On<ChatResponse>(r => {
 			ChatManager.instance.AddChat(r);
 			// a system line (2), a trumpet (4) or a notice (5) also opens its dialog
-			DialogType t = r.ChatType == 2 ? DialogType.Message : r.ChatType == 4 ? DialogType.Trumpet : r.ChatType == 5 ? DialogType.Notice : DialogType.NULL;
+			DialogType t = r.ChatType == 2 ? DialogType.Message : r.ChatType == ChatManager.TRUMPET ? DialogType.Trumpet : r.ChatType == 5 ? DialogType.Notice : DialogType.NULL;
 			if (t != DialogType.NULL) DialogManager.instance.Open(new DialogItem { dialogType = t, content = r.Content, IsSystemMessage = t == DialogType.Message });
 		});
 		On<FriendResponse>(r => {

@@ -182,7 +182,7 @@ namespace com.think.data.protocol
 			{ 195, typeof(WorldCollectResponse) },
 			{ 196, typeof(SkipHintResponse) },
 			{ 197, typeof(PlayerPropertyResponse) },
-			{ 228, typeof(ClanFightMapResponse) },
+			{ RESP_COUNTRY_FIGHT_MAP, typeof(ClanFightMapResponse) },
 			{ RESP_ENTER_GAME, typeof(ServerResponse) },
 			{ RESP_GUIDE, typeof(OprationNotifyResponse) },
 			{ RESP_BLACK, typeof(FriendResponse) },
