@@ -379,7 +379,7 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
 			{
 				GameObject.DestroyImmediate(ts);
 			}
-            ts = labelTaskState.gameObject.AddComponent<TweenScale>() as TweenScale;
+            ts = labelTaskState.gameObject.AddComponent<TweenScale>();
             ts.duration = 0.4f;
             ts.style = UITweener.Style.PingPong;
             ts.from = new Vector3(26f, 26f, 1f);

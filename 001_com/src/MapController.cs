@@ -397,12 +397,11 @@ public class MapController : MonoBehaviour {
 	
 	public Vector3 getCameraPosition(Vector3 p, float angle) {
 		float z = transform.localPosition.z;
-		Vector3 v = new Vector3(
+		return new Vector3(
 								p.x, 
 								p.y + Mathf.Tan(Mathf.Deg2Rad * angle) * z * angleX, 
 								z
 								);
-		return v;
 	}
 	
 	void EndMoveCamera() {
@@ -418,11 +417,9 @@ public class MapController : MonoBehaviour {
 		}
 		
 		if(fovIndex == 0) {
-			MapItem2 mapItem = getCenterScreenMapItem(world.items as MapItem2[], (MapItem2)world.conquerItem);
-			return mapItem;
+			return getCenterScreenMapItem(world.items, world.conquerItem);
 		}else if(fovIndex == 1) {
-			MapItem2 mapItem = getCenterScreenMapItem(conquer.items as MapItem2[], null);
-			return mapItem;
+			return getCenterScreenMapItem(conquer.items, null);
 		}
 		return null;
 	}
@@ -446,8 +443,7 @@ public class MapController : MonoBehaviour {
 		
 		items.Sort(compareDistance);
 		
-		MapItem2 mapItem = items[0];
-		return mapItem;
+		return items[0];
 	}
 	int compareDistance(MapItem2 a, MapItem2 b){
 		if(a.DistanceToScreenCenter < b.DistanceToScreenCenter){

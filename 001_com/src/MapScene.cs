@@ -78,7 +78,7 @@ public class MapScene : SceneViewer
 			OpenWorldMapResponse r = value;
 
 			MainUI mUI = GetComponentView<MainUI> ();
-			mUI.m_Information.ShowCountryInfro (r, (int)value.ValidTime);
+			mUI.m_Information.ShowCountryInfro (r, value.ValidTime);
 			mUI.AddCountryBanner (r.ClanId);
 			for (int i = 1; i < 4; i++) {
 				var clanMaps = r.ClanMapsMap [i];

@@ -186,8 +186,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 	
 	private void OnGeneralAttribute(){
 		if(currentGeneral != null){
-			GeneralResponse temp = GeneralManager.instance.GetGeneralById(currentGeneral.General_id);
-			currentGeneral = temp;
+			currentGeneral = GeneralManager.instance.GetGeneralById(currentGeneral.General_id);
 			GeneralAttributeViewScript gavs = this.SceneManager.loadScene<GeneralAttributeViewScript>(60038);
 			if(gavs){
 				gavs.Response = currentGeneral;
