@@ -239,7 +239,7 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
             {
                 CDTimeResponse ctr = (item as CDTimeItem).Response;
 
-                if (ctr.Type == 255 && sceneId == 50110 && ctr.CdTime == 0)
+                if (ctr.Type == 255 && sceneId == SceneData.World_Scene_50110 && ctr.CdTime == 0)
                 {
                     RequestFactory.sendWorldCollectRequest(3, 0);
                 }

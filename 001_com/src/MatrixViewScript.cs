@@ -462,7 +462,7 @@ public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerP
 		
 		ClearMaxtrixItem( matrixItem );
 		
-		GameObject GeneralInst = Utils.getInst( matrixItem.gameObject, PrefabComponentManager.instance.GetPrefabComponent( 5001 ) );
+		GameObject GeneralInst = Utils.getInst( matrixItem.gameObject, PrefabComponentManager.instance.GetPrefabComponent( Param.GENERAL_LIST_ITEM_TRAIT1 ) );
 		matrixItem.gameObject.GetComponentInChildren<BoxCollider>().enabled = false;
 		UICheckbox checkBox = matrixItem.gameObject.GetComponentInChildren<UICheckbox>();
 		checkBox.isChecked = false;
