@@ -365,7 +365,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 	public bool OperationItem(int opType, BagResponse item ) {
 		if( currentGeneral == null ) return false;
 		switch( opType ) {
-		case Event_Replace:
+		case Event_USE10:
 			int count = 1;
 			if( item.Nums > 10 ) {
 				count = 10;
