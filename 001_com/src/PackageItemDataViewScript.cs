@@ -67,15 +67,15 @@ public class PackageItemDataViewScript : DraggableItem, IDroppable {
     // 添加拖动处理
     protected override void Drop() {
         Collider c = UICamera.lastHit.collider;
-        PackageItemCellViewScript dse = (c == null) ? null : c.GetComponent<PackageItemCellViewScript>();
-        PackageItemDataViewScript pie = (c == null) ? null : c.GetComponent<PackageItemDataViewScript>();
+        PackageItemCellViewScript hitCell = (c == null) ? null : c.GetComponent<PackageItemCellViewScript>();
+        PackageItemDataViewScript hitItem = (c == null) ? null : c.GetComponent<PackageItemDataViewScript>();
 
-        if (dse == null && pie == null) {
+        if (hitCell == null && hitItem == null) {
             Back();
         }
-        if (dse != null) {
-            if (this.CellViewer.Type % 100 == 0 && dse.Type % 100 == 1) {
-            } else if (this.CellViewer.Type % 100 == 1 && dse.Type % 100 == 0) {
+        if (hitCell != null) {
+            if (this.CellViewer.Type % 100 == 0 && hitCell.Type % 100 == 1) {
+            } else if (this.CellViewer.Type % 100 == 1 && hitCell.Type % 100 == 0) {
             } else {
                 Back();
             }

@@ -95,15 +95,15 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 	}
 
 	private string NameConversion(int index){
-		string temp = null;
+		string prefix = null;
 		if(index < 10){
-			temp = packName;
+			prefix = packName;
 		}else if(index >= 10 && index < 100){
-			temp = packName.Substring(0, packName.Length - 1);
+			prefix = packName.Substring(0, packName.Length - 1);
 		}else{
-			temp = packName.Substring(0, packName.Length - 2);
+			prefix = packName.Substring(0, packName.Length - 2);
 		}
-		return temp + index;
+		return prefix + index;
 	}
 
 	private void InitPackage(){
@@ -205,7 +205,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 	private void InitBodyPackage(){
 		if(!isInitBodyCell){
 			isInitBodyCell = true;
-			string[] ssps = new string[]{"10002",
+			string[] spriteNames = new string[]{"10002",
 				"10001",
 				"10003",
 				"10004",
@@ -217,7 +217,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 				bodyCells[i].PackageViewer = this;
 				bodyCells[i].Index = i;
 				bodyCells[i].Type = PackageCells.BODY_POSITION;
-				bodyCells[i].SetSpriteName(ssps[i], false);
+				bodyCells[i].SetSpriteName(spriteNames[i], false);
 			}
 		}else{
 			for(int i = 0, length = bodyCells.Length; i < length; i++){
@@ -380,9 +380,9 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 		case Event_Wear :
 			return wear(item,currentGeneral);
 		case Event_Off :
-			int count1 = PackageManager.instance.piPack.Bags.Count;
+			int bagNum = PackageManager.instance.piPack.Bags.Count;
 			
-			if(count1 < PackageManager.PlayerBagUnLoackMaxNum){
+			if(bagNum < PackageManager.PlayerBagUnLoackMaxNum){
 				SendPackage( PackageOps.UnDress , currentGeneral.General_id, item.InstanceID, item.Index , 0);
 			}else{
 				global::SceneManager.Instance.AddTips("背包已满");
@@ -601,10 +601,10 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 			}
 			tablePackage.Reposition();
 			
-			bool temp = packageType == PackageCells.BAG_POSITION ? false : true;
+			bool skipDrag = packageType == PackageCells.BAG_POSITION ? false : true;
 			for(int i = 0, length = bodyCells.Length; i < length; i++){
 				if(bodyCells[i].dataViewer != null){
-					bodyCells[i].dataViewer.SkipDragSelf = temp;
+					bodyCells[i].dataViewer.SkipDragSelf = skipDrag;
 				}
 			}
 		}
