@@ -125,16 +125,16 @@ public class MiJiGeneralAttributeUpdateScript : MonoBehaviour
 		
 	}
 
-	private void AddAttributeTip (int index, string p)
+	private void AddAttributeTip (int index, string msg)
 	{
 		if (objAttribute == null) {			
 			objAttribute = PrefabComponentManager.instance.GetPrefabComponent (Param.OTHER_Tip4);
 		}
 		if (objAttribute != null) {
 			GameObject go = Utils.getInst (general_attribute [index].transform.parent.gameObject, (GameObject)objAttribute);
-			MoveUpAlphaTip illTip = go.GetComponent<MoveUpAlphaTip> ();
-			if (illTip != null) {			
-				illTip.Msg = p;
+			MoveUpAlphaTip tip = go.GetComponent<MoveUpAlphaTip> ();
+			if (tip != null) {			
+				tip.Msg = msg;
 			}
 		}
 	}

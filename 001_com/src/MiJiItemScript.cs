@@ -64,9 +64,9 @@ public class MiJiItemScript : MonoBehaviour {
 
     void InitView() {
         if (count < itemNums.Length) {
-            bool bl = (through_dungeon <= mjItem.miji_use_lv[count] && itemNums[count] == 0);
+            bool isLocked = (through_dungeon <= mjItem.miji_use_lv[count] && itemNums[count] == 0);
             Utils.SetActive(spriteItems[count].gameObject, true);
-            Utils.SetActive(spriteBackgrounds[count].gameObject, bl);
+            Utils.SetActive(spriteBackgrounds[count].gameObject, isLocked);
             Utils.SetActive(labelStates[count].gameObject, through_dungeon > mjItem.miji_use_lv[count] || itemNums[count] > 0);
             Utils.SetActive(labelItems[count].gameObject, through_dungeon > mjItem.miji_use_lv[count] || itemNums[count] > 0);
             count++;
@@ -86,8 +86,8 @@ public class MiJiItemScript : MonoBehaviour {
                 this.labelItems[i].text = "X" + this.itemNums[i];
                 this.labelStates[i].text = this.itemNums[i] > 0 ? sUse : sBuy;
                 if (mjItem.miji_use_lv != null) {
-                    bool bl = (through_dungeon <= mjItem.miji_use_lv[i] && itemNums[i] == 0);
-                    Utils.SetActive(spriteBackgrounds[i].gameObject, bl);
+                    bool isLocked = (through_dungeon <= mjItem.miji_use_lv[i] && itemNums[i] == 0);
+                    Utils.SetActive(spriteBackgrounds[i].gameObject, isLocked);
                     Utils.SetActive(labelItems[i].gameObject, through_dungeon > mjItem.miji_use_lv[i] || itemNums[i] > 0);
                     Utils.SetActive(labelStates[i].gameObject, through_dungeon > mjItem.miji_use_lv[i] || itemNums[i] > 0);
                 }
