@@ -676,8 +676,8 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
         if (sceneId == SceneData.World_Scene_50110)
         {
             CDTimeResponse ctr = CDTimeManager.instance.GetCDTimeResponseByType(255);
-            bool resQ = ctr == null || ctr.CdTime == 0;
-            if (!resQ || PlayerManager.instance.ConquerCurrentMapId <= 2)
+            bool canCollect = ctr == null || ctr.CdTime == 0;
+            if (!canCollect || PlayerManager.instance.ConquerCurrentMapId <= 2)
             {
                 foreach (FunctionItem item in fi1)
                 {
@@ -692,7 +692,7 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
             {
                 if (ParentViewer != null)
                 {
-                    ParentViewer.gameObject.SendMessage("UpdateCollectState", resQ, SendMessageOptions.DontRequireReceiver);
+                    ParentViewer.gameObject.SendMessage("UpdateCollectState", canCollect, SendMessageOptions.DontRequireReceiver);
                 }
             }
         }
@@ -845,16 +845,16 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
     
     public void resetAwardButton()
     {
-        int count = 1;
+        int awardIndex = 1;
         if (GameCache.awards != null && GameCache.awards.Count > 0)
         {
             FunctionItem fi = FunctionManager.instance.getFunctions(10)[0];
-            Utils.SetActive(Buttons4[count].gameObject, true);
-            SetButton(Buttons4[count], fi);
+            Utils.SetActive(Buttons4[awardIndex].gameObject, true);
+            SetButton(Buttons4[awardIndex], fi);
 
             if (awards == null)
             {
-                GameObject pop = Utils.getInst(Buttons4[count].gameObject, prefabAwards);
+                GameObject pop = Utils.getInst(Buttons4[awardIndex].gameObject, prefabAwards);
                 awards = pop.GetComponent<AwardsViewScript>();
                 awards.mParnt = this.gameObject;
             }
@@ -862,7 +862,7 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
         }
         else
         {
-            Utils.SetActive(Buttons4[count].gameObject, false);
+            Utils.SetActive(Buttons4[awardIndex].gameObject, false);
             if (awards != null)
             {
                 Utils.SetActive(awards.gameObject, false);
@@ -1081,8 +1081,8 @@ public partial class MainUI : ComponentViewer, IUpdater, IActiviteUpdater, IChat
     private GameObject bannerGo;
     public void AddCountryBanner(int type)
     {
-        int num = 72040 + type;
-        bannerPrefab = PrefabComponentManager.instance.GetPrefabComponent(num) as GameObject;
+        int componentId = 72040 + type;
+        bannerPrefab = PrefabComponentManager.instance.GetPrefabComponent(componentId) as GameObject;
         if (bannerGo != null)
         {
             GameObject.Destroy(bannerGo);

@@ -364,7 +364,7 @@ public class MapController : MonoBehaviour {
 	}
 	void focusCamera(Transform focusTran, float smoothSpeed) {
 		isMoving = true;
-		float speed = 0.6f;
+		float duration = 0.6f;
 		
 		TweenPosition tween = gameObject.GetComponent<TweenPosition>();
 		if(tween != null) {
@@ -377,7 +377,7 @@ public class MapController : MonoBehaviour {
 		Vector3 goalPos = getCameraPosition(focusTran.localPosition - new Vector3(40, 0f, 0f), angle[fovIndex]);
 		
 		tween.to = goalPos;
-		tween.duration = speed;
+		tween.duration = duration;
 		
 		TweenRotation roTween = gameObject.GetComponent<TweenRotation>();
 		if(roTween != null) {
@@ -387,7 +387,7 @@ public class MapController : MonoBehaviour {
 		Vector3 euler = transform.localRotation.eulerAngles;
 		roTween.from = euler;
 		roTween.to = new Vector3(angle[fovIndex], euler.y, euler.z);
-		roTween.duration = speed;
+		roTween.duration = duration;
 		roTween.eventReceiver = gameObject;
 		roTween.callWhenFinished = "EndFocusCamera";
 	}

@@ -20,9 +20,9 @@ public class MapData : MonoBehaviour {
 	private HUDText mText;
 
 	private void showHUDText() {
-		GameObject gameObject = NGUITools.AddChild(HUDRoot.go, prefabHUDText);
-		mText = gameObject.GetComponentInChildren<HUDText>();
-		gameObject.AddComponent<UIFollowTarget>().target = transform;
+		GameObject hudObject = NGUITools.AddChild(HUDRoot.go, prefabHUDText);
+		mText = hudObject.GetComponentInChildren<HUDText>();
+		hudObject.AddComponent<UIFollowTarget>().target = transform;
 		mText.Add(this.mapName, Color.white, 0f);
 	}
 

@@ -111,10 +111,10 @@ public class MapUIItem : MonoBehaviour
 
 	public void addAwardTip (string content)
 	{
-		GameObject prefabComponent = new GameObject ("Label - Award");
-		prefabComponent.layer = gameObject.layer;
-		prefabComponent.transform.parent = transform;
-		UILabel label = prefabComponent.AddComponent<UILabel> ();
+		GameObject labelObject = new GameObject ("Label - Award");
+		labelObject.layer = gameObject.layer;
+		labelObject.transform.parent = transform;
+		UILabel label = labelObject.AddComponent<UILabel> ();
 		label.font = labelName.font;
 		
 		label.transform.localScale = new Vector3 (38, 38, 1);

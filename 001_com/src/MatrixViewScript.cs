@@ -301,14 +301,14 @@ public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerP
 	
 	#region add-game
 	public void PutGeneralFromListToMatrix( GeneralListItemViewScript glivs, MatrixItemViewScript matrix ) {
-		int i = 0;
+		int placedCount = 0;
 		List<GeneralItem> genArray=GeneralManager.instance.AllGeneralList();
 		for (int j=0,k=genArray.Count; j<k;j++) {
 			if (genArray[j].Response.Cell >= 0 && genArray[j].Response.Cell <= 8) {
-				i++;
+				placedCount++;
 			}
 		}
-		if (i < 5 || matrix.gameObject.GetComponentInChildren<GeneralListItemViewScript>()!=null) {
+		if (placedCount < 5 || matrix.gameObject.GetComponentInChildren<GeneralListItemViewScript>()!=null) {
 			PutGeneralFromListToMatrix( glivs, matrix, false );
 		}
 		else {
@@ -499,26 +499,26 @@ public class MatrixViewScript : SceneViewer, com.think.data.cache.player.PlayerP
 		}
 	}
 	
-	private void OnActivateGeneral( GeneralListItemViewScript[] generalsId ) {
-		if ( generalsId[0].Response.Cell >= 0 && generalsId[0].Response.Cell <= 8 ) {
-			matrix[generalsId[0].Response.Cell].OnDrop(generalsId[1].gameObject);
+	private void OnActivateGeneral( GeneralListItemViewScript[] generalItems ) {
+		if ( generalItems[0].Response.Cell >= 0 && generalItems[0].Response.Cell <= 8 ) {
+			matrix[generalItems[0].Response.Cell].OnDrop(generalItems[1].gameObject);
 		}
-		else if (generalsId[1].Response.Cell >= 0 && generalsId[1].Response.Cell <= 8) {
+		else if (generalItems[1].Response.Cell >= 0 && generalItems[1].Response.Cell <= 8) {
 			
 			//将已上阵的武将下阵
 			//如果已有上阵武将个数小于等于1时，不能下阵
 			if ( this.GetMatrixPlayers() > 1 ) {
-				if ( this.OnFloor( generalsId[1].Response ) ) {
-					GameObject.Destroy( generalsId[1].gameObject );
+				if ( this.OnFloor( generalItems[1].Response ) ) {
+					GameObject.Destroy( generalItems[1].gameObject );
 				}
 			} else {
-				generalsId[1].Back();
+				generalItems[1].Back();
 			}
 			
 		}
 		else {
-			generalsId[1].Back();
-			generalsId[1].gameObject.GetComponent<BoxCollider>().enabled = true;
+			generalItems[1].Back();
+			generalItems[1].gameObject.GetComponent<BoxCollider>().enabled = true;
 			generals.grid.Reposition();
 		}
 		OnSetMatrixFlag();
