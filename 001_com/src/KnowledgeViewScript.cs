@@ -49,10 +49,10 @@ public class KnowledgeViewScript : SceneViewer
     protected override void _OnStart()
     {
         base._OnStart();
-        object __tmp_exploit = PlayerManager.instance.GetProperty(Property.exploit);
-        if (__tmp_exploit != null)
+        object exploit = PlayerManager.instance.GetProperty(Property.exploit);
+        if (exploit != null)
         {
-            label_exploit.text = Convert.ToString(__tmp_exploit);
+            label_exploit.text = Convert.ToString(exploit);
         }
         com.think.io.RequestWrapper request;
         RequestFactory.GetPlayerKnowledgeRequest(out request);

@@ -11,8 +11,8 @@ public static class MyTool {
     }
     public static string GetShortString(string source, int len) {
         source = Regex.Replace(source, @"\[([0-9A-Fa-f]{2})+\]|\[-\]|[\n].*", string.Empty);
-        int num = Encoding.Default.GetByteCount(source);
-        if (num > len) {
+        int byteCount = Encoding.Default.GetByteCount(source);
+        if (byteCount > len) {
             source = source.Substring(0, Math.Min(len / 2, source.Length));
             source += "...";
         }
