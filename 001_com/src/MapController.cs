@@ -364,7 +364,7 @@ public class MapController : MonoBehaviour {
 	}
 	void focusCamera(Transform focusTran, float smoothSpeed) {
 		isMoving = true;
-		float speed = 0.6f;
+		float duration = 0.6f;
 		
 		TweenPosition tween = gameObject.GetComponent<TweenPosition>();
 		if(tween != null) {
@@ -377,7 +377,7 @@ public class MapController : MonoBehaviour {
 		Vector3 goalPos = getCameraPosition(focusTran.localPosition - new Vector3(40, 0f, 0f), angle[fovIndex]);
 		
 		tween.to = goalPos;
-		tween.duration = speed;
+		tween.duration = duration;
 		
 		TweenRotation roTween = gameObject.GetComponent<TweenRotation>();
 		if(roTween != null) {
@@ -387,7 +387,7 @@ public class MapController : MonoBehaviour {
 		Vector3 euler = transform.localRotation.eulerAngles;
 		roTween.from = euler;
 		roTween.to = new Vector3(angle[fovIndex], euler.y, euler.z);
-		roTween.duration = speed;
+		roTween.duration = duration;
 		roTween.eventReceiver = gameObject;
 		roTween.callWhenFinished = "EndFocusCamera";
 	}
@@ -397,12 +397,11 @@ public class MapController : MonoBehaviour {
 	
 	public Vector3 getCameraPosition(Vector3 p, float angle) {
 		float z = transform.localPosition.z;
-		Vector3 v = new Vector3(
+		return new Vector3(
 								p.x, 
 								p.y + Mathf.Tan(Mathf.Deg2Rad * angle) * z * angleX, 
 								z
 								);
-		return v;
 	}
 	
 	void EndMoveCamera() {
@@ -418,11 +417,9 @@ public class MapController : MonoBehaviour {
 		}
 		
 		if(fovIndex == 0) {
-			MapItem2 mapItem = getCenterScreenMapItem(world.items as MapItem2[], (MapItem2)world.conquerItem);
-			return mapItem;
+			return getCenterScreenMapItem(world.items, world.conquerItem);
 		}else if(fovIndex == 1) {
-			MapItem2 mapItem = getCenterScreenMapItem(conquer.items as MapItem2[], null);
-			return mapItem;
+			return getCenterScreenMapItem(conquer.items, null);
 		}
 		return null;
 	}
@@ -446,8 +443,7 @@ public class MapController : MonoBehaviour {
 		
 		items.Sort(compareDistance);
 		
-		MapItem2 mapItem = items[0];
-		return mapItem;
+		return items[0];
 	}
 	int compareDistance(MapItem2 a, MapItem2 b){
 		if(a.DistanceToScreenCenter < b.DistanceToScreenCenter){
