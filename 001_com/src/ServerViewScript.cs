@@ -43,9 +43,9 @@ public class ServerViewScript : SceneViewer {
             foreach(ServerResponse s in response.NewServerResponseList){
                 if(!s.IsNewServer){
                     GameObject go = Utils.getInst(tableNew2.gameObject,prefabServerListItem);
-                    ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
-                    noticeItem.mParnt = this;
-                    noticeItem.Response = s;
+                    ServerItemInfoScript serverItem = go.GetComponent<ServerItemInfoScript>();
+                    serverItem.mParnt = this;
+                    serverItem.Response = s;
                 }
             }
             tableNew2.repositionNow = true;
@@ -89,9 +89,9 @@ public class ServerViewScript : SceneViewer {
             foreach(ServerResponse s in response.NewServerResponseList){
                 if(s.IsNewServer){
                     GameObject go = Utils.getInst(tableNew.gameObject,prefabServerListItem);
-                    ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
-                    noticeItem.mParnt = this;
-                    noticeItem.Response = s;
+                    ServerItemInfoScript serverItem = go.GetComponent<ServerItemInfoScript>();
+                    serverItem.mParnt = this;
+                    serverItem.Response = s;
                 }
             }
             
@@ -101,9 +101,9 @@ public class ServerViewScript : SceneViewer {
         if(response.HasLoginServerResponseList != null && response.HasLoginServerResponseList.Count > 0){
             foreach(ServerResponse s in response.HasLoginServerResponseList){
                 GameObject go = Utils.getInst(tableLast.gameObject,prefabServerListItem);
-                ServerItemInfoScript noticeItem = go.GetComponent<ServerItemInfoScript>();
-                noticeItem.mParnt = this;
-                noticeItem.Response = s;
+                ServerItemInfoScript serverItem = go.GetComponent<ServerItemInfoScript>();
+                serverItem.mParnt = this;
+                serverItem.Response = s;
             }
             
             tableLast.repositionNow = true;
