@@ -37,7 +37,7 @@ public class DialyViewItem : MonoBehaviour , IUpdater, ICDUpdater
             CDTimeResponse time = CDTimeManager.instance.GetCDTimeResponseByType(response.CdType);
             if (time != null)
             {
-                ((IManager)CDTimeManager.instance).regist(this);
+                CDTimeManager.instance.regist(this);
 
                 labelTime.text = Utils.GetDurationTimeString(time.CdTime);
                 labelTime.color = Color_.GetCdColor(time.Color);
@@ -46,7 +46,7 @@ public class DialyViewItem : MonoBehaviour , IUpdater, ICDUpdater
     }
     void OnDestroy()
     {
-        ((IManager)CDTimeManager.instance).unregist(this);
+        CDTimeManager.instance.unregist(this);
         if (response != null) Destroy(texture.material);
     }
     void OnActive()

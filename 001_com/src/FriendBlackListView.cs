@@ -48,7 +48,7 @@ public class FriendBlackListView : SceneViewer, IFriendUpdater
     {
         if (currentResponse != null)
         {
-            RequestFactory.SendFriendsRequest((byte)8, currentResponse.User_id, currentResponse.UserName, null);
+            RequestFactory.SendFriendsRequest(8, currentResponse.User_id, currentResponse.UserName, null);
             currentResponse = null;
         }
     }

@@ -358,7 +358,7 @@ public abstract class SceneViewer : MonoBehaviour
 	{
 		if(GetType().GetInterface("com.think.data.cache.package.IPackageUpdater") != null)
 		{
-			((IManager)PackageManager.instance).regist(this as IPackageUpdater);
+			PackageManager.instance.regist(this as IPackageUpdater);
 		}
 		if(GetType().GetInterface("com.think.data.cache.task.ITaskUpdater") != null)
 		{
@@ -370,7 +370,7 @@ public abstract class SceneViewer : MonoBehaviour
 		}
 		if(GetType().GetInterface("com.think.data.cache.cd.ICDUpdater") != null)
 		{
-			((IManager)CDTimeManager.instance).regist(this as ICDUpdater);
+			CDTimeManager.instance.regist(this as ICDUpdater);
 		}
 	}
 
@@ -378,7 +378,7 @@ public abstract class SceneViewer : MonoBehaviour
 	{
 		if(GetType().GetInterface("com.think.data.cache.package.IPackageUpdater") != null)
 		{
-			((IManager)PackageManager.instance).unregist(this as IPackageUpdater);
+			PackageManager.instance.unregist(this as IPackageUpdater);
 		}
 		if(GetType().GetInterface("com.think.data.cache.task.ITaskUpdater") != null)
 		{
@@ -390,7 +390,7 @@ public abstract class SceneViewer : MonoBehaviour
 		}
 		if(GetType().GetInterface("com.think.data.cache.cd.ICDUpdater") != null)
 		{
-			((IManager)CDTimeManager.instance).unregist(this as ICDUpdater);
+			CDTimeManager.instance.unregist(this as ICDUpdater);
 		}
 	}
 
