@@ -320,7 +320,7 @@ public class GameCache
 	public static Dictionary<byte, string> PropertiesGeneralNameMapping
 	{get{
 		if(propertiesGeneralNameMapping.Count == 0){
-			loadPropertyNameXML();
+			loadPropertyNameJson();
 		}
 		return propertiesGeneralNameMapping;
 	}}
@@ -333,12 +333,12 @@ public class GameCache
 	public static Dictionary<byte, string> PropertiesNameMapping
 	{get{
 		if(propertiesNameMapping.Count == 0){
-			loadPropertyNameXML();
+			loadPropertyNameJson();
 		}
 		return propertiesNameMapping;
 	}}
 	
-	public static void loadPropertyNameXML(){
+	public static void loadPropertyNameJson(){
 		if(propertiesNameMapping.Count != 0)return;
 		TextAsset propertyMapping = Resources.Load("json/property-item-mapping") as TextAsset;
 		if(propertyMapping != null){
@@ -392,13 +392,13 @@ public class GameCache
     {
         get {
             if(upgradeColorsMapping.Count == 0){
-                loadUpgradeColorsXML();
+                loadUpgradeColorsJson();
             }
             return upgradeColorsMapping;
         }
     }
     
-    public static void loadUpgradeColorsXML() {
+    public static void loadUpgradeColorsJson() {
         if(upgradeColorsMapping.Count != 0)return;
         TextAsset colorsMapping = Resources.Load("json/EquipUpgradeColorsMapping") as TextAsset;
         if(colorsMapping != null) {
