@@ -20,7 +20,7 @@ public class BuildInfoViewScript : SceneViewer
     public UILabel[] functionsName;
     public UITexture texture;
     public static BuildInfoViewScript Instance = null;
-    public static bool Exit 
+    public static bool Exists 
     {
         get 
         {

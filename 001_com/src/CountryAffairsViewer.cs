@@ -2,7 +2,7 @@ public class CountryAffairsViewer : SceneViewer
 {
 	public static CountryAffairsViewer instance;
 
-	public static bool Exit
+	public static bool Exists
 	{
 		get { return instance != null; }
 	}

@@ -2,7 +2,7 @@ public class CountryViewer : SceneViewer
 {
 	public static CountryViewer Instance;
 
-	public static bool Exit
+	public static bool Exists
 	{
 		get { return Instance != null; }
 	}

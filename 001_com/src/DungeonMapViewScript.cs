@@ -24,7 +24,7 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 
 	public static DungeonMapViewScript instance = null;
 
-	public static bool Exit
+	public static bool Exists
 	{
 		get
 		{
@@ -73,22 +73,22 @@ public class DungeonMapViewScript : SceneViewer, PlayerPropertyUpdater
 		PlayerManager.instance.Regist(Property.token, this, true);
 		PlayerManager.instance.Regist(Property.fight_capacity, this, true);
 
-		if (HerolLevelView.Exit)
+		if (HerolLevelView.Exists)
 		{
 			HerolLevelView.instance.OnBack();
 		}
 
-		if (CountryAffairsViewer.Exit)
+		if (CountryAffairsViewer.Exists)
 		{
 			CountryAffairsViewer.instance.OnBack();
 		}
 
-		if (CountryViewer.Exit)
+		if (CountryViewer.Exists)
 		{
 			CountryViewer.Instance.OnBack();
 		}
 
-		if (OfficerArenaViewer.Exit)
+		if (OfficerArenaViewer.Exists)
 		{
 			OfficerArenaViewer.Instance.OnBack();
 		}

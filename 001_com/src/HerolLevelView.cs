@@ -31,7 +31,7 @@ public class HerolLevelView : DungeonGeneralListViewScript {
 	#region //singleton
 
 	public static HerolLevelView instance = null;
-	public static bool Exit
+	public static bool Exists
 	{
 		get{return instance != null;}
 	}
@@ -56,7 +56,7 @@ public class HerolLevelView : DungeonGeneralListViewScript {
 	protected override void _OnStart ()
 	{
 		base._OnStart ();
-		if(DungeonMapViewScript.Exit)
+		if(DungeonMapViewScript.Exists)
 		{
 			DungeonMapViewScript.instance.OnBack();
 		}

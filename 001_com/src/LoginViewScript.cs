@@ -22,7 +22,7 @@ public class LoginViewScript : SceneViewer {
     
     static public LoginViewScript Instance = null;
     
-    static public bool Exit{get{return Instance != null;}}
+    static public bool Exists{get{return Instance != null;}}
     
     protected override void _OnAwake()
     {

@@ -2,7 +2,7 @@ public class OfficerArenaViewer : SceneViewer
 {
 	public static OfficerArenaViewer Instance;
 
-	public static bool Exit
+	public static bool Exists
 	{
 		get { return Instance != null; }
 	}

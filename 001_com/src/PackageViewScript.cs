@@ -83,7 +83,7 @@ public class PackageViewScript : SceneViewer, IPackageUpdater, IGeneralUpdater, 
 		frameWork = this.GetComponentView<FrameWorkViewScript>();
 		frameWork.IsImmediateFightCapaCity = false;
 
-		if(BuildInfoViewScript.Exit){
+		if(BuildInfoViewScript.Exists){
 			BuildInfoViewScript.Instance.OnBack();
 		}
 	}

@@ -8,7 +8,7 @@ public class ProductionViewScript : SceneViewer, com.think.data.cache.package.IP
 	public GameObject packageItem;
 	public UIGrid grid;
 	public static ProductionViewScript Instance;
-	public static bool Exit
+	public static bool Exists
 	{
 		get
 		{

@@ -115,7 +115,7 @@ public class RecruitListViewScript : MonoBehaviour
             RecruitItemViewScript itemView = Utils.getInst(grid.gameObject, gameObj).GetComponent<RecruitItemViewScript>();
             itemView.Response = item;
 
-            if (RecruitViewScript.Exit)
+            if (RecruitViewScript.Exists)
             {
                 //将将领item添加到整个窗口缓存中,目的在于，该将领别人推出了，立马刷新界面
                 RecruitViewScript.Instance.AddRecruitItemDic(item.General_id, itemView);

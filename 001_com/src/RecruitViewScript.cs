@@ -25,7 +25,7 @@ public class RecruitViewScript : SceneViewer, IUpdater, PlayerPropertyUpdater
 
     public static RecruitViewScript Instance = null;
 
-    public static bool Exit { get { return Instance != null; } }
+    public static bool Exists { get { return Instance != null; } }
 
     private PlayerRecruitGeneralResponse exchangeResponse;
     public PlayerRecruitGeneralResponse ExchangeResponse

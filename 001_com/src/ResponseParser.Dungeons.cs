@@ -8,7 +8,7 @@ public partial class ResponseParser
 		SceneManager sm = SceneManager.Instance;
 		On<DungeonMapResponse>(r => {
 			GameCache.dungeonMapResponse = r;
-			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.Response = r;
+			if (DungeonMapViewScript.Exists) DungeonMapViewScript.instance.Response = r;
 			DungeonViewScript old = sm.getSceneViewer<DungeonViewScript>(61013);
 			if (old) old.initViewInfo();
 			DungeonViewer map = sm.getSceneViewer<DungeonViewer>(61014);
@@ -17,7 +17,7 @@ public partial class ResponseParser
 			if (province && province.mapController.fovIndex == 2) province.Response = r;
 		});
 		On<DungeonModelResponse>(r => {
-			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.MapModeResponse = r;
+			if (DungeonMapViewScript.Exists) DungeonMapViewScript.instance.MapModeResponse = r;
 			DungeonViewScript old = sm.getSceneViewer<DungeonViewScript>(61013);
 			if (old) old.DungeonResponse = r;
 			DungeonViewer map = sm.getSceneViewer<DungeonViewer>(61014);
@@ -25,7 +25,7 @@ public partial class ResponseParser
 		});
 		// a point's generals, with the boxes its cleared generals left
 		On<DungeonGeneralListResponse>(r => {
-			if (!DungeonMapViewScript.Exit)
+			if (!DungeonMapViewScript.Exists)
 			{
 				if (sm.getSceneViewer(61013) || sm.getSceneViewer(60006)) sm.loadScene<NormalLevelView>(60006).GeneralListResponse = r;
 				return;
@@ -34,21 +34,21 @@ public partial class ResponseParser
 			DungeonMapViewScript.instance.GeneralListResponse = r;
 		});
 		On<DungeonGeneralModelResponse>(r => {
-			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.PointModeResponse = r;
+			if (DungeonMapViewScript.Exists) DungeonMapViewScript.instance.PointModeResponse = r;
 			NormalLevelView n = sm.getSceneViewer<NormalLevelView>(60006);
 			if (n) n.UpdateDungeonGeneral(r.General_id, r);
 		});
 		// a won fight's boxes: shown by the fight result, or opened on the map
 		On<AwardBoxListRensponse>(r => {
 			GameCache.AwardResponse = r;
-			if (DungeonMapViewScript.Exit) DungeonMapViewScript.instance.RewardResponse = r;
+			if (DungeonMapViewScript.Exists) DungeonMapViewScript.instance.RewardResponse = r;
 		});
 		On<DungeonFightResponse>(r => {
 			DungeonAutoFightViewScript v = sm.getSceneViewer<DungeonAutoFightViewScript>(60217) ?? sm.getSceneViewer<DungeonAutoFightViewScript>(60216);
 			if (v) v.FResponse = r;
 		});
-		On<BossDungeonGeneralListResponse>(r => { if (HerolLevelView.Exit) HerolLevelView.instance.BossDungeonListResponse = r; });
-		On<BossDungeonGeneralResponse>(r => { if (HerolLevelView.Exit) HerolLevelView.instance.BossDungeonResponse = r; });
+		On<BossDungeonGeneralListResponse>(r => { if (HerolLevelView.Exists) HerolLevelView.instance.BossDungeonListResponse = r; });
+		On<BossDungeonGeneralResponse>(r => { if (HerolLevelView.Exists) HerolLevelView.instance.BossDungeonResponse = r; });
 		// a screen's reward tips (events, boxes, the province box)
 		On<UIHintListResponse>(r => {
 			SceneViewer v = null;

@@ -14,7 +14,7 @@ public partial class ResponseParser
 		On<PlayerRecruitGeneralResponse>(r => {
 			if (r.Type == 5 || r.Type == 6)
 			{
-				if (!RecruitViewScript.Exit) return;
+				if (!RecruitViewScript.Exists) return;
 				if (r.Type == 5) RecruitViewScript.Instance.ExchangeResponse = r;
 				else RecruitViewScript.Instance.UpdageRecruitItem(r.GeneralId);
 				return;

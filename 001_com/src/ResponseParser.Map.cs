@@ -36,7 +36,7 @@ public partial class ResponseParser
 			List<ConstructResponse> l = GameCache.playerCities.ConstructResponseList;
 			int i = l.FindIndex(c => c.ConstructType == r.ConstructType);
 			if (i < 0) l.Add(r); else l[i] = r;
-			if (BuildInfoViewScript.Exit) BuildInfoViewScript.Instance.Response = r;
+			if (BuildInfoViewScript.Exists) BuildInfoViewScript.Instance.Response = r;
 		});
 	}
 

@@ -93,7 +93,7 @@ public partial class ResponseParser : MonoBehaviour
 			PlayerPrefs.Save();
 		}
 		GameCache.server_id = r.Server_id;
-		if (LoginViewScript.Exit)
+		if (LoginViewScript.Exists)
 		{
 			LoginViewScript.Instance.SResponse = r;
 		}
@@ -108,7 +108,7 @@ public partial class ResponseParser : MonoBehaviour
 		GameCache.IsInGame = true;
 		SceneManager sm = SceneManager.Instance;
 		sm.RemoveScene(50113); sm.RemoveSceneId(50113);
-		if (LoginViewScript.Exit)
+		if (LoginViewScript.Exists)
 		{
 			LoginViewScript.Instance.OnBack();
 		}

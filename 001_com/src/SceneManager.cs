@@ -1339,7 +1339,7 @@ public class SceneManager : MonoBehaviour, com.think.manager.ISceneListener, com
         Instance.Release();
         Instance.RemoveScene(50113); Instance.RemoveSceneId(50113);
         Instance.RemoveScene(50124); Instance.RemoveSceneId(50124);
-        if (LoginViewScript.Exit)
+        if (LoginViewScript.Exists)
         {
             LoginViewScript.Instance.OnBack();
         }
