@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.think;
 using com.think.messages;
-using com.think.data.prefab;
 using com.think.manager.solider;
 
 public class FightView : SceneViewer
